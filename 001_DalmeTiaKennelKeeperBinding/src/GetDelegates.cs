@@ -1,0 +1,7 @@
+namespace DalmeTia.KennelKeeper.Binding
+{
+    /// <summary>
+    /// Supplies a computed value for a bindable field.
+    /// </summary>
+    public delegate T GetCalculatedBindableFieldValue<T>();
+}

@@ -1,0 +1,21 @@
+using System.Windows.Forms;
+using DalmeTia.KennelKeeper.Support;
+using DalmeTia.KennelKeeper.DataModel;
+using DalmeTia.KennelKeeper.Support.Wizard;
+using DalmeTia.KennelKeeper.Binding.Controls;
+using DalmeTia.KennelKeeper.Utilties;
+
+namespace DalmeTia.KennelKeeper.BusinessLogic
+{
+	public partial class AdjustPictureDimensionsWizardBody : WizardBody
+	{
+		/// <summary>
+		/// Wizard page for entering picture height and width, with a checkbox to keep the aspect
+		/// ratio.
+		/// </summary>
+		public AdjustPictureDimensionsWizardBody()
+		{
+			InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,22 @@
+using System.Windows.Forms;
+using DalmeTia.KennelKeeper.Support;
+using DalmeTia.KennelKeeper.DataModel;
+using DalmeTia.KennelKeeper.Support.Wizard;
+using DalmeTia.KennelKeeper.Binding.Controls;
+using DalmeTia.KennelKeeper.Utilties;
+using DalmeTia.KennelKeeper.Binding;
+
+namespace DalmeTia.KennelKeeper.BusinessLogic
+{
+	public partial class DogCurrentParentWizardBody : WizardBody
+	{
+		/// <summary>
+		/// Wizard page that shows the dog's current parent read-only, with change and deselect
+		/// links docked along its bottom edge.
+		/// </summary>
+		public DogCurrentParentWizardBody()
+		{
+			InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,30 @@
+using DalmeTia.KennelKeeper.BusinessLogic;
+
+namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
+{
+    /// <summary>
+    /// Step wizard for the front page link font. It edits the shared settings object passed in.
+    /// </summary>
+    public sealed class FrontPageLinkFontWizard : FontWizard
+    {
+		public FrontPageLinkFontWizard (MultipleDogsPerPageTemplateWebSiteSettings entity) : base(entity)
+        {
+		}
+
+		/// <summary>
+		/// Each call returns a new step bound to the same entity.
+		/// </summary>
+		public override IWizardStep GetFirstStep ()
+        {
+			return new FrontPageLinkFontWizardStep (Entity);
+		}
+
+        public override string OutlineText
+        {
+            get
+            {
+                return "Front Page Links";
+            }
+        }
+    }
+}
