@@ -12,6 +12,20 @@ namespace DalmeTia.KennelKeeper.Binding
         private bool _disposed;
 
         /// <summary>
+        /// Starts with the computed value and recomputes whenever a dependency raises Changed.
+        /// </summary>
+        public CalculatedBindableField(GetCalculatedBindableFieldValue<T> getCalculatedBindableFieldValue, params IChangeNotification[] dependencies)
+            : base(getCalculatedBindableFieldValue())
+        {
+            _getCalculatedBindableFieldValue = getCalculatedBindableFieldValue;
+            _dependencies = new List<IChangeNotification>(dependencies);
+            foreach (IChangeNotification changeNotification in _dependencies)
+            {
+                changeNotification.Changed += Dependency_Changed;
+            }
+        }
+
+        /// <summary>
         /// Recomputes from the delegate. Listeners are notified only when the result differs from
         /// the current value.
         /// </summary>

@@ -44,16 +44,18 @@ namespace DalmeTia.KennelKeeper.DataModel
             try
             {
                 connection.Open();
+                // Open alone does not read the file, so the schema is read here to find a corrupt one.
+                connection.GetSchema("Tables");
             }
             catch (Exception e)
             {
                 // Known SQLite open failures are told apart only by message text, and any other
                 // failure is rethrown.
-                if (e.Message.Contains("File opened that is not a database file"))
+                if (e.Message.Contains("is not a database"))
                 {
                     return DataFileError.Corrupted;
                 }
-                else if (e.Message.Contains("Unable to open the database file"))
+                else if (e.Message.Contains("unable to open database file"))
                 {
                     return DataFileError.AccessDenied;
                 }

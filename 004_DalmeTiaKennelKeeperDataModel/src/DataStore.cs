@@ -1,5 +1,4 @@
 using DalmeTia.KennelKeeper.Binding;
-using DalmeTia.KennelKeeper.Binding.ComponentModel;
 
 namespace DalmeTia.KennelKeeper.DataModel
 {

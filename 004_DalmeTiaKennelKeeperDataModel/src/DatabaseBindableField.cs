@@ -41,7 +41,7 @@ namespace DalmeTia.KennelKeeper.DataModel
             _encrypted = encrypted;
         }
 
-        String IDatabaseBindableField.ColumnName
+        public String ColumnName
         {
             get { return _columnName; }
         }

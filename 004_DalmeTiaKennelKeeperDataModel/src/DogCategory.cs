@@ -1,4 +1,5 @@
 using System;
+using DalmeTia.KennelKeeper.Binding;
 
 namespace DalmeTia.KennelKeeper.DataModel
 {

@@ -90,14 +90,14 @@ namespace DalmeTia.KennelKeeper.DataModel
             foreach (var entityDataStore in entityDataStores)
             {
                 var dbColumns = new List<DbColumn>();
-                dbColumns.Add(new DbColumn(IdColumnName, DbType.Guid, DbColumnOption.ID));
+                dbColumns.Add(new DbColumn(IdColumnName, DbType.Guid, DbColumnOption.PrimaryKey));
 
                 var entity = entityDataStore.CreateDummyEntity();
                 dummyEntities.Add(entityDataStore.EntityType, new DummyEntityEntry(entityDataStore, entity));
                 foreach (var field in entity.GetDatabaseBindableFields())
                 {
-                    DbColumnOption options = DbColumnOption.None;
-                    // Encrypted replaces None; the two options are not combined.
+                    DbColumnOption options = DbColumnOption.Regular;
+                    // Encrypted replaces Regular; the two options are not combined.
                     if (field.Encrypted)
                         options = DbColumnOption.Encrypted;
                     dbColumns.Add(new DbColumn(field.ColumnName, GetDbTypeForType(field.ValueType), options));
@@ -133,8 +133,8 @@ namespace DalmeTia.KennelKeeper.DataModel
                 // The link table has two key columns. Person's "PersonOwnedDogs" gives table
                 // PersonOwnedDogs with Parent and Child, plus relations PersonOwnedDogs_Parent to
                 // the owner's table and PersonOwnedDogs_Child to the dog table.
-                var thisIdColumn = new DbColumn(MultiRelationshipParentColumnName, DbType.Guid, DbColumnOption.ID);
-                var otherIdColumn = new DbColumn(MultiRelationshipChildColumnName, DbType.Guid, DbColumnOption.ID);
+                var thisIdColumn = new DbColumn(MultiRelationshipParentColumnName, DbType.Guid, DbColumnOption.PrimaryKey);
+                var otherIdColumn = new DbColumn(MultiRelationshipChildColumnName, DbType.Guid, DbColumnOption.PrimaryKey);
                 // The relationship name becomes a table name. If it matches an entity table name,
                 // Add throws.
                 tables.Add(relationship.Name, new DbTable(relationship.Name, new DbColumn[] { thisIdColumn, otherIdColumn }));

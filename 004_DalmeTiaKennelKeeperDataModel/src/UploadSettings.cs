@@ -7,8 +7,8 @@ namespace DalmeTia.KennelKeeper.DataModel
     {
         public enum UploadHostType
         {
-            DalmeTia,
-            Custom
+            DalmeTiaFtpServer,
+            FtpServer
         }
 
         private DatabaseBindableField<UploadHostType> _hostType;
@@ -21,8 +21,8 @@ namespace DalmeTia.KennelKeeper.DataModel
 
         public UploadSettings()
         {
-            // Defaults to Custom, so a new record needs its server details filled in.
-            _hostType = CreateDatabaseBindableField<UploadHostType>(UploadHostType.Custom, "FtpHostType");
+            // Defaults to FtpServer, so a new record needs its server details filled in.
+            _hostType = CreateDatabaseBindableField<UploadHostType>(UploadHostType.FtpServer, "FtpHostType");
             _ftpServer = CreateDatabaseBindableField<string>(string.Empty, "FtpServer");
             _ftpUserName = CreateDatabaseBindableField<string>(string.Empty, "FtpUserName");
             // The extra true argument applies to the password only; its default is null, while the

@@ -30,7 +30,7 @@ namespace DalmeTia.KennelKeeper.ObjectVersioning
             }
             if (_versionSets.Count > 0)
             {
-                _versionSets.Peek().AddRange(committedObjects);
+                _versionSets.Peek().AddRange(committedObjects.FindAll(o => !_versionSets.Peek().Contains(o)));
             }
         }
 

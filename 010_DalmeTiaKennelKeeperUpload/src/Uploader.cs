@@ -302,16 +302,16 @@ namespace DalmeTia.KennelKeeper.Upload
                 if (cancel)
                     return false;
                 
+                // The file's bytes join the base before its hash goes up, so the hash callback's
+                // bytes are added on top of them.
+                currentBytes += uploadInfo.FileInfo.FileStream.Length;
+
                 // The hash goes up as its raw 16 MD5 bytes, matching what TriageFiles downloads
                 // and compares byte for byte.
                 ftpClient.UploadFile(new MemoryStream(uploadInfo.Hash), rootDirectory + TempFilePrefix + uploadInfo.FileInfo.FileName + HashFileSuffix, true, hashProgressCallBack);
                 if (cancel)
                     return false;
 
-                // Advances the base only after both uploads, so the hash callback's bytes are
-                // added on top of the file bytes already counted... wait, the file's length is not
-                // yet in the base while its hash uploads.
-                currentBytes += uploadInfo.FileInfo.FileStream.Length;
                 currentBytes += uploadInfo.Hash.Length;
             }
 

@@ -1,9 +1,6 @@
 namespace DalmeTia.KennelKeeper.WebObjects.HTML
 {
     using System;
-    using System.Collections.Generic;
-    using System.Linq;
-    using System.Text;
     using mshtml;
 
     /// <summary>
@@ -1187,11 +1184,7 @@ namespace DalmeTia.KennelKeeper.WebObjects.HTML
 }
 namespace DalmeTia.KennelKeeper.WebObjects.CssParser
 {
-    using System;
     using System.Collections.Generic;
-    using System.Linq;
-    using System.Text;
-    using mshtml;
 
     /// <summary>
     /// Class exposing methods and structure for a CSS style.
@@ -1369,8 +1362,6 @@ namespace DalmeTia.KennelKeeper.WebObjects.HTML
 {
     using System;
     using System.Collections.Generic;
-    using System.Linq;
-    using System.Text;
     using mshtml;
 
     /// <summary>
@@ -1554,11 +1545,6 @@ namespace DalmeTia.KennelKeeper.WebObjects.HTML
 }
 namespace DalmeTia.KennelKeeper.WebObjects.CssParser
 {
-    using System;
-    using System.Collections.Generic;
-    using System.Linq;
-    using System.Text;
-    using mshtml;
 
     /// <summary>
     /// Class exposing methods and structure for each CSS Attribute.
@@ -1604,8 +1590,6 @@ namespace DalmeTia.KennelKeeper.WebObjects.CssParser
 {
     using System;
     using System.Collections.Generic;
-    using System.Linq;
-    using System.Text;
     using mshtml;
 
     /// <summary>

@@ -1087,7 +1087,7 @@ namespace DalmeTia.KennelKeeper.Client
 
 		private void InitializeComponent()
 		{
-			this.webBrowser1 = new System.Windows.Forms.WebBrowser();
+			this.webBrowser1 = new WebBrowser();
 			this.SuspendLayout();
 			// 
 			// webBrowser1

@@ -50,7 +50,7 @@ namespace DalmeTia.KennelKeeper.Client
 
                 return false;
             }
-            else if (DataStore.UploadSettings.HostType.Value == UploadSettings.UploadHostType.FTP && String.IsNullOrEmpty(DataStore.UploadSettings.FtpServer.Value))
+            else if (DataStore.UploadSettings.HostType.Value == UploadSettings.UploadHostType.FtpServer && String.IsNullOrEmpty(DataStore.UploadSettings.FtpServer.Value))
             {
                 if (MessageBox.Show("The FTP server must be set before updating the website. Would you like to set it now?", "No FTP Server Set", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                 {

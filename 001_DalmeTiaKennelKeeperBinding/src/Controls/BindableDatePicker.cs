@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 namespace DalmeTia.KennelKeeper.Binding.Controls
 {
     public class BindableDatePicker : NullableDatePicker

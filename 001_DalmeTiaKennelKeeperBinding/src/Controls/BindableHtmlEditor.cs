@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using mshtml;
 using System.Runtime.InteropServices;
-using System.Runtime.CompilerServices;
 
 namespace DalmeTia.KennelKeeper.Binding.Controls
 {
@@ -430,7 +429,7 @@ namespace DalmeTia.KennelKeeper.Binding.Controls
 
         private void CustomDispose()
         {
-            Marshal.ReleaseComObject(_changeLog);
+            if (Marshal.IsComObject(_changeLog)) Marshal.ReleaseComObject(_changeLog);
             Unsubscribe();
             _disposed = true;
         }

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using DalmeTia.KennelKeeper.Binding.Collections;
 
 namespace DalmeTia.KennelKeeper.Binding.Controls
 {

@@ -99,9 +99,26 @@ namespace DalmeTia.KennelKeeper.Binding.Controls
             _selectedValue.ValueChanged += this._selectedValue_ValueChanged;
         }
 
+        /// <summary>
+        /// For subclasses built without arguments: no columns, no rows and a field of its own.
+        /// </summary>
+        protected SingleSelectBindableListViewSettings()
+            : this(new BindableField<T>(default(T)), new BindableListViewColumn[] { }, new BindableList<BindableListViewItem>(), 0)
+        {
+        }
+
         public IBindableField<T> SelectedValue
         {
             get { return _selectedValue; }
+        }
+
+        /// <summary>
+        /// Builds the row for one entry of a dictionary keyed by id; subclasses that build rows
+        /// this way override it.
+        /// </summary>
+        protected virtual DictionaryBindableListViewItemList<Guid, T>.GetBindableListViewItemForKeyValuePair GetItemList
+        {
+            get { return null; }
         }
 
         /// <summary>

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Security.Permissions;
 using System.Windows.Forms;
-using System.Windows.Forms.VisualStyles;
 
 namespace DalmeTia.KennelKeeper.Binding.Controls
 {

@@ -5,9 +5,11 @@ namespace DalmeTia.KennelKeeper.Binding.Controls
     /// </summary>
     public enum ProgressTaskState
     {
-        None = 1,
+        NotStarted = 1,
         InProgress = 2,
-        Completed = 3,
-        Failed = 4
+        // Another name for InProgress, used when asking whether a task has begun.
+        Started = InProgress,
+        Complete = 3,
+        Error = 4
     }
 }
