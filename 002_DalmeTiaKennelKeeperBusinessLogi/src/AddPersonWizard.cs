@@ -28,10 +28,8 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
             this.Children.Add(new PersonAddressWizard(this.Entity));
             this.Children.Add(new PersonPhoneWizard(this.Entity));
             this.Children.Add(new PersonMiscWizard(this.Entity));
-            // The owned-dog list is seeded with BredDogs and the bred-dog list with OwnedDogs.
-            // Keep this pairing in mind when changing either line.
-            this.Children.Add(new OwnedDogChildListWizard(this.Entity, new List<Dog>(this.Entity.BredDogs.Values).ToArray(), new Dog[0]));
-            this.Children.Add(new BredDogChildListWizard(this.Entity, new List<Dog>(this.Entity.OwnedDogs.Values).ToArray(), new Dog[0]));
+            this.Children.Add(new OwnedDogChildListWizard(this.Entity, new List<Dog>(this.Entity.OwnedDogs.Values).ToArray(), new Dog[0]));
+            this.Children.Add(new BredDogChildListWizard(this.Entity, new List<Dog>(this.Entity.BredDogs.Values).ToArray(), new Dog[0]));
         }
         #endregion
 

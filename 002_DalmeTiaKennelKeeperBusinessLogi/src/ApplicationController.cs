@@ -79,14 +79,14 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
             DataFileError error = DataController.Initialize(file);
             switch (error)
             {
-                case DataFileError.Corrupt:
+                case DataFileError.Corrupted:
                     MessageBox.Show("The Kennel Keeper data file (" + file + ") appears to be corrupted.", Product, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
-                case DataFileError.Locked:
+                case DataFileError.AccessDenied:
                     MessageBox.Show("The Kennel Keeper data file (" + file + ") cannot be accessed.", Product, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 default:
-                    // Any error value other than Corrupt or Locked falls through to here as
+                    // Any error value other than Corrupted or AccessDenied falls through to here as
                     // success.
                     if ((File.GetAttributes(file) & FileAttributes.ReadOnly) == FileAttributes.ReadOnly)
                     {

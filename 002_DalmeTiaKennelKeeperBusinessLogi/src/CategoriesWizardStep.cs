@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using DalmeTia.KennelKeeper.Binding;
+using DalmeTia.KennelKeeper.Binding.Collections;
 using DalmeTia.KennelKeeper.Binding.Controls;
 using DalmeTia.KennelKeeper.DataModel;
 
@@ -12,6 +13,16 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
     /// </summary>
     public sealed class DogCategoryListViewSettings : SingleSelectBindableListViewSettings<DogCategory>
     {
+        public DogCategoryListViewSettings(IBindableField<DogCategory> selectedValue, CategoryFilterSettings filterSettings)
+            : base(selectedValue,
+                    new BindableListViewColumn[] { new BindableListViewColumn("Name"), new BindableListViewColumn("Description") },
+                    new DictionaryBindableListViewItemList<Guid, DogCategory>(
+                        new FilteredBindableDictionary<Guid, DogCategory>(DataStore.DogCategories.Entities, filterSettings),
+                        GetBindableListViewItemForDictionaryKeyValuePair),
+                    0)
+        {
+        }
+
         protected override DictionaryBindableListViewItemList<Guid, DogCategory>.GetBindableListViewItemForKeyValuePair GetItemList
         {
             get

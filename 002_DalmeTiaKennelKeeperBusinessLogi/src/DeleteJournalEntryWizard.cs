@@ -2,7 +2,6 @@ using System;
 
 using DalmeTia.KennelKeeper.DataModel;
 using DalmeTia.KennelKeeper.Binding;
-using DalmeTia.KennelKeeper.Licensing;
 
 namespace DalmeTia.KennelKeeper.BusinessLogic
 {

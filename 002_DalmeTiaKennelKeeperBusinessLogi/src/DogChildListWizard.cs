@@ -1,9 +1,5 @@
 using DalmeTia.KennelKeeper.DataModel;
 using DalmeTia.KennelKeeper.BusinessLogic;
-using DalmeTia.KennelKeeper.BusinessLogic.ControlHierarchies;
-using DalmeTia.KennelKeeper.BusinessLogic.ControlHierarchies.LeafControlHierarchies;
-using DalmeTia.KennelKeeper.BusinessLogic.ControlHierarchies.LeafControlHierarchies.TextBoxTypes;
-using DalmeTia.KennelKeeper.BusinessLogic.ControlHierarchies.LeafControlHierarchies.ButtonTypes;
 using DalmeTia.KennelKeeper.Binding;
 namespace DalmeTia.KennelKeeper.BusinessLogic
 {

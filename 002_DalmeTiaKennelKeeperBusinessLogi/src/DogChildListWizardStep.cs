@@ -33,7 +33,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
         {
             // Cell values follow the column order from GetColumns. Gender and date are calculated
             // fields, so the cells refresh when those values change.
-            return new BindableListViewItem(item,
+            return new BindableListViewItem(item.Value,
                                             item.Value.Prefix, 
                                             item.Value.RegisteredName, 
                                             item.Value.Suffix,

@@ -1,9 +1,6 @@
 using System.Windows.Forms;
-using DalmeTia.KennelKeeper.Support;
 using DalmeTia.KennelKeeper.DataModel;
-using DalmeTia.KennelKeeper.Support.Wizard;
 using DalmeTia.KennelKeeper.Binding.Controls;
-using DalmeTia.KennelKeeper.Utilties;
 using DalmeTia.KennelKeeper.Binding;
 
 namespace DalmeTia.KennelKeeper.BusinessLogic

@@ -1,5 +1,4 @@
 using DalmeTia.KennelKeeper.DataModel;
-using DalmeTia.KennelKeeper.Licensing;
 
 namespace DalmeTia.KennelKeeper.BusinessLogic
 {

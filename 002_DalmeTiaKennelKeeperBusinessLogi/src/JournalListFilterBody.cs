@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using DalmeTia.KennelKeeper.DataModel;
 using DalmeTia.KennelKeeper.Binding.Controls;
-using DalmeTia.KennelKeeper.DataModel.EntityClasses;
 
 namespace DalmeTia.KennelKeeper.BusinessLogic
 {

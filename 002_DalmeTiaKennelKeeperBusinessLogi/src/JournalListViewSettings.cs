@@ -9,6 +9,16 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 {
 	public class JournalListViewSettings : SingleSelectBindableListViewSettings<Journal>
 	{
+		public JournalListViewSettings(IBindableField<Journal> selectedValue, JournalFilterSettings filterSettings)
+			: base(selectedValue,
+					new BindableListViewColumn[] { new BindableListViewColumn("Date"), new BindableListViewColumn("Subject"), new BindableListViewColumn("Entry") },
+					new DictionaryBindableListViewItemList<Guid, Journal>(
+						new FilteredBindableDictionary<Guid, Journal>(DataStore.Journal.Entities, filterSettings),
+						GetBindableListViewItemForKeyValuePair),
+					0)
+		{
+		}
+
 		/// <summary>
 		/// Builds one list row from a journal: date, subject, and a one-line preview of the entry.
 		/// </summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using DalmeTia.KennelKeeper.Licensing;
 
 namespace DalmeTia.KennelKeeper.BusinessLogic
 {

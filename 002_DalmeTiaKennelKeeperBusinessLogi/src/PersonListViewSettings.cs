@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using DalmeTia.KennelKeeper.Binding;
+using DalmeTia.KennelKeeper.Binding.Collections;
 using DalmeTia.KennelKeeper.Binding.Controls;
 using DalmeTia.KennelKeeper.DataModel;
 
@@ -11,6 +12,16 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 	/// </summary>
 	public class PersonListViewSettings : SingleSelectBindableListViewSettings<Person>
 	{
+		public PersonListViewSettings(IBindableField<Person> selectedValue, PersonFilterSettings filterSettings)
+			: base(selectedValue,
+					new BindableListViewColumn[] { new BindableListViewColumn("Display Name"), new BindableListViewColumn("First Name"), new BindableListViewColumn("Last Name") },
+					new DictionaryBindableListViewItemList<Guid, Person>(
+						new FilteredBindableDictionary<Guid, Person>(DataStore.People.Entities, filterSettings),
+						People_ConvertBindableFieldToBindableListViewItem),
+					0)
+		{
+		}
+
 		#region Static event handlers
 
 		/// <summary>

@@ -94,7 +94,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
         {
             // Each row is keyed by the DogPicture entry and shows the registered name of the
             // linked dog; a DogPicture whose Dog has no child would fail here.
-            return new BindableListViewItem ( item,
+            return new BindableListViewItem ( item.Value,
                                               item.Value.Dog.Child.RegisteredName);
         }
 

@@ -51,7 +51,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
                                 // Choosing vendor hosting is flagged as an error unless a license
                                 // is loaded and its UseHosting flag is set. Any other host type
                                 // never raises this error.
-                                if (Entity.HostType.Value == UploadSettings.UploadHostType.DalmeTiaHost)
+                                if (Entity.HostType.Value == UploadSettings.UploadHostType.DalmeTiaFtpServer)
                                 {
                                     if ((ApplicationController.License == null) || (!ApplicationController.License.UseHosting))
                                     {

@@ -1,10 +1,6 @@
 using System;
 using DalmeTia.KennelKeeper.DataModel;
 using DalmeTia.KennelKeeper.BusinessLogic;
-using DalmeTia.KennelKeeper.BusinessLogic.ControlHierarchies;
-using DalmeTia.KennelKeeper.BusinessLogic.ControlHierarchies.LeafControlHierarchies;
-using DalmeTia.KennelKeeper.BusinessLogic.ControlHierarchies.LeafControlHierarchies.TextBoxTypes;
-using DalmeTia.KennelKeeper.BusinessLogic.ControlHierarchies.LeafControlHierarchies.ButtonTypes;
 
 namespace DalmeTia.KennelKeeper.BusinessLogic
 {

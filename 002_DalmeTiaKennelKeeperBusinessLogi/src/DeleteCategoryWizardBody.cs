@@ -1,0 +1,13 @@
+namespace DalmeTia.KennelKeeper.BusinessLogic
+{
+    public partial class DeleteCategoryWizardBody : WizardBody
+    {
+        /// <summary>
+        /// Shows the category to be deleted, read-only: name box, then description box.
+        /// </summary>
+        public DeleteCategoryWizardBody()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace DalmeTia.KennelKeeper.BusinessLogic
+{
+	/// <summary>
+	/// Which parent of a dog a wizard or page works on.
+	/// </summary>
+	public enum ParentType
+	{
+		Sire,
+		Dam
+	}
+}

@@ -1,0 +1,95 @@
+namespace DalmeTia.KennelKeeper.BusinessLogic
+{
+    partial class PersonListFilterBody
+    {
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
+            this.DisplayNameLabeledBindableTextBox = new DalmeTia.KennelKeeper.Binding.Controls.LabeledBindableTextBox();
+            this.FirstNameLabeledBindableTextBox = new DalmeTia.KennelKeeper.Binding.Controls.LabeledBindableTextBox();
+            this.LastNameLabeledBindableTextBox = new DalmeTia.KennelKeeper.Binding.Controls.LabeledBindableTextBox();
+            this.flowLayoutPanel1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // flowLayoutPanel1
+            // 
+            this.flowLayoutPanel1.Controls.Add(this.DisplayNameLabeledBindableTextBox);
+            this.flowLayoutPanel1.Controls.Add(this.FirstNameLabeledBindableTextBox);
+            this.flowLayoutPanel1.Controls.Add(this.LastNameLabeledBindableTextBox);
+            this.flowLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.flowLayoutPanel1.Location = new System.Drawing.Point(0, 0);
+            this.flowLayoutPanel1.Name = "flowLayoutPanel1";
+            this.flowLayoutPanel1.Size = new System.Drawing.Size(423, 110);
+            this.flowLayoutPanel1.TabIndex = 0;
+            // 
+            // DisplayNameLabeledBindableTextBox
+            // 
+            this.DisplayNameLabeledBindableTextBox.Location = new System.Drawing.Point(3, 3);
+            this.DisplayNameLabeledBindableTextBox.Name = "DisplayNameLabeledBindableTextBox";
+            this.DisplayNameLabeledBindableTextBox.Padding = new System.Windows.Forms.Padding(5);
+            this.DisplayNameLabeledBindableTextBox.Size = new System.Drawing.Size(296, 30);
+            this.DisplayNameLabeledBindableTextBox.TabIndex = 0;
+            this.DisplayNameLabeledBindableTextBox.Text = "Display Name";
+            // 
+            // FirstNameLabeledBindableTextBox
+            // 
+            this.FirstNameLabeledBindableTextBox.Location = new System.Drawing.Point(3, 39);
+            this.FirstNameLabeledBindableTextBox.Name = "FirstNameLabeledBindableTextBox";
+            this.FirstNameLabeledBindableTextBox.Padding = new System.Windows.Forms.Padding(5);
+            this.FirstNameLabeledBindableTextBox.Size = new System.Drawing.Size(200, 30);
+            this.FirstNameLabeledBindableTextBox.TabIndex = 1;
+            this.FirstNameLabeledBindableTextBox.Text = "First Name";
+            // 
+            // LastNameLabeledBindableTextBox
+            // 
+            this.LastNameLabeledBindableTextBox.Location = new System.Drawing.Point(209, 39);
+            this.LastNameLabeledBindableTextBox.Name = "LastNameLabeledBindableTextBox";
+            this.LastNameLabeledBindableTextBox.Padding = new System.Windows.Forms.Padding(5);
+            this.LastNameLabeledBindableTextBox.Size = new System.Drawing.Size(200, 30);
+            this.LastNameLabeledBindableTextBox.TabIndex = 2;
+            this.LastNameLabeledBindableTextBox.Text = "Last Name";
+            // 
+            // PersonListFilterBody
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.flowLayoutPanel1);
+            this.Name = "PersonListFilterBody";
+            this.Size = new System.Drawing.Size(423, 110);
+            this.flowLayoutPanel1.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel1;
+        internal DalmeTia.KennelKeeper.Binding.Controls.LabeledBindableTextBox DisplayNameLabeledBindableTextBox;
+        internal DalmeTia.KennelKeeper.Binding.Controls.LabeledBindableTextBox FirstNameLabeledBindableTextBox;
+        internal DalmeTia.KennelKeeper.Binding.Controls.LabeledBindableTextBox LastNameLabeledBindableTextBox;
+    }
+}

@@ -1,0 +1,10 @@
+namespace DalmeTia.KennelKeeper.BusinessLogic {
+    public partial class PersonMiscWizardBody : WizardBody {
+        /// <summary>
+        /// Builds the category and notes controls.
+        /// </summary>
+        public PersonMiscWizardBody() {
+            InitializeComponent();
+        }
+    }
+}

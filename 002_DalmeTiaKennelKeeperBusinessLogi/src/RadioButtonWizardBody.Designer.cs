@@ -1,0 +1,60 @@
+#pragma warning disable 1591
+
+namespace DalmeTia.KennelKeeper.BusinessLogic
+{
+    public partial class RadioButtonWizardBody
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        private System.Windows.Forms.FlowLayoutPanel _radioButtonFlowLayoutPanel;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this._radioButtonFlowLayoutPanel = new System.Windows.Forms.FlowLayoutPanel();
+            this.SuspendLayout();
+            // 
+            // _radioButtonFlowLayoutPanel
+            // 
+            this._radioButtonFlowLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this._radioButtonFlowLayoutPanel.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
+            this._radioButtonFlowLayoutPanel.Location = new System.Drawing.Point(0, 0);
+            this._radioButtonFlowLayoutPanel.Name = "_radioButtonFlowLayoutPanel";
+            this._radioButtonFlowLayoutPanel.Padding = new System.Windows.Forms.Padding(10);
+            this._radioButtonFlowLayoutPanel.Size = new System.Drawing.Size(600, 400);
+            this._radioButtonFlowLayoutPanel.TabIndex = 0;
+            this._radioButtonFlowLayoutPanel.WrapContents = false;
+            // 
+            // RadioButtonWizardBody
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this._radioButtonFlowLayoutPanel);
+            this.Name = "RadioButtonWizardBody";
+            this.Size = new System.Drawing.Size(600, 400);
+            this.ResumeLayout(false);
+
+        }
+    }
+}
+
+#pragma warning restore 1591

@@ -1,0 +1,10 @@
+namespace DalmeTia.KennelKeeper.BusinessLogic
+{
+    public partial class UpdateWebsiteCompleteWizardBody : WizardBody
+    {
+        public UpdateWebsiteCompleteWizardBody()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace DalmeTia.KennelKeeper.BusinessLogic
+{
+    public partial class UpdateWebsiteProgressWizardBody : WizardBody
+    {
+        public UpdateWebsiteProgressWizardBody()
+        {
+            InitializeComponent();
+        }
+    }
+}

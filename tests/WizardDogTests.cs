@@ -1,0 +1,208 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using DalmeTia.KennelKeeper.BusinessLogic;
+using DalmeTia.KennelKeeper.DataModel;
+using Xunit;
+
+namespace DalmeTia.KennelKeeper.Tests
+{
+    /// <summary>
+    /// The add, edit and delete dog wizards, driven through the WizardController as the wizard
+    /// screen drives them, and read back from the data file.
+    /// </summary>
+    [Collection("DataStore")]
+    public class WizardDogTests : IDisposable
+    {
+        private readonly string _file = WizardTestSupport.OpenNewDataFile();
+
+        public void Dispose()
+        {
+            WizardTestSupport.DeleteDataFile(_file);
+        }
+
+        private static WizardController Controller
+        {
+            get { return WizardTestSupport.Controller; }
+        }
+
+        private static Dog CreateDog(string name, Dog.DogGender gender, Dog sire)
+        {
+            DataController.EntityController.BeginNewVersion();
+            Dog dog = DataStore.Dogs.CreateEntity();
+            dog.RegisteredName.Value = name;
+            dog.Gender.Value = gender;
+            if (sire != null)
+            {
+                dog.Sire.Relate(sire.Offspring);
+            }
+            DataController.EntityController.CommitCurrentVersion();
+            return dog;
+        }
+
+        private static Dog FindDog(string registeredName)
+        {
+            foreach (Dog dog in DataStore.Dogs.Entities.Values)
+            {
+                if (dog.RegisteredName.Value == registeredName)
+                {
+                    return dog;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Clicks a link of the active step's body, as the wizard screen would.
+        /// </summary>
+        private static void ClickLink(string name)
+        {
+            using (WizardBody body = Controller.ActiveStep.GetWizardBody())
+            {
+                Control link = body.Controls.Find(name, true)[0];
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { EventArgs.Empty });
+            }
+        }
+
+        private static TextBox FindTextBox(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                TextBox textBox = child as TextBox ?? FindTextBox(child);
+                if (textBox != null)
+                {
+                    return textBox;
+                }
+            }
+            return null;
+        }
+
+        [Fact]
+        public void AddDog_WithSireChosenFromTheList_IsSavedToTheDataFile()
+        {
+            CreateDog("Sire", Dog.DogGender.Male, null);
+            AddDogWizard wizard = WizardTestSupport.Show(new AddDogWizard());
+            wizard.Dog.RegisteredName.Value = "Pup";
+            wizard.Dog.Gender.Value = Dog.DogGender.Female;
+            Assert.True(Controller.AllowNextOnActiveWizard());
+            Controller.NextClicked();
+            Assert.IsType<DogDogCategoryWizardStep>(Controller.ActiveStep);
+            Controller.NextClicked();
+            Assert.IsType<DogParentNotSetWizardStep>(Controller.ActiveStep);
+
+            // "Select a dog" opens the sire wizard; "Yes" leads to the list of possible sires.
+            ClickLink("SetRelationshipBindableLinkLabel");
+            Assert.IsType<SelectSireWizard>(Controller.ActiveWizard);
+            AddChildDogWizardStep question = WizardTestSupport.Step<AddChildDogWizardStep>();
+            question.SelectedOption = question.ChooseDogAlreadyInKennelKeeperOption;
+            Controller.NextClicked();
+            WizardTestSupport.Step<ChooseChildDogWizardStep<Dog>>().SelectedDog.Value = FindDog("Sire");
+            Assert.True(Controller.CanActiveWizardBeFinished());
+            Controller.FinishClicked();
+
+            Assert.Same(wizard, Controller.ActiveWizard);
+            Assert.IsType<DogCurrentParentWizardStep>(Controller.ActiveStep);
+            Assert.True(Controller.CanActiveWizardBeFinished());
+            Controller.FinishClicked();
+            Assert.Equal(0, Controller.Wizards.Count);
+
+            WizardTestSupport.Reopen(_file);
+            Dog pup = FindDog("Pup");
+            Assert.Equal(Dog.DogGender.Female, pup.Gender.Value);
+            Assert.Same(FindDog("Sire"), pup.Sire.Child);
+            Assert.Same(pup, Assert.Single(FindDog("Sire").Offspring.Values));
+        }
+
+        [Fact]
+        public void EditDog_RenamesAndDeselectsTheSire()
+        {
+            Dog pup = CreateDog("Pup", Dog.DogGender.Female, CreateDog("Sire", Dog.DogGender.Male, null));
+            WizardTestSupport.Show(new EditDogWizard(pup));
+            pup.RegisteredName.Value = "Pup II";
+            Controller.NextClicked();
+            Controller.NextClicked();
+            Assert.IsType<DogCurrentParentWizardStep>(Controller.ActiveStep);
+            ClickLink("DeselectDogBindableLinkLabel");
+            Assert.IsType<DogParentNotSetWizardStep>(Controller.ActiveStep);
+            Controller.FinishClicked();
+
+            WizardTestSupport.Reopen(_file);
+            Assert.Null(FindDog("Pup"));
+            Assert.Null(FindDog("Pup II").Sire.Child);
+            Assert.Empty(FindDog("Sire").Offspring.Values);
+        }
+
+        [Fact]
+        public void DeleteDog_AsksForConfirmationThenRemovesTheDogAndItsLinks()
+        {
+            Dog pup = CreateDog("Pup", Dog.DogGender.Female, CreateDog("Sire", Dog.DogGender.Male, null));
+            WizardTestSupport.Show(new DeleteDogWizard());
+            Assert.False(Controller.AllowNextOnActiveWizard());
+            WizardTestSupport.Step<ChooseDogToDeleteWizardStep>().SelectedDog.Value = pup;
+            Assert.True(Controller.AllowNextOnActiveWizard());
+            Assert.False(Controller.CanActiveWizardBeFinished());
+            Controller.NextClicked();
+            Assert.Same(pup, WizardTestSupport.Step<ConfirmDeletionWizardStep<Dog>>().EntityToBeDeleted);
+            Assert.True(Controller.CanActiveWizardBeFinished());
+            Controller.FinishClicked();
+
+            WizardTestSupport.Reopen(_file);
+            Assert.Null(FindDog("Pup"));
+            Assert.Empty(FindDog("Sire").Offspring.Values);
+        }
+
+        [Fact]
+        public void AddDog_WithoutAUniqueNameAndAGender_KeepsNextAndFinishDisabled()
+        {
+            CreateDog("Rex", Dog.DogGender.Male, null);
+            AddDogWizard wizard = WizardTestSupport.Show(new AddDogWizard());
+            wizard.Dog.Gender.Value = Dog.DogGender.Male;
+            Assert.False(Controller.AllowNextOnActiveWizard());
+            Assert.False(Controller.CanActiveWizardBeFinished());
+
+            // The name is typed into the step's body, which writes it to the dog.
+            using (WizardBody body = Controller.ActiveStep.GetWizardBody())
+            {
+                TextBox name = FindTextBox(body.Controls.Find("RegisteredNameLabeledBindableTextBox", true)[0]);
+                name.Text = "Rex";
+                Assert.Equal("Rex", wizard.Dog.RegisteredName.Value);
+                Assert.False(Controller.AllowNextOnActiveWizard());
+                Assert.False(Controller.CanActiveWizardBeFinished());
+
+                name.Text = "Rex II";
+                Assert.True(Controller.AllowNextOnActiveWizard());
+                Assert.True(Controller.CanActiveWizardBeFinished());
+            }
+
+            wizard.Dog.Gender.Value = null;
+            Assert.False(Controller.AllowNextOnActiveWizard());
+            Assert.False(Controller.CanActiveWizardBeFinished());
+        }
+
+        [Fact]
+        public void Cancel_RollsBackTheNestedWizardThenTheNewDog()
+        {
+            int confirmations = 0;
+            Controller.ShowMessage += delegate { confirmations++; };
+            AddDogWizard wizard = WizardTestSupport.Show(new AddDogWizard());
+            wizard.Dog.RegisteredName.Value = "Ghost";
+            wizard.Dog.Gender.Value = Dog.DogGender.Male;
+            Controller.NextClicked();
+            Controller.NextClicked();
+
+            // Cancelling the sire wizard only drops its own version: the new dog stays.
+            ClickLink("SetRelationshipBindableLinkLabel");
+            Controller.CancelClicked(false);
+            Assert.Same(wizard, Controller.ActiveWizard);
+            Assert.IsType<DogParentNotSetWizardStep>(Controller.ActiveStep);
+            Assert.Same(wizard.Dog, FindDog("Ghost"));
+
+            Controller.CancelClicked(false);
+            Assert.Equal(1, confirmations);
+            Assert.Equal(0, Controller.Wizards.Count);
+            Assert.Null(FindDog("Ghost"));
+            WizardTestSupport.Reopen(_file);
+            Assert.Empty(DataStore.Dogs.Entities.Values);
+        }
+    }
+}
