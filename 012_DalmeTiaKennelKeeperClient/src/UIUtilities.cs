@@ -8,7 +8,10 @@ namespace DalmeTia.KennelKeeper.Client
         {
             // Each control is disposed before the collection is emptied, so cleared controls do
             // not keep their resources.
-            foreach (Control item in controls)
+            // A disposed control leaves the collection at once, so a copy is walked.
+            Control[] items = new Control[controls.Count];
+            controls.CopyTo(items, 0);
+            foreach (Control item in items)
             {
                 item.Dispose();
             }

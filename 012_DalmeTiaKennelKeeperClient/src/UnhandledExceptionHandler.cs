@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Configuration;
 using System.Text;
 using System.Web;
 using System.Diagnostics;
@@ -23,7 +24,8 @@ namespace DalmeTia.KennelKeeper.Client
 	/// </summary>
 	public static class UnhandledExceptionHandler
 	{
-		const string FogBugzUrl = "http://crashreports.example/scoutSubmit.asp";
+		// Read from the CrashReportUrl setting in the program's configuration file.
+		static readonly string FogBugzUrl = ConfigurationManager.AppSettings["CrashReportUrl"] ?? "http://127.0.0.1:8765/scoutSubmit.asp";
 
 		const string FogBugzUserName = "Crash Reporter";
 		const string FogBugzProject = "Kennel Keeper";
