@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DalmeTia.KennelKeeper.BusinessLogic;
@@ -137,6 +138,10 @@ namespace DalmeTia.KennelKeeper.Tests
         {
             Dog pup = CreateDog("Pup", Dog.DogGender.Female, CreateDog("Sire", Dog.DogGender.Male, null));
             WizardTestSupport.Show(new DeleteDogWizard());
+            // The chooser lists each dog as a row showing its registered name.
+            ListView list = (ListView)Controller.ActiveStep.GetWizardBody().Controls.Find("BindableListView", true)[0];
+            Assert.Equal(View.Details, list.View);
+            Assert.Contains(list.Items.Cast<ListViewItem>(), item => item.SubItems[1].Text == "Pup");
             Assert.False(Controller.AllowNextOnActiveWizard());
             WizardTestSupport.Step<ChooseDogToDeleteWizardStep>().SelectedDog.Value = pup;
             Assert.True(Controller.AllowNextOnActiveWizard());

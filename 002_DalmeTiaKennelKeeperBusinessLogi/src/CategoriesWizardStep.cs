@@ -21,6 +21,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
                         GetBindableListViewItemForDictionaryKeyValuePair),
                     0)
         {
+            View = new BindableField<System.Windows.Forms.View>(System.Windows.Forms.View.Details);
         }
 
         protected override DictionaryBindableListViewItemList<Guid, DogCategory>.GetBindableListViewItemForKeyValuePair GetItemList

@@ -17,6 +17,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 						GetBindableListViewItemForKeyValuePair),
 					0)
 		{
+			View = new BindableField<System.Windows.Forms.View>(System.Windows.Forms.View.Details);
 		}
 
 		/// <summary>

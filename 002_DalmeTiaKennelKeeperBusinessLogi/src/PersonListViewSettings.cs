@@ -20,6 +20,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 						People_ConvertBindableFieldToBindableListViewItem),
 					0)
 		{
+			View = new BindableField<System.Windows.Forms.View>(System.Windows.Forms.View.Details);
 		}
 
 		#region Static event handlers
