@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DalmeTia.KennelKeeper.BusinessLogic;
 using DalmeTia.KennelKeeper.DataModel;
@@ -13,20 +12,8 @@ namespace DalmeTia.KennelKeeper.Tests
     /// screen drives them, and read back from the data file.
     /// </summary>
     [Collection("DataStore")]
-    public class WizardDogTests : IDisposable
+    public class WizardDogTests : WizardTestBase
     {
-        private readonly string _file = WizardTestSupport.OpenNewDataFile();
-
-        public void Dispose()
-        {
-            WizardTestSupport.DeleteDataFile(_file);
-        }
-
-        private static WizardController Controller
-        {
-            get { return WizardTestSupport.Controller; }
-        }
-
         private static Dog CreateDog(string name, Dog.DogGender gender, Dog sire)
         {
             DataController.EntityController.BeginNewVersion();
@@ -53,36 +40,11 @@ namespace DalmeTia.KennelKeeper.Tests
             return null;
         }
 
-        /// <summary>
-        /// Clicks a link of the active step's body, as the wizard screen would.
-        /// </summary>
-        private static void ClickLink(string name)
-        {
-            using (WizardBody body = Controller.ActiveStep.GetWizardBody())
-            {
-                Control link = body.Controls.Find(name, true)[0];
-                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { EventArgs.Empty });
-            }
-        }
-
-        private static TextBox FindTextBox(Control control)
-        {
-            foreach (Control child in control.Controls)
-            {
-                TextBox textBox = child as TextBox ?? FindTextBox(child);
-                if (textBox != null)
-                {
-                    return textBox;
-                }
-            }
-            return null;
-        }
-
         [Fact]
         public void AddDog_WithSireChosenFromTheList_IsSavedToTheDataFile()
         {
             CreateDog("Sire", Dog.DogGender.Male, null);
-            AddDogWizard wizard = WizardTestSupport.Show(new AddDogWizard());
+            AddDogWizard wizard = WizardTestSupport.Show(() => new AddDogWizard());
             wizard.Dog.RegisteredName.Value = "Pup";
             wizard.Dog.Gender.Value = Dog.DogGender.Female;
             Assert.True(Controller.AllowNextOnActiveWizard());
@@ -92,7 +54,7 @@ namespace DalmeTia.KennelKeeper.Tests
             Assert.IsType<DogParentNotSetWizardStep>(Controller.ActiveStep);
 
             // "Select a dog" opens the sire wizard; "Yes" leads to the list of possible sires.
-            ClickLink("SetRelationshipBindableLinkLabel");
+            Click(Find<Control>(ShowBody(), "SetRelationshipBindableLinkLabel"));
             Assert.IsType<SelectSireWizard>(Controller.ActiveWizard);
             AddChildDogWizardStep question = WizardTestSupport.Step<AddChildDogWizardStep>();
             question.SelectedOption = question.ChooseDogAlreadyInKennelKeeperOption;
@@ -118,12 +80,12 @@ namespace DalmeTia.KennelKeeper.Tests
         public void EditDog_RenamesAndDeselectsTheSire()
         {
             Dog pup = CreateDog("Pup", Dog.DogGender.Female, CreateDog("Sire", Dog.DogGender.Male, null));
-            WizardTestSupport.Show(new EditDogWizard(pup));
+            WizardTestSupport.Show(() => new EditDogWizard(pup));
             pup.RegisteredName.Value = "Pup II";
             Controller.NextClicked();
             Controller.NextClicked();
             Assert.IsType<DogCurrentParentWizardStep>(Controller.ActiveStep);
-            ClickLink("DeselectDogBindableLinkLabel");
+            Click(Find<Control>(ShowBody(), "DeselectDogBindableLinkLabel"));
             Assert.IsType<DogParentNotSetWizardStep>(Controller.ActiveStep);
             Controller.FinishClicked();
 
@@ -137,9 +99,9 @@ namespace DalmeTia.KennelKeeper.Tests
         public void DeleteDog_AsksForConfirmationThenRemovesTheDogAndItsLinks()
         {
             Dog pup = CreateDog("Pup", Dog.DogGender.Female, CreateDog("Sire", Dog.DogGender.Male, null));
-            WizardTestSupport.Show(new DeleteDogWizard());
+            WizardTestSupport.Show(() => new DeleteDogWizard());
             // The chooser lists each dog as a row showing its registered name.
-            ListView list = (ListView)Controller.ActiveStep.GetWizardBody().Controls.Find("BindableListView", true)[0];
+            ListView list = Find<ListView>(ShowBody(), "BindableListView");
             Assert.Equal(View.Details, list.View);
             Assert.Contains(list.Items.Cast<ListViewItem>(), item => item.SubItems[1].Text == "Pup");
             Assert.False(Controller.AllowNextOnActiveWizard());
@@ -160,24 +122,21 @@ namespace DalmeTia.KennelKeeper.Tests
         public void AddDog_WithoutAUniqueNameAndAGender_KeepsNextAndFinishDisabled()
         {
             CreateDog("Rex", Dog.DogGender.Male, null);
-            AddDogWizard wizard = WizardTestSupport.Show(new AddDogWizard());
+            AddDogWizard wizard = WizardTestSupport.Show(() => new AddDogWizard());
             wizard.Dog.Gender.Value = Dog.DogGender.Male;
             Assert.False(Controller.AllowNextOnActiveWizard());
             Assert.False(Controller.CanActiveWizardBeFinished());
 
             // The name is typed into the step's body, which writes it to the dog.
-            using (WizardBody body = Controller.ActiveStep.GetWizardBody())
-            {
-                TextBox name = FindTextBox(body.Controls.Find("RegisteredNameLabeledBindableTextBox", true)[0]);
-                name.Text = "Rex";
-                Assert.Equal("Rex", wizard.Dog.RegisteredName.Value);
-                Assert.False(Controller.AllowNextOnActiveWizard());
-                Assert.False(Controller.CanActiveWizardBeFinished());
+            TextBox name = Find<TextBox>(Find<Control>(ShowBody(), "RegisteredNameLabeledBindableTextBox"), null);
+            name.Text = "Rex";
+            Assert.Equal("Rex", wizard.Dog.RegisteredName.Value);
+            Assert.False(Controller.AllowNextOnActiveWizard());
+            Assert.False(Controller.CanActiveWizardBeFinished());
 
-                name.Text = "Rex II";
-                Assert.True(Controller.AllowNextOnActiveWizard());
-                Assert.True(Controller.CanActiveWizardBeFinished());
-            }
+            name.Text = "Rex II";
+            Assert.True(Controller.AllowNextOnActiveWizard());
+            Assert.True(Controller.CanActiveWizardBeFinished());
 
             wizard.Dog.Gender.Value = null;
             Assert.False(Controller.AllowNextOnActiveWizard());
@@ -189,14 +148,14 @@ namespace DalmeTia.KennelKeeper.Tests
         {
             int confirmations = 0;
             Controller.ShowMessage += delegate { confirmations++; };
-            AddDogWizard wizard = WizardTestSupport.Show(new AddDogWizard());
+            AddDogWizard wizard = WizardTestSupport.Show(() => new AddDogWizard());
             wizard.Dog.RegisteredName.Value = "Ghost";
             wizard.Dog.Gender.Value = Dog.DogGender.Male;
             Controller.NextClicked();
             Controller.NextClicked();
 
             // Cancelling the sire wizard only drops its own version: the new dog stays.
-            ClickLink("SetRelationshipBindableLinkLabel");
+            Click(Find<Control>(ShowBody(), "SetRelationshipBindableLinkLabel"));
             Controller.CancelClicked(false);
             Assert.Same(wizard, Controller.ActiveWizard);
             Assert.IsType<DogParentNotSetWizardStep>(Controller.ActiveStep);

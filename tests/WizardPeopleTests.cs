@@ -17,75 +17,8 @@ namespace DalmeTia.KennelKeeper.Tests
     /// screen drives them (bodies shown where a step is filled through its controls).
     /// </summary>
     [Collection("DataStore")]
-    public class WizardPeopleTests : IDisposable
+    public class WizardPeopleTests : WizardTestBase
     {
-        private readonly string _file;
-        private readonly List<Form> _forms = new List<Form>();
-
-        public WizardPeopleTests()
-        {
-            _file = WizardTestSupport.OpenNewDataFile();
-        }
-
-        public void Dispose()
-        {
-            foreach (Form form in _forms)
-            {
-                form.Dispose();
-            }
-            WizardTestSupport.DeleteDataFile(_file);
-        }
-
-        private static WizardController Controller
-        {
-            get { return WizardTestSupport.Controller; }
-        }
-
-        /// <summary>
-        /// Builds the active step's body and shows it on a form, as the wizard screen does.
-        /// </summary>
-        private WizardBody ShowBody()
-        {
-            WizardBody body = Controller.ActiveStep.GetWizardBody();
-            Form form = new Form();
-            body.Dock = DockStyle.Fill;
-            form.Controls.Add(body);
-            form.Show();
-            _forms.Add(form);
-            return body;
-        }
-
-        /// <summary>
-        /// Shows a wizard built inside the new data version, as the task list builds it.
-        /// </summary>
-        private static T Show<T>(Func<T> create) where T : IWizard
-        {
-            T wizard = default(T);
-            Controller.ShowWizard(delegate() { wizard = create(); return wizard; });
-            return wizard;
-        }
-
-        private static T Find<T>(Control root, string name) where T : Control
-        {
-            foreach (Control control in root.Controls)
-            {
-                T found = (control is T && (name == null || control.Name == name)) ? (T)control : Find<T>(control, name);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
-        }
-
-        /// <summary>
-        /// A mouse click on the control (its OnClick), e.g. a link label of a list step.
-        /// </summary>
-        private static void Click(Control control)
-        {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
-        }
-
         private static Person FindPerson(string displayName)
         {
             foreach (Person person in DataStore.People.Entities.Values)
@@ -118,7 +51,7 @@ namespace DalmeTia.KennelKeeper.Tests
         [Fact]
         public void AddPerson_NeedsName_SavesEveryStepWithNewOwnedAndChosenBredDog()
         {
-            AddPersonWizard wizard = Show(() => new AddPersonWizard());
+            AddPersonWizard wizard = WizardTestSupport.Show(() => new AddPersonWizard());
             Assert.False(Controller.AllowNextOnActiveWizard());
             wizard.Person.DisplayName.Value = "Ann Lee";
             Next(1);
@@ -214,10 +147,10 @@ namespace DalmeTia.KennelKeeper.Tests
         [Fact]
         public void EditAndDeletePerson_NeedASelection_SaveTheNewNameAndTheDeletion()
         {
-            Show(() => new AddPersonWizard()).Person.DisplayName.Value = "Cy";
+            WizardTestSupport.Show(() => new AddPersonWizard()).Person.DisplayName.Value = "Cy";
             Controller.FinishClicked();
 
-            WizardTestSupport.Show(new ChoosePersonToEditWizard());
+            WizardTestSupport.Show(() => new ChoosePersonToEditWizard());
             Assert.False(Controller.AllowNextOnActiveWizard());
             WizardTestSupport.Step<ChoosePersonWizardStep>().SelectedPerson.Value = FindPerson("Cy");
             Controller.NextClicked();
@@ -227,7 +160,7 @@ namespace DalmeTia.KennelKeeper.Tests
             WizardTestSupport.Reopen(_file);
             Assert.NotNull(FindPerson("Cy Young"));
 
-            WizardTestSupport.Show(new DeletePersonWizard());
+            WizardTestSupport.Show(() => new DeletePersonWizard());
             Assert.False(Controller.AllowNextOnActiveWizard());
             WizardTestSupport.Step<ChoosePersonToDeleteWizardStep>().SelectedPerson.Value = FindPerson("Cy Young");
             Next(1);
@@ -239,7 +172,7 @@ namespace DalmeTia.KennelKeeper.Tests
         [Fact]
         public void CancelAddPerson_RollsTheNewPersonBack()
         {
-            Show(() => new AddPersonWizard()).Person.DisplayName.Value = "Dee";
+            WizardTestSupport.Show(() => new AddPersonWizard()).Person.DisplayName.Value = "Dee";
             Assert.NotNull(FindPerson("Dee"));
             Controller.CancelClicked(true);
             Assert.Null(Controller.ActiveWizard);
@@ -257,7 +190,7 @@ namespace DalmeTia.KennelKeeper.Tests
                 bitmap.Save(image, ImageFormat.Jpeg);
             }
 
-            Show(() => new AddPictureWizard());
+            WizardTestSupport.Show(() => new AddPictureWizard());
             Assert.False(Controller.AllowNextOnActiveWizard());
             WizardTestSupport.Step<ChoosePictureFileWizardStep>().FileSelected(image);
             Next(1);
@@ -268,7 +201,7 @@ namespace DalmeTia.KennelKeeper.Tests
             Assert.Equal("puppy.jpg", picture.OriginalFileName.Value);
             Assert.Equal(File.ReadAllBytes(image), picture.OriginalFileData.Value);
 
-            WizardTestSupport.Show(new DeletePictureWizard());
+            WizardTestSupport.Show(() => new DeletePictureWizard());
             Assert.False(Controller.AllowNextOnActiveWizard());
             Assert.False(Controller.CanActiveWizardBeFinished());
             WizardTestSupport.Step<ChoosePictureToDeleteWizardStep>().SelectedPicture.Value = picture;
@@ -318,7 +251,7 @@ namespace DalmeTia.KennelKeeper.Tests
             Assert.Equal("Litter", journal.JournalSubject.Value);
             Assert.Equal("<P>Pups by <A href=\"" + rex.Id + ".html\">Rex</A></P>", journal.JournalEntry.Value);
 
-            WizardTestSupport.Show(new ChooseJournalToEditWizard());
+            WizardTestSupport.Show(() => new ChooseJournalToEditWizard());
             Assert.False(Controller.AllowNextOnActiveWizard());
             WizardTestSupport.Step<ChooseJournalWizardStep>().SelectedJournal.Value = journal;
             Controller.NextClicked();
@@ -328,7 +261,7 @@ namespace DalmeTia.KennelKeeper.Tests
             journal = Assert.Single(DataStore.Journal.Entities.Values);
             Assert.Equal("<P>All sold</P>", journal.JournalEntry.Value);
 
-            WizardTestSupport.Show(new DeleteJournalEntryWizard());
+            WizardTestSupport.Show(() => new DeleteJournalEntryWizard());
             Assert.False(Controller.AllowNextOnActiveWizard());
             WizardTestSupport.Step<ChooseJournalEntryToDeleteWizardStep>().SelectedJournal.Value = journal;
             Next(1);

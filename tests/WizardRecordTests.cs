@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -14,54 +13,8 @@ namespace DalmeTia.KennelKeeper.Tests
     /// front page and to-do items, driven as the wizard screen drives them.
     /// </summary>
     [Collection("DataStore")]
-    public class WizardRecordTests : IDisposable
+    public class WizardRecordTests : WizardTestBase
     {
-        private readonly string _file;
-        private readonly List<Form> _forms = new List<Form>();
-
-        public WizardRecordTests()
-        {
-            _file = WizardTestSupport.OpenNewDataFile();
-        }
-
-        public void Dispose()
-        {
-            foreach (Form form in _forms)
-            {
-                form.Dispose();
-            }
-            WizardTestSupport.DeleteDataFile(_file);
-        }
-
-        private static WizardController Controller
-        {
-            get { return WizardTestSupport.Controller; }
-        }
-
-        private WizardBody ShowBody()
-        {
-            WizardBody body = Controller.ActiveStep.GetWizardBody();
-            Form form = new Form();
-            body.Dock = DockStyle.Fill;
-            form.Controls.Add(body);
-            form.Show();
-            _forms.Add(form);
-            return body;
-        }
-
-        private static T Find<T>(Control root, string name) where T : Control
-        {
-            foreach (Control control in root.Controls)
-            {
-                T found = (control is T && (name == null || control.Name == name)) ? (T)control : Find<T>(control, name);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
-        }
-
         /// <summary>
         /// Types into the text box of the named labeled control of the active step's body.
         /// </summary>
@@ -103,8 +56,7 @@ namespace DalmeTia.KennelKeeper.Tests
 
             // "Add a dog", already in the data file, choose it.
             Assert.IsType<DogsInCategoryChildListWizardStep>(Controller.ActiveStep);
-            LinkLabel add = Find<LinkLabel>(ShowBody(), "AddBindableLinkLabel");
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(add, new object[] { EventArgs.Empty });
+            Click(Find<LinkLabel>(ShowBody(), "AddBindableLinkLabel"));
             AddChildDogWizardStep addStep = WizardTestSupport.Step<AddChildDogWizardStep>();
             addStep.SelectedOption = addStep.ChooseDogAlreadyInKennelKeeperOption;
             Controller.NextClicked();
@@ -146,7 +98,7 @@ namespace DalmeTia.KennelKeeper.Tests
             });
             Controller.FinishClicked();
 
-            WizardTestSupport.Show(new ChooseDogCategoryToEditWizard());
+            WizardTestSupport.Show(() => new ChooseDogCategoryToEditWizard());
             Assert.False(Controller.AllowNextOnActiveWizard());
             WizardTestSupport.Step<ChooseDogCategoryWizardStep>().SelectedDogCategory.Value = FindCategory("Pups");
             Controller.NextClicked();
@@ -157,7 +109,7 @@ namespace DalmeTia.KennelKeeper.Tests
             WizardTestSupport.Reopen(_file);
             Assert.NotNull(FindCategory("Puppies"));
 
-            WizardTestSupport.Show(new DeleteDogCategoryWizard());
+            WizardTestSupport.Show(() => new DeleteDogCategoryWizard());
             Assert.False(Controller.AllowNextOnActiveWizard());
             WizardTestSupport.Step<ChooseDogCategoryToDeleteWizardStep>().SelectedDogCategory.Value = FindCategory("Puppies");
             Controller.NextClicked();
@@ -173,7 +125,7 @@ namespace DalmeTia.KennelKeeper.Tests
         [Fact]
         public void EditKennelInformation_NeedsAName_SavesIt()
         {
-            WizardTestSupport.Show(new EditKennelInformationWizard());
+            WizardTestSupport.Show(() => new EditKennelInformationWizard());
             Assert.False(Controller.CanActiveWizardBeFinished());
             TypeInto("KennelNameLabeledBindableTextBox", "Tester's Kennel");
             Assert.True(Controller.CanActiveWizardBeFinished());
@@ -201,7 +153,7 @@ namespace DalmeTia.KennelKeeper.Tests
             typeof(DataController).GetField("_entityController", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             try
             {
-                DataFileWizard wizard = WizardTestSupport.Show(new DataFileWizard());
+                DataFileWizard wizard = WizardTestSupport.Show(() => new DataFileWizard());
                 Assert.False(wizard.AllowCancel);
                 CreateOrOpenDataFileWizardStep choice = WizardTestSupport.Step<CreateOrOpenDataFileWizardStep>();
                 choice.SelectedOption = choice.CreateDataFileOption;
@@ -241,7 +193,7 @@ namespace DalmeTia.KennelKeeper.Tests
             DataStore.Templates.CreateEntity().ClassName.Value = "Test.Template";
             DataController.EntityController.CommitCurrentVersion();
 
-            WizardTestSupport.Show(new ChooseTemplateWizard());
+            WizardTestSupport.Show(() => new ChooseTemplateWizard());
             Assert.False(Controller.ActiveStep.IsValid.Value);
             ListView list = Find<ListView>(ShowBody(), null);
             list.Items[0].Selected = true;
@@ -255,7 +207,7 @@ namespace DalmeTia.KennelKeeper.Tests
         [Fact]
         public void FrontPage_StyleAndText_AreSaved()
         {
-            WizardTestSupport.Show(new WebsiteStyleLayoutWizard());
+            WizardTestSupport.Show(() => new WebsiteStyleLayoutWizard());
             ComboBox style = Find<ComboBox>(ShowBody(), null);
             style.SelectedIndex = style.FindStringExact("Single Picture");
             Controller.NextClicked();
@@ -279,7 +231,7 @@ namespace DalmeTia.KennelKeeper.Tests
             bella.ToDoNote.Value = "Add the breeder";
             DataController.EntityController.CommitCurrentVersion();
 
-            WizardTestSupport.Show(new ToDoWizard(bella));
+            WizardTestSupport.Show(() => new ToDoWizard(bella));
             Assert.IsType<ToDoConfirmDeletionWizardStep>(Controller.ActiveStep);
             ShowBody();
             Controller.FinishClicked();

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Windows.Forms;
 using DalmeTia.KennelKeeper.Binding.Collections;
 using DalmeTia.KennelKeeper.BusinessLogic;
 using DalmeTia.KennelKeeper.DataModel;
@@ -57,12 +59,13 @@ namespace DalmeTia.KennelKeeper.Tests
         }
 
         /// <summary>
-        /// Shows the wizard as the task list does (a new data version, first step active) and
-        /// returns it.
+        /// Shows the wizard as the task list does: built inside the new data version, first step
+        /// active. Returns it.
         /// </summary>
-        public static T Show<T>(T wizard) where T : IWizard
+        public static T Show<T>(Func<T> create) where T : IWizard
         {
-            Controller.ShowWizard(new ConstructWizard(delegate() { return wizard; }));
+            T wizard = default(T);
+            Controller.ShowWizard(delegate() { wizard = create(); return wizard; });
             return wizard;
         }
 
@@ -102,6 +105,65 @@ namespace DalmeTia.KennelKeeper.Tests
         private static void SetField(string name, object value)
         {
             typeof(ApplicationController).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, value);
+        }
+    }
+
+    /// <summary>
+    /// Base of the wizard test classes: a new data file for each test, and the step bodies shown
+    /// on forms as the wizard screen shows them.
+    /// </summary>
+    public abstract class WizardTestBase : IDisposable
+    {
+        protected readonly string _file = WizardTestSupport.OpenNewDataFile();
+        private readonly List<Form> _forms = new List<Form>();
+
+        public void Dispose()
+        {
+            foreach (Form form in _forms)
+            {
+                form.Dispose();
+            }
+            WizardTestSupport.DeleteDataFile(_file);
+        }
+
+        protected static WizardController Controller
+        {
+            get { return WizardTestSupport.Controller; }
+        }
+
+        /// <summary>
+        /// Builds the active step's body and shows it on a form, as the wizard screen does.
+        /// </summary>
+        protected WizardBody ShowBody()
+        {
+            WizardBody body = Controller.ActiveStep.GetWizardBody();
+            Form form = new Form();
+            body.Dock = DockStyle.Fill;
+            form.Controls.Add(body);
+            form.Show();
+            _forms.Add(form);
+            return body;
+        }
+
+        protected static T Find<T>(Control root, string name) where T : Control
+        {
+            foreach (Control control in root.Controls)
+            {
+                T found = (control is T && (name == null || control.Name == name)) ? (T)control : Find<T>(control, name);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// A mouse click on the control (its OnClick), e.g. a link label of a step.
+        /// </summary>
+        protected static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
         }
     }
 }
