@@ -44,18 +44,6 @@ namespace DalmeTia.KennelKeeper.Tests
             return error;
         }
 
-        private static Dog FindDog(string registeredName)
-        {
-            foreach (Dog dog in DataStore.Dogs.Entities.Values)
-            {
-                if (dog.RegisteredName.Value == registeredName)
-                {
-                    return dog;
-                }
-            }
-            return null;
-        }
-
         [Fact]
         public void NewFileKeepsDogsPeopleAndCategoriesWithTheirLinks()
         {
@@ -90,9 +78,9 @@ namespace DalmeTia.KennelKeeper.Tests
             Assert.NotSame(entityController, DataController.EntityController);
             Assert.Equal(3, DataStore.Dogs.Entities.Count);
             Assert.Equal("Test Kennel", DataStore.KennelInformation.KennelName.Value);
-            pup = FindDog("Pup");
-            sire = FindDog("Sire");
-            dam = FindDog("Dam");
+            pup = WizardTestSupport.FindDog("Pup");
+            sire = WizardTestSupport.FindDog("Sire");
+            dam = WizardTestSupport.FindDog("Dam");
             Assert.Equal(new DateTime(2008, 5, 1), pup.DateOfBirth.Value);
             Assert.Equal(Dog.DogGender.Male, sire.Gender.Value);
             Assert.Null(dam.Gender.Value);
@@ -117,8 +105,8 @@ namespace DalmeTia.KennelKeeper.Tests
             DataController.EntityController.CommitCurrentVersion();
             Assert.Equal(DataFileError.None, Open(file));
             Assert.Equal(2, DataStore.Dogs.Entities.Count);
-            Assert.Null(FindDog("Pup"));
-            Assert.Empty(FindDog("Sire").Offspring.Values);
+            Assert.Null(WizardTestSupport.FindDog("Pup"));
+            Assert.Empty(WizardTestSupport.FindDog("Sire").Offspring.Values);
             Assert.Empty(Assert.Single(DataStore.People.Entities.Values).OwnedDogs.Values);
             Assert.Empty(Assert.Single(DataStore.DogCategories.Entities.Values).Members.Values);
         }

@@ -28,18 +28,6 @@ namespace DalmeTia.KennelKeeper.Tests
             return dog;
         }
 
-        private static Dog FindDog(string registeredName)
-        {
-            foreach (Dog dog in DataStore.Dogs.Entities.Values)
-            {
-                if (dog.RegisteredName.Value == registeredName)
-                {
-                    return dog;
-                }
-            }
-            return null;
-        }
-
         [Fact]
         public void AddDog_WithSireChosenFromTheList_IsSavedToTheDataFile()
         {
@@ -59,7 +47,7 @@ namespace DalmeTia.KennelKeeper.Tests
             AddChildDogWizardStep question = WizardTestSupport.Step<AddChildDogWizardStep>();
             question.SelectedOption = question.ChooseDogAlreadyInKennelKeeperOption;
             Controller.NextClicked();
-            WizardTestSupport.Step<ChooseChildDogWizardStep<Dog>>().SelectedDog.Value = FindDog("Sire");
+            WizardTestSupport.Step<ChooseChildDogWizardStep<Dog>>().SelectedDog.Value = WizardTestSupport.FindDog("Sire");
             Assert.True(Controller.CanActiveWizardBeFinished());
             Controller.FinishClicked();
 
@@ -70,10 +58,10 @@ namespace DalmeTia.KennelKeeper.Tests
             Assert.Equal(0, Controller.Wizards.Count);
 
             WizardTestSupport.Reopen(_file);
-            Dog pup = FindDog("Pup");
+            Dog pup = WizardTestSupport.FindDog("Pup");
             Assert.Equal(Dog.DogGender.Female, pup.Gender.Value);
-            Assert.Same(FindDog("Sire"), pup.Sire.Child);
-            Assert.Same(pup, Assert.Single(FindDog("Sire").Offspring.Values));
+            Assert.Same(WizardTestSupport.FindDog("Sire"), pup.Sire.Child);
+            Assert.Same(pup, Assert.Single(WizardTestSupport.FindDog("Sire").Offspring.Values));
         }
 
         [Fact]
@@ -90,9 +78,9 @@ namespace DalmeTia.KennelKeeper.Tests
             Controller.FinishClicked();
 
             WizardTestSupport.Reopen(_file);
-            Assert.Null(FindDog("Pup"));
-            Assert.Null(FindDog("Pup II").Sire.Child);
-            Assert.Empty(FindDog("Sire").Offspring.Values);
+            Assert.Null(WizardTestSupport.FindDog("Pup"));
+            Assert.Null(WizardTestSupport.FindDog("Pup II").Sire.Child);
+            Assert.Empty(WizardTestSupport.FindDog("Sire").Offspring.Values);
         }
 
         [Fact]
@@ -114,8 +102,8 @@ namespace DalmeTia.KennelKeeper.Tests
             Controller.FinishClicked();
 
             WizardTestSupport.Reopen(_file);
-            Assert.Null(FindDog("Pup"));
-            Assert.Empty(FindDog("Sire").Offspring.Values);
+            Assert.Null(WizardTestSupport.FindDog("Pup"));
+            Assert.Empty(WizardTestSupport.FindDog("Sire").Offspring.Values);
         }
 
         [Fact]
@@ -159,12 +147,12 @@ namespace DalmeTia.KennelKeeper.Tests
             Controller.CancelClicked(false);
             Assert.Same(wizard, Controller.ActiveWizard);
             Assert.IsType<DogParentNotSetWizardStep>(Controller.ActiveStep);
-            Assert.Same(wizard.Dog, FindDog("Ghost"));
+            Assert.Same(wizard.Dog, WizardTestSupport.FindDog("Ghost"));
 
             Controller.CancelClicked(false);
             Assert.Equal(1, confirmations);
             Assert.Equal(0, Controller.Wizards.Count);
-            Assert.Null(FindDog("Ghost"));
+            Assert.Null(WizardTestSupport.FindDog("Ghost"));
             WizardTestSupport.Reopen(_file);
             Assert.Empty(DataStore.Dogs.Entities.Values);
         }

@@ -77,6 +77,21 @@ namespace DalmeTia.KennelKeeper.Tests
             return (T)Controller.ActiveStep;
         }
 
+        /// <summary>
+        /// The loaded dog of that registered name, or null.
+        /// </summary>
+        public static Dog FindDog(string registeredName)
+        {
+            foreach (Dog dog in DataStore.Dogs.Entities.Values)
+            {
+                if (dog.RegisteredName.Value == registeredName)
+                {
+                    return dog;
+                }
+            }
+            return null;
+        }
+
         public static void DeleteDataFile(string file)
         {
             string folder = Path.GetDirectoryName(file);
