@@ -99,14 +99,6 @@ namespace DalmeTia.KennelKeeper.Binding.Controls
             _selectedValue.ValueChanged += this._selectedValue_ValueChanged;
         }
 
-        /// <summary>
-        /// For subclasses built without arguments: no columns, no rows and a field of its own.
-        /// </summary>
-        protected SingleSelectBindableListViewSettings()
-            : this(new BindableField<T>(default(T)), new BindableListViewColumn[] { }, new BindableList<BindableListViewItem>(), 0)
-        {
-        }
-
         public IBindableField<T> SelectedValue
         {
             get { return _selectedValue; }
