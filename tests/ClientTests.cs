@@ -71,7 +71,7 @@ namespace DalmeTia.KennelKeeper.Tests
 
         private static Main ShowMain()
         {
-            Main main = new Main();
+            Main main = new Main(new PreviewControl());
             main.Show();
             Application.DoEvents();
             return main;

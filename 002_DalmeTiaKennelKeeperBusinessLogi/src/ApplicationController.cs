@@ -53,6 +53,14 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
             _trafficAdvisor = trafficAdvisor;
             _wizardController = new WizardController(new BindableStack<IWizard>());
             _trafficAdvisor.RegisterWizardChangeEvents();
+            Application.ApplicationExit += delegate
+            {
+                foreach (ITemplate template in _templates)
+                {
+                    template.NotifyAppExit();
+                }
+                new NullTemplateHandler().NotifyAppExit();
+            };
 
             // LoadDataFile only runs when a default path is set. If that load fails, the user is
             // sent to the data-file wizard instead of continuing with no data.

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace DalmeTia.KennelKeeper.BusinessLogic
 {
@@ -14,5 +15,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		IClickHandler ProcessClick(PreviewEventArgs e);
 		void RegisterTemplateSpecificInactiveWizard(IWizard wiz, ILeafWizard leafWiz, IWizardStep wizStep);
 		void UnRegisterTemplateSpecificInactiveWizard(IWizard wiz, ILeafWizard leafWiz, IWizardStep wizStep);
+		List<UploadFileInfo> GenerateFilesForUpload(GenerateWebsiteForUploadProgressCallBack generateWebsiteForUploadProgressCallBack);
+		void NotifyAppExit();
 	}
 }

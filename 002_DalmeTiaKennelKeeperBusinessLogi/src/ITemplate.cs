@@ -15,5 +15,6 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		int Version { get; }
 		IHandlers GetHandlers { get; }
 		List<UploadFileInfo> GenerateWebsiteForUpload(GenerateWebsiteForUploadProgressCallBack generateWebsiteForUploadProgressCallBack);
+		void NotifyAppExit();
 	}
 }

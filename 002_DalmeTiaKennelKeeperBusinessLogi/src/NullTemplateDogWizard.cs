@@ -32,7 +32,6 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
             CurrentActiveLeafWizard.GetType() == typeof(CategoryWizard) ||
             CurrentActiveLeafWizard.GetType() == typeof(DogsInCategoryChildListWizard) ||
             CurrentActiveLeafWizard.GetType() == typeof(SelectDogInCategoryWizard)||
-            CurrentActiveLeafWizard.GetType() == typeof(DogCategoryMembersWizard) ||
             CurrentActiveLeafWizard.GetType() == typeof(DeleteDogCategoryWizard))
                 return null;
             else

@@ -15,6 +15,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		ILeafWizard _registeredLeafWizard;
 		IWizardStep _registeredWizardStep;
 		bool _inactiveContentChanged;
+		NullTemplateHandler _nullTemplateHandler;
 
 		public PreviewManager()
 		{
@@ -39,6 +40,11 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 			{
 				_handlers.UnRegisterTemplateSpecificInactiveWizard(_registeredWizard, _registeredLeafWizard, _registeredWizardStep);
 				_handlers.RegisterTemplateSpecificInactiveWizard(wiz, leafWiz, wizStep);
+				if (_handlers == _nullTemplateHandler)
+				{
+					_nullTemplateHandler.UnRegisterInactiveWizardEvents(_registeredWizard, _registeredLeafWizard, _registeredWizardStep);
+					_nullTemplateHandler.RegisterInactiveWizardEvents(wiz, leafWiz, wizStep);
+				}
 				_registeredWizard = wiz;
 				_registeredLeafWizard = leafWiz;
 				_registeredWizardStep = wizStep;
@@ -67,12 +73,17 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		}
 
 		/// <summary>
-		/// Takes the handlers of the template now selected; a new selection is initialized and the
-		/// page shown so far is dropped. Returns false when there are no handlers.
+		/// Takes the handlers of the template now selected, or the null template's when none is;
+		/// a new selection is initialized and the page shown so far is dropped. Returns false when
+		/// there are no handlers.
 		/// </summary>
 		bool UpdateHandlers()
 		{
-			IHandlers handlers = null;
+			if (_nullTemplateHandler == null)
+			{
+				_nullTemplateHandler = new NullTemplateHandler();
+			}
+			IHandlers handlers = _nullTemplateHandler;
 			TemplateData templateData = DataStore.WebSiteSettings.SelectedTemplate.Child;
 			if (templateData != null)
 			{
@@ -88,6 +99,10 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 				if (_handlers != null)
 				{
 					_handlers.UnRegisterTemplateSpecificInactiveWizard(_registeredWizard, _registeredLeafWizard, _registeredWizardStep);
+					if (_handlers == _nullTemplateHandler)
+					{
+						_nullTemplateHandler.UnRegisterInactiveWizardEvents(_registeredWizard, _registeredLeafWizard, _registeredWizardStep);
+					}
 					_handlers.NotifyTemplateSpecficInactiveWizardChangeEvent -= new EventHandler(OnInactiveWizardChange);
 				}
 				if (_currentPage != null)

@@ -34,7 +34,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
                 || CurrentActiveLeafWizard.GetType() == typeof(CategoryWizard)
                 || CurrentActiveLeafWizard.GetType() == typeof(DogsInCategoryChildListWizard)
                 || CurrentActiveLeafWizard.GetType() == typeof(SelectDogInCategoryWizard)
-                || CurrentActiveLeafWizard.GetType() == typeof(DogCategoryMembersWizard))
+                || CurrentActiveLeafWizard.GetType() == typeof(DogsInCategoryChildListWizard))
             {
                 return null;
             }

@@ -9,7 +9,7 @@ using DalmeTia.KennelKeeper.BusinessLogic;
 namespace DalmeTia.KennelKeeper.Client
 {
     /// <summary>
-    /// The main window: the MainBody on the left, the preview's place on the right. It shows the
+    /// The main window: the MainBody on the left, the website preview on the right. It shows the
     /// home screen while no wizard is open and the wizard screen while one is, with a new screen
     /// manager on each switch.
     /// </summary>
@@ -19,10 +19,10 @@ namespace DalmeTia.KennelKeeper.Client
         private MainBody _mainBody;
         private EnhancedSplitContainer _splitContainer;
 
-        public Main()
+        public Main(PreviewControl previewControl)
         {
             Text = "Kennel Keeper";
-            ClientSize = new Size(1260, 760);
+            ClientSize = new Size(1600, 760);
 
             _mainBody = new MainBody();
             _mainBody.Dock = DockStyle.Fill;
@@ -30,7 +30,8 @@ namespace DalmeTia.KennelKeeper.Client
             _splitContainer = new EnhancedSplitContainer();
             _splitContainer.Dock = DockStyle.Fill;
             _splitContainer.Panel1.Controls.Add(_mainBody);
-            // Panel2 is the place of the website preview.
+            previewControl.Dock = DockStyle.Fill;
+            _splitContainer.Panel2.Controls.Add(previewControl);
             Controls.Add(_splitContainer);
             _splitContainer.SplitterDistance = 1040;
         }

@@ -7,8 +7,9 @@ namespace DalmeTia.KennelKeeper.Client
     static class Program
     {
         /// <summary>
-        /// The crash handler comes first and the licence before anything reads it; the main form
-        /// exists before StartApplication and builds its screen when it loads.
+        /// The crash handler comes first and the licence before anything reads it; the preview and
+        /// the main form exist before StartApplication, and the main form builds its screen when
+        /// it loads.
         /// </summary>
         [STAThread]
         static void Main()
@@ -19,7 +20,9 @@ namespace DalmeTia.KennelKeeper.Client
 
             ApplicationController.LoadLicense();
             WizardTrafficAdvisor trafficAdvisor = new WizardTrafficAdvisor();
-            Main mainForm = new Main();
+            PreviewControl previewControl = new PreviewControl();
+            Main mainForm = new Main(previewControl);
+            trafficAdvisor.RegisterClickEventsFromPreview();
             ApplicationController.StartApplication(trafficAdvisor);
 
             Application.Run(mainForm);

@@ -1,7 +1,8 @@
 // Stand-in: a plain stand-in for the browser engine's WinForms control and its document wrappers.
 // Declared in namespace DalmeTia.KennelKeeper, they take the place of the System.Windows.Forms
 // types of the same names for the project's code. A page loads at once into the in-memory
-// document (HtmlDom.cs) and is not drawn; in design mode a text box edits the body's markup.
+// document (HtmlDom.cs) and is not rendered: out of design mode its text shows read-only with its
+// links clickable; in design mode a text box edits the body's markup.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -22,6 +23,7 @@ namespace DalmeTia.KennelKeeper
         private WebBrowserReadyState _readyState = WebBrowserReadyState.Uninitialized;
         private TextBox _editor;
         private bool _refreshingEditor;
+        private LinkLabel _view;
 
         public WebBrowser()
         {
@@ -133,16 +135,75 @@ namespace DalmeTia.KennelKeeper
                 _editor.Dispose();
                 _editor = null;
             }
+            if (designMode == (_view != null))
+            {
+                if (designMode)
+                {
+                    Controls.Remove(_view);
+                    _view.Dispose();
+                    _view = null;
+                }
+                else
+                {
+                    _view = new LinkLabel();
+                    _view.Dock = DockStyle.Fill;
+                    _view.LinkClicked += new LinkLabelLinkClickedEventHandler(_view_LinkClicked);
+                    Controls.Add(_view);
+                }
+            }
+            OnDocumentChanged();
         }
 
         internal void OnDocumentChanged()
         {
+            if (_view != null)
+            {
+                ShowPlainText();
+            }
             if (_editor != null && _editor.Text != _domDocument.body.innerHTML)
             {
                 _refreshingEditor = true;
                 _editor.Text = _domDocument.body.innerHTML;
                 _refreshingEditor = false;
             }
+        }
+
+        /// <summary>
+        /// The body's text, a line a block, with each link a clickable area.
+        /// </summary>
+        private void ShowPlainText()
+        {
+            System.Text.StringBuilder text = new System.Text.StringBuilder();
+            List<LinkArea> areas = new List<LinkArea>();
+            List<string> hrefs = new List<string>();
+            foreach (HtmlAgilityPack.HtmlNode node in ((HTMLGenericElementClass)_domDocument.body).Node.Descendants())
+            {
+                if (node.NodeType == HtmlAgilityPack.HtmlNodeType.Text && node.ParentNode.Name != "script" && node.ParentNode.Name != "style")
+                {
+                    text.Append(HtmlAgilityPack.HtmlEntity.DeEntitize(node.InnerText).Replace("\r", string.Empty).Replace("\n", " "));
+                }
+                else if (node.Name == "a" && node.GetAttributeValue("href", null) != null && node.InnerText.Trim().Length > 0)
+                {
+                    int start = text.Length;
+                    areas.Add(new LinkArea(start, HtmlAgilityPack.HtmlEntity.DeEntitize(node.InnerText).Replace("\r", string.Empty).Replace("\n", " ").Length));
+                    hrefs.Add(node.GetAttributeValue("href", null));
+                }
+                else if (node.Name == "br" || node.Name == "p" || node.Name == "div" || node.Name == "li" || (node.Name.Length == 2 && node.Name[0] == 'h' && char.IsDigit(node.Name[1])))
+                {
+                    text.Append("\n");
+                }
+            }
+            _view.Links.Clear();
+            _view.Text = text.ToString();
+            for (int i = 0; i < areas.Count; i++)
+            {
+                _view.Links.Add(areas[i].Start, areas[i].Length, hrefs[i]);
+            }
+        }
+
+        private void _view_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            FollowLink((string)e.Link.LinkData);
         }
 
         internal void SelectInEditor(int start, int length)
