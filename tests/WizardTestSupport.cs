@@ -106,15 +106,23 @@ namespace DalmeTia.KennelKeeper.Tests
         }
 
         /// <summary>
+        /// The one preview pane, as the program has; it follows every test's wizards.
+        /// </summary>
+        public static readonly DalmeTia.KennelKeeper.Client.PreviewControl Preview = new DalmeTia.KennelKeeper.Client.PreviewControl();
+
+        /// <summary>
         /// The part of StartApplication after the settings: its two private fields are set here
-        /// since StartApplication itself would go on to read the user's stored data file.
+        /// since StartApplication itself would go on to read the user's stored data file. The
+        /// preview's clicks go to this advisor only, as in the program.
         /// </summary>
         private static void StartController()
         {
+            typeof(PreviewController).GetField("_previewDataInfo", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             WizardTrafficAdvisor trafficAdvisor = new WizardTrafficAdvisor();
             SetField("_trafficAdvisor", trafficAdvisor);
             SetField("_wizardController", new WizardController(new BindableStack<IWizard>()));
             trafficAdvisor.RegisterWizardChangeEvents();
+            trafficAdvisor.RegisterClickEventsFromPreview();
         }
 
         private static void SetField(string name, object value)

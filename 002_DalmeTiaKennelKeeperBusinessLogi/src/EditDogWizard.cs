@@ -17,6 +17,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
             Children.Add(new DogParentWizard(Entity, ParentType.Sire, true));
             Children.Add(new DogParentWizard(Entity, ParentType.Dam, true));
             Children.Add(new OffspringChildListWizard(Entity, null));
+            Children.Add(new OwnerChildListWizard(Entity, null));
             Children.Add(new BreederChildListWizard(Entity, null));
             Children.Add(new DogPictureChildListWizard(Entity, null));
         }
