@@ -144,6 +144,37 @@ namespace DalmeTia.KennelKeeper.Tests
         }
 
         [Fact]
+        public void MouseClickOnALinkThatOpensAWizardReplacesTheStepSafely()
+        {
+            using (Main main = ShowMain())
+            {
+                Click(All(main).OfType<LinkLabel>().Single(l => l.Text == "Add a new dog"));
+                AddDogWizard wizard = Assert.IsType<AddDogWizard>(ApplicationController.WizardController.ActiveWizard);
+                wizard.Dog.RegisteredName.Value = "Rex";
+                wizard.Dog.Gender.Value = Dog.DogGender.Male;
+                while (!(ApplicationController.WizardController.ActiveStep is OwnerChildListWizardStep))
+                {
+                    ApplicationController.WizardController.NextClicked();
+                }
+                Application.DoEvents();
+                LinkLabel addOwner = All(main).OfType<LinkLabel>().Single(l => l.Name == "AddBindableLinkLabel");
+
+                // The mouse comes up on the link after its click has opened the next wizard.
+                MouseEventArgs mouse = new MouseEventArgs(MouseButtons.Left, 1, addOwner.Width / 2, addOwner.Height / 2, 0);
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(addOwner, new object[] { mouse });
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(addOwner, new object[] { mouse });
+                typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(addOwner, new object[] { mouse });
+                Application.DoEvents();
+
+                Assert.IsType<SelectOwnerWizard>(ApplicationController.WizardController.ActiveWizard);
+                Assert.True(addOwner.IsDisposed);
+                ApplicationController.WizardController.CancelClicked(true);
+                ApplicationController.WizardController.CancelClicked(true);
+                Application.DoEvents();
+            }
+        }
+
+        [Fact]
         public void MainWindowOpenedOnARunningWizardTakesItsButtons()
         {
             // As after StartApplication has opened the data-file or start-up wizard.

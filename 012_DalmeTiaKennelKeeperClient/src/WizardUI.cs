@@ -142,7 +142,18 @@ namespace DalmeTia.KennelKeeper.Client
                 if (_wizardBody != null)
                 {
                     _wizardBody.HideDefaultTooltip();
-                    _wizardBody.Dispose();
+                    // A link of the old body may still be inside its own click (one that opens
+                    // a wizard), so the body is hidden now and disposed once that click is done.
+                    WizardBody oldBody = _wizardBody;
+                    oldBody.Visible = false;
+                    if (IsHandleCreated)
+                    {
+                        BeginInvoke(new MethodInvoker(oldBody.Dispose));
+                    }
+                    else
+                    {
+                        oldBody.Dispose();
+                    }
                 }
                 _shownStep = step;
                 _titleLabel.Text = step.Title;

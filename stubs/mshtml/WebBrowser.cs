@@ -147,6 +147,7 @@ namespace DalmeTia.KennelKeeper
                 {
                     _view = new LinkLabel();
                     _view.Dock = DockStyle.Fill;
+                    _view.BackColor = System.Drawing.SystemColors.Window;
                     _view.LinkClicked += new LinkLabelLinkClickedEventHandler(_view_LinkClicked);
                     Controls.Add(_view);
                 }
@@ -169,35 +170,82 @@ namespace DalmeTia.KennelKeeper
         }
 
         /// <summary>
-        /// The body's text, a line a block, with each link a clickable area.
+        /// The body's text, a line a block and white space collapsed, with each link a clickable
+        /// area.
         /// </summary>
         private void ShowPlainText()
         {
             System.Text.StringBuilder text = new System.Text.StringBuilder();
             List<LinkArea> areas = new List<LinkArea>();
             List<string> hrefs = new List<string>();
-            foreach (HtmlAgilityPack.HtmlNode node in ((HTMLGenericElementClass)_domDocument.body).Node.Descendants())
-            {
-                if (node.NodeType == HtmlAgilityPack.HtmlNodeType.Text && node.ParentNode.Name != "script" && node.ParentNode.Name != "style")
-                {
-                    text.Append(HtmlAgilityPack.HtmlEntity.DeEntitize(node.InnerText).Replace("\r", string.Empty).Replace("\n", " "));
-                }
-                else if (node.Name == "a" && node.GetAttributeValue("href", null) != null && node.InnerText.Trim().Length > 0)
-                {
-                    int start = text.Length;
-                    areas.Add(new LinkArea(start, HtmlAgilityPack.HtmlEntity.DeEntitize(node.InnerText).Replace("\r", string.Empty).Replace("\n", " ").Length));
-                    hrefs.Add(node.GetAttributeValue("href", null));
-                }
-                else if (node.Name == "br" || node.Name == "p" || node.Name == "div" || node.Name == "li" || (node.Name.Length == 2 && node.Name[0] == 'h' && char.IsDigit(node.Name[1])))
-                {
-                    text.Append("\n");
-                }
-            }
+            AppendPlainText(((HTMLGenericElementClass)_domDocument.body).Node, text, areas, hrefs);
             _view.Links.Clear();
-            _view.Text = text.ToString();
+            _view.Text = text.ToString().TrimEnd();
             for (int i = 0; i < areas.Count; i++)
             {
                 _view.Links.Add(areas[i].Start, areas[i].Length, hrefs[i]);
+            }
+        }
+
+        private static void AppendPlainText(HtmlAgilityPack.HtmlNode node, System.Text.StringBuilder text, List<LinkArea> areas, List<string> hrefs)
+        {
+            foreach (HtmlAgilityPack.HtmlNode child in node.ChildNodes)
+            {
+                if (child.NodeType == HtmlAgilityPack.HtmlNodeType.Text)
+                {
+                    foreach (char c in HtmlAgilityPack.HtmlEntity.DeEntitize(child.InnerText))
+                    {
+                        if (!char.IsWhiteSpace(c))
+                        {
+                            text.Append(c);
+                        }
+                        else if (text.Length > 0 && text[text.Length - 1] != ' ' && text[text.Length - 1] != '\n')
+                        {
+                            text.Append(' ');
+                        }
+                    }
+                }
+                else if (child.NodeType == HtmlAgilityPack.HtmlNodeType.Element && child.Name != "script" && child.Name != "style")
+                {
+                    bool block = System.Array.IndexOf(new string[] { "br", "p", "div", "li", "ul", "h1", "h2", "h3", "h4", "tr" }, child.Name) >= 0;
+                    if (block)
+                    {
+                        AppendLineBreak(text);
+                    }
+                    int start = text.Length;
+                    AppendPlainText(child, text, areas, hrefs);
+                    string href = child.Name == "a" ? child.GetAttributeValue("href", null) : null;
+                    int end = text.Length;
+                    while (start < end && text[start] == ' ')
+                    {
+                        start++;
+                    }
+                    while (end > start && text[end - 1] == ' ')
+                    {
+                        end--;
+                    }
+                    if (href != null && end > start)
+                    {
+                        areas.Add(new LinkArea(start, end - start));
+                        hrefs.Add(href);
+                    }
+                    if (block)
+                    {
+                        AppendLineBreak(text);
+                    }
+                }
+            }
+        }
+
+        private static void AppendLineBreak(System.Text.StringBuilder text)
+        {
+            while (text.Length > 0 && text[text.Length - 1] == ' ')
+            {
+                text.Length--;
+            }
+            if (text.Length > 0 && text[text.Length - 1] != '\n')
+            {
+                text.Append('\n');
             }
         }
 
