@@ -35,7 +35,12 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
                         DataStore.Templates.Entities,
                         delegate(KeyValuePair<Guid, TemplateData> keyValuePair)
                         {
-                            return new BindableListViewItem(keyValuePair.Value, keyValuePair.Value.ClassName);
+                            // A loaded template shows its own name; one whose plug-in is missing
+                            // shows its class name.
+                            ITemplate template = ApplicationController.GetTemplateForTemplateData(keyValuePair.Value);
+                            return new BindableListViewItem(keyValuePair.Value, template == null
+                                ? (DalmeTia.KennelKeeper.Binding.IBindableField)keyValuePair.Value.ClassName
+                                : new DalmeTia.KennelKeeper.Binding.BindableField<string>(template.DisplayName));
                         });
                     _templateListViewSettings = new SingleRelationshipBindableListViewSettings<WebSiteSettings, TemplateData>(
                         DataStore.WebSiteSettings.SelectedTemplate,

@@ -9,6 +9,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 	/// </summary>
 	public interface ITemplate
 	{
+		string DisplayName { get; }
 		Type TemplateConfigurationWizardType { get; }
 		void RegisterDataStores(EntityController entityController);
 		void CreateDefaultData();

@@ -438,11 +438,14 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
         public void Initialize()
         {
             // The template sits under the user's local application data folder and ends in a
-            // backslash, which TemplateDataServices requires for its concatenated paths.
+            // separator, which TemplateDataServices requires for its concatenated paths. The
+            // system's separator is used, since System.Drawing writes the images to the path as
+            // given.
+            char separator = Path.DirectorySeparatorChar;
             string wholeAppDataPath = Environment.GetFolderPath(
                 Environment.SpecialFolder.LocalApplicationData)
-                + @"\DalmeTia\KennelKeeper\";
-            String folderPath = @"Default_Template\";
+                + separator + "DalmeTia" + separator + "KennelKeeper" + separator;
+            String folderPath = "Default_Template" + separator;
             string templatePath = wholeAppDataPath + folderPath;
             
             if (!System.IO.Directory.Exists(templatePath))

@@ -25,6 +25,8 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 			if ( _previewControllerIsReady )
 			{
 				_wizChange = new PreviewManager();
+				// The preview starts on the page of the wizard now open, or the front page.
+				OnWizardChange(this, EventArgs.Empty);
 			}
 			else
 			{

@@ -23,7 +23,7 @@ namespace DalmeTia.KennelKeeper
         private WebBrowserReadyState _readyState = WebBrowserReadyState.Uninitialized;
         private TextBox _editor;
         private bool _refreshingEditor;
-        private LinkLabel _view;
+        private PlainView _view;
 
         public WebBrowser()
         {
@@ -145,10 +145,7 @@ namespace DalmeTia.KennelKeeper
                 }
                 else
                 {
-                    _view = new LinkLabel();
-                    _view.Dock = DockStyle.Fill;
-                    _view.BackColor = System.Drawing.SystemColors.Window;
-                    _view.LinkClicked += new LinkLabelLinkClickedEventHandler(_view_LinkClicked);
+                    _view = new PlainView(this);
                     Controls.Add(_view);
                 }
             }
@@ -179,12 +176,7 @@ namespace DalmeTia.KennelKeeper
             List<LinkArea> areas = new List<LinkArea>();
             List<string> hrefs = new List<string>();
             AppendPlainText(((HTMLGenericElementClass)_domDocument.body).Node, text, areas, hrefs);
-            _view.Links.Clear();
-            _view.Text = text.ToString().TrimEnd();
-            for (int i = 0; i < areas.Count; i++)
-            {
-                _view.Links.Add(areas[i].Start, areas[i].Length, hrefs[i]);
-            }
+            _view.Show(text.ToString().TrimEnd(), areas, hrefs);
         }
 
         private static void AppendPlainText(HtmlAgilityPack.HtmlNode node, System.Text.StringBuilder text, List<LinkArea> areas, List<string> hrefs)
@@ -249,11 +241,6 @@ namespace DalmeTia.KennelKeeper
             }
         }
 
-        private void _view_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
-        {
-            FollowLink((string)e.Link.LinkData);
-        }
-
         internal void SelectInEditor(int start, int length)
         {
             if (_editor != null)
@@ -295,6 +282,112 @@ namespace DalmeTia.KennelKeeper
             if (e.KeyCode == Keys.Delete && !WebBrowserShortcutsEnabled)
             {
                 e.SuppressKeyPress = true;
+            }
+        }
+    }
+
+    /// <summary>
+    /// The page's text drawn plainly, a line a block; links are blue and a click follows them.
+    /// </summary>
+    internal sealed class PlainView : Panel
+    {
+        private readonly WebBrowser _browser;
+        private readonly List<List<KeyValuePair<string, string>>> _lines = new List<List<KeyValuePair<string, string>>>();
+        private readonly List<KeyValuePair<System.Drawing.RectangleF, string>> _links = new List<KeyValuePair<System.Drawing.RectangleF, string>>();
+        private readonly System.Drawing.StringFormat _format = new System.Drawing.StringFormat(System.Drawing.StringFormat.GenericTypographic);
+
+        internal PlainView(WebBrowser browser)
+        {
+            _browser = browser;
+            _format.FormatFlags |= System.Drawing.StringFormatFlags.MeasureTrailingSpaces;
+            Dock = DockStyle.Fill;
+            AutoScroll = true;
+            DoubleBuffered = true;
+            BackColor = System.Drawing.SystemColors.Window;
+        }
+
+        /// <summary>
+        /// Cuts the text into lines of runs, each run plain (null) or a link's href.
+        /// </summary>
+        internal void Show(string text, List<LinkArea> areas, List<string> hrefs)
+        {
+            _lines.Clear();
+            int lineStart = 0;
+            foreach (string line in text.Split('\n'))
+            {
+                List<KeyValuePair<string, string>> runs = new List<KeyValuePair<string, string>>();
+                int pos = lineStart;
+                int lineEnd = lineStart + line.Length;
+                for (int i = 0; i < areas.Count; i++)
+                {
+                    int start = Math.Max(areas[i].Start, pos);
+                    int end = Math.Min(areas[i].Start + areas[i].Length, lineEnd);
+                    if (start < end)
+                    {
+                        runs.Add(new KeyValuePair<string, string>(text.Substring(pos, start - pos), null));
+                        runs.Add(new KeyValuePair<string, string>(text.Substring(start, end - start), hrefs[i]));
+                        pos = end;
+                    }
+                }
+                runs.Add(new KeyValuePair<string, string>(text.Substring(pos, lineEnd - pos), null));
+                _lines.Add(runs);
+                lineStart = lineEnd + 1;
+            }
+            AutoScrollMinSize = new System.Drawing.Size(0, (_lines.Count + 1) * Font.Height);
+            Invalidate();
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            _links.Clear();
+            float y = AutoScrollPosition.Y + 2;
+            using (System.Drawing.Font linkFont = new System.Drawing.Font(Font, System.Drawing.FontStyle.Underline))
+            {
+                foreach (List<KeyValuePair<string, string>> line in _lines)
+                {
+                    float x = AutoScrollPosition.X + 2;
+                    foreach (KeyValuePair<string, string> run in line)
+                    {
+                        System.Drawing.Font font = run.Value == null ? Font : linkFont;
+                        System.Drawing.SizeF size = e.Graphics.MeasureString(run.Key, font, System.Drawing.PointF.Empty, _format);
+                        e.Graphics.DrawString(run.Key, font, run.Value == null ? System.Drawing.SystemBrushes.WindowText : System.Drawing.Brushes.Blue, x, y, _format);
+                        if (run.Value != null)
+                        {
+                            _links.Add(new KeyValuePair<System.Drawing.RectangleF, string>(new System.Drawing.RectangleF(x, y, size.Width, Font.Height), run.Value));
+                        }
+                        x += size.Width;
+                    }
+                    y += Font.Height;
+                }
+            }
+        }
+
+        private string LinkAt(System.Drawing.Point point)
+        {
+            foreach (KeyValuePair<System.Drawing.RectangleF, string> link in _links)
+            {
+                if (link.Key.Contains(point))
+                {
+                    return link.Value;
+                }
+            }
+            return null;
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            Cursor = LinkAt(e.Location) == null ? Cursors.Default : Cursors.Hand;
+        }
+
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            string href = LinkAt(e.Location);
+            if (href != null)
+            {
+                _browser.FollowLink(href);
             }
         }
     }
