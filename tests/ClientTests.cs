@@ -24,9 +24,9 @@ namespace DalmeTia.KennelKeeper.Tests
         {
             Directory.CreateDirectory(Folder);
             string dataFile = Path.Combine(Folder, "kennel.kkp");
-            DataController.Initialize(dataFile);
-            DataStore.RegisterDataStores(DataController.EntityController);
-            DataController.Load(true);
+            // Created as the program creates a data file, with the tables of the templates it loads.
+            typeof(ApplicationController).GetField("_trafficAdvisor", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new WizardTrafficAdvisor());
+            ApplicationController.LoadDataFile(dataFile);
             DataController.EntityController.BeginNewVersion();
             DataStore.KennelInformation.KennelName.Value = "Test Kennel";
             DataController.EntityController.CommitCurrentVersion();

@@ -6,6 +6,9 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 	public enum ParentType
 	{
 		Sire,
-		Dam
+		Dam,
+
+		// The Simple template's names.
+		Child = Sire
 	}
 }

@@ -28,7 +28,10 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		Text,
 		Html,
 
-		HTML = Html
+		HTML = Html,
+
+		// The Simple template's names.
+		TextBox = Html
 	}
 
 	/// <summary>
@@ -37,7 +40,10 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 	public enum FileStreamType
 	{
 		Html,
-		StyleSheet
+		StyleSheet,
+
+		// The Simple template's names.
+		MemoryStream = Html
 	}
 
 	/// <summary>
@@ -47,7 +53,10 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 	{
 		None,
 		Normal,
-		Strong
+		Strong,
+
+		// The Simple template's names.
+		HYPERLINK = Normal
 	}
 
 	/// <summary>
@@ -56,7 +65,14 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 	public enum RegistrationType
 	{
 		Register,
-		UnRegister
+		UnRegister,
+
+		// The Simple template's names.
+		Add = Register,
+		rtRegisterAdd = Register,
+		Remove = UnRegister,
+		Unregister = UnRegister,
+		rtRegisterSubtract = UnRegister
 	}
 
 	/// <summary>
@@ -65,7 +81,10 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 	public enum QueryType
 	{
 		Picture,
-		AnchorId
+		AnchorId,
+
+		// The Simple template's names.
+		_PICTURE = Picture
 	}
 
 	/// <summary>
@@ -85,7 +104,16 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		MultiImageWithNavigation = NumberPaging,
 		MultiImageJournal = Div,
 		MultiImageNoNavigation = ImageList,
-		MultiImageNoNavigationMultipleDogsCategory = AppendBeforeReg
+		MultiImageNoNavigationMultipleDogsCategory = AppendBeforeReg,
+
+		// The Simple template's names.
+		Passthrough = Sentence,
+		UpdateDiv = Div,
+		TagDivSimple = Div,
+		Images = Div,
+		Dropdown = List,
+		TagList = List,
+		ArchivedDogList = List
 	}
 
 	/// <summary>
@@ -125,6 +153,29 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		DisplayImage = DogImages,
 		PopulateOffspring = DogFamilies,
 		PopulateParents = DogAncestors,
-		LinkParagraph = DogHyperLink
+		LinkParagraph = DogHyperLink,
+
+		// The Simple template's names.
+		HtmlElement = Css,
+		divider = HtmlText,
+		WebSiteSettingsStartPageWebsiteTitle = HtmlTitle,
+		newsDate = DogBkGround,
+		Kennel = DogOther,
+		Text = DogOther,
+		Generic = DogOther,
+		FrontPageHtml = DogOther,
+		NewsPageContent = DogOther,
+		menuElement = MenuLinkCreation,
+		Int = DogHyperLink,
+		Images = DogImages,
+		PedigreePageImage = DogImages,
+		FrontPage = DogImages,
+		Category = DogList2,
+		UpdatedList = DogList2,
+		ArchivedDogList = DogList2,
+		Settings = DogFamilies,
+		Both = DogAncestors,
+		Clearable = CustomId,
+		newsSections = DogImageHeadings
 	}
 }

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using DalmeTia.KennelKeeper.BusinessLogic;
-using DalmeTia.KennelKeeper.Controls;
 
 namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
 {

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using DalmeTia.KennelKeeper.DataModel;
 using DalmeTia.KennelKeeper.BusinessLogic;
-using DalmeTia.KennelKeeper.DataModel.DisplayControls;
-using DalmeTia.KennelKeeper.DataModel.FormControls;
 using DalmeTia.KennelKeeper.Binding;
 using System.Drawing;
 

@@ -6,10 +6,6 @@ using DalmeTia.KennelKeeper.Binding;
 using DalmeTia.KennelKeeper.Binding.Controls;
 using DalmeTia.KennelKeeper.DataModel;
 
-using DalmeTia.KennelKeeper.Controls;
-
-using Colors = DalmeTia.KennelKeeper.Colors;
-
 namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
 {
     /// <summary>
@@ -18,6 +14,23 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
     /// </summary>
     public class ColorBindableComboBoxSettings : BindableComboBoxSettings
     {
+        /// <summary>
+        /// Lists every colour in sort position order, bound to value; Default is drawn in
+        /// defaultColor.
+        /// </summary>
+        public ColorBindableComboBoxSettings(BindableField<SimpleTemplateWebSiteSettings.Color> value, System.Drawing.Color defaultColor)
+            : base(new EnumComboBoxList<SimpleTemplateWebSiteSettings.Color>(false,
+                delegate(SimpleTemplateWebSiteSettings.Color x, SimpleTemplateWebSiteSettings.Color y)
+                {
+                    return GetColorSortPosition(x).CompareTo(GetColorSortPosition(y));
+                }), value)
+        {
+            base.DrawItem = delegate(DrawItemEventArgs e, System.Drawing.Font baseFont)
+            {
+                DrawItem(e, baseFont, defaultColor);
+            };
+        }
+
         /// <summary>
         /// Maps a stored color value to a drawable color. Default has no color of its own, so the
         /// caller's default color is shown in its place.

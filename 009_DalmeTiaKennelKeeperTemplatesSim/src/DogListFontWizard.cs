@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using DalmeTia.KennelKeeper.BusinessLogic;
-using DalmeTia.KennelKeeper.Controls;
 
 // The "DalmeTia.KennelKeeper.Templates.SimpleTemplate" namespace is used to group all of the logic related to SimpleTemplate.  Namespaces followed with
 // the name of the template, i.e. SimpleTemplate, can be shared between templates and do not conflict.  If it is neccessary to have your own logic, please use

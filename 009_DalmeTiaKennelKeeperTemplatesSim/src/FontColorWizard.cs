@@ -1,5 +1,4 @@
 using DalmeTia.KennelKeeper.BusinessLogic;
-using DalmeTia.KennelKeeper.Controls;
 using DalmeTia.KennelKeeper.Binding;
 
 namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate

@@ -313,11 +313,11 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
             
 
             //Generate pictures for slideshow if needed
-		    if(DataStore.WebSiteSettings.FrontPageStyleSetting.Value == WebSiteSettings.FrontPageStyle.SlideShowDisplay)
+		    if(DataStore.WebSiteSettings.FrontPageStyleSetting.Value == WebSiteSettings.FrontPageStyle.SlideShow)
 		    {
                 outputList.AddRange(TemplateDataServices.GenerateSlideShowXMLFilesForUpload());		    
 		    }
-		    else if (DataStore.WebSiteSettings.FrontPageStyleSetting.Value == WebSiteSettings.FrontPageStyle.MultiPictureDisplay)
+		    else if (DataStore.WebSiteSettings.FrontPageStyleSetting.Value == WebSiteSettings.FrontPageStyle.SinglePicture)
 		    {
 			    //Only resize the picture if needed , because the Front page pictures are stored as a collection.
 			    foreach (FrontPagePicture fpp in DataStore.FrontPagePicture.Entities.Values)
@@ -391,12 +391,11 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
 
             
             if (incrementCounter == false) return null;
-	        // The settings page is produced after the title pass and is written with
-	        // FileStreamType.File rather than into memory, so it never goes through the title
-	        // replacement.
+	        // The settings page is produced after the title pass and is written as the
+	        // stylesheet, so it never goes through the title replacement.
 	        tempFileInfo = new UploadFileInfo();
             args.LType = LinkType.Settings;
-            if (ProcessUploadRequest(args, FileStreamType.File, ref tempFileInfo))
+            if (ProcessUploadRequest(args, FileStreamType.StyleSheet, ref tempFileInfo))
             {
                 outputList.Add(tempFileInfo);
             }

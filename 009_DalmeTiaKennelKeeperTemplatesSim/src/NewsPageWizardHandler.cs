@@ -209,7 +209,7 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
 
                 }), HTMLFormatType.TagDivSimple,
                 "images" + j.Id.ToString(), MAX_IMAGE_WIDTH.ToString(),
-                ElementType.PedigreePageImage));
+                ElementType.PedigreePageImage, null));
                 #endregion
 
                 #region Register Date

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using DalmeTia.KennelKeeper.DataModel;
 using DalmeTia.KennelKeeper.BusinessLogic;
 
+[assembly: Template(typeof(DalmeTia.KennelKeeper.Templates.SimpleTemplate.SimpleTemplate))]
+
 namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
 {
 	/// <summary>

@@ -1,7 +1,4 @@
-using Microsoft.Win32;
-
 using DalmeTia.KennelKeeper.DataModel;
-using DalmeTia.KennelKeeper.Files;
 
 namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
 {

@@ -231,13 +231,13 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
 
             // Each style loads its own template page: one hero picture, the slideshow, or custom
             // content.
-            if (this._frontPgStyle == WebSiteSettings.FrontPageStyle.StaticImage)
+            if (this._frontPgStyle == WebSiteSettings.FrontPageStyle.SinglePicture)
             {
                 updateWeb.GoToUrl("index.htm");
                 SimpleTemplateUserSpecificWebSiteSettings.Update();
                 this._frontPicture = SetupFrontPageImage();
             }
-            else if (this._frontPgStyle == WebSiteSettings.FrontPageStyle.Normal)
+            else if (this._frontPgStyle == WebSiteSettings.FrontPageStyle.SlideShow)
             {
                 // The slideshow's data.xml and images are written before the page is loaded so the
                 // page can read them.
@@ -414,7 +414,7 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
         }
 
         /// <summary>
-        /// Builds the binding for the single hero picture shown when the style is StaticImage.
+        /// Builds the binding for the single hero picture shown when the style is SinglePicture.
         /// </summary>
         private static BindableListWithElementTypeItemChanged SetupFrontPageImage()
         {
@@ -486,8 +486,8 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
                 _frontPicture.Dispose();
             if (this._frontPageHtml != null)
                 this._frontPageHtml.Dispose();
-            // Slideshow files are deleted only when the style is StaticImage.
-            if (this._frontPgStyle == WebSiteSettings.FrontPageStyle.StaticImage)
+            // Slideshow files are deleted only when the style is SinglePicture.
+            if (this._frontPgStyle == WebSiteSettings.FrontPageStyle.SinglePicture)
             {
                 foreach (String fname in _frontPageImages)
                 {
