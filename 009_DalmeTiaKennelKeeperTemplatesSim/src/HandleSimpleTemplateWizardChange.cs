@@ -33,10 +33,12 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
         #region IHandlers Implementation
         public void Initialize()
         {
-            //Specify the location of the template
+            //Specify the location of the template (with the system's separator, since the
+            //pictures in it are written and read by System.Drawing, which takes paths as given)
+            char separator = Path.DirectorySeparatorChar;
             string appDataPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) +
-                @"\DalmeTia\KennelKeeper\";
-            string designFolder = @"Simple_Design\";
+                separator + "DalmeTia" + separator + "KennelKeeper" + separator;
+            string designFolder = "Simple_Design" + separator;
             string templatePath = appDataPath + designFolder;
             //Check If the template Folder Exists
             if (!Directory.Exists(templatePath))
