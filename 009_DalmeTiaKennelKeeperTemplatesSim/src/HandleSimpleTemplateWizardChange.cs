@@ -33,10 +33,12 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
         #region IHandlers Implementation
         public void Initialize()
         {
-            //Specify the location of the template
+            //Specify the location of the template (with the system's separator, since the
+            //pictures in it are written and read by System.Drawing, which takes paths as given)
+            char separator = Path.DirectorySeparatorChar;
             string appDataPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) +
-                @"\DalmeTia\KennelKeeper\";
-            string designFolder = @"Simple_Design\";
+                separator + "DalmeTia" + separator + "KennelKeeper" + separator;
+            string designFolder = "Simple_Design" + separator;
             string templatePath = appDataPath + designFolder;
             //Check If the template Folder Exists
             if (!Directory.Exists(templatePath))
@@ -313,11 +315,11 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
             
 
             //Generate pictures for slideshow if needed
-		    if(DataStore.WebSiteSettings.FrontPageStyleSetting.Value == WebSiteSettings.FrontPageStyle.SlideShowDisplay)
+		    if(DataStore.WebSiteSettings.FrontPageStyleSetting.Value == WebSiteSettings.FrontPageStyle.SlideShow)
 		    {
                 outputList.AddRange(TemplateDataServices.GenerateSlideShowXMLFilesForUpload());		    
 		    }
-		    else if (DataStore.WebSiteSettings.FrontPageStyleSetting.Value == WebSiteSettings.FrontPageStyle.MultiPictureDisplay)
+		    else if (DataStore.WebSiteSettings.FrontPageStyleSetting.Value == WebSiteSettings.FrontPageStyle.SinglePicture)
 		    {
 			    //Only resize the picture if needed , because the Front page pictures are stored as a collection.
 			    foreach (FrontPagePicture fpp in DataStore.FrontPagePicture.Entities.Values)
@@ -391,12 +393,11 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
 
             
             if (incrementCounter == false) return null;
-	        // The settings page is produced after the title pass and is written with
-	        // FileStreamType.File rather than into memory, so it never goes through the title
-	        // replacement.
+	        // The settings page is produced after the title pass and is written as the
+	        // stylesheet, so it never goes through the title replacement.
 	        tempFileInfo = new UploadFileInfo();
             args.LType = LinkType.Settings;
-            if (ProcessUploadRequest(args, FileStreamType.File, ref tempFileInfo))
+            if (ProcessUploadRequest(args, FileStreamType.StyleSheet, ref tempFileInfo))
             {
                 outputList.Add(tempFileInfo);
             }
