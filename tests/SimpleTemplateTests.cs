@@ -112,7 +112,7 @@ namespace DalmeTia.KennelKeeper.Tests
         private void ChooseSimpleTemplate()
         {
             WizardTestSupport.Show(() => new ChooseTemplateWizard());
-            Find<ListView>(ShowBody(), null).FindItemWithText(typeof(SimpleTemplate).FullName).Selected = true;
+            Find<ListView>(ShowBody(), null).FindItemWithText("Simple").Selected = true;
             Application.DoEvents();
             Controller.FinishClicked();
         }
