@@ -18,15 +18,13 @@ namespace DalmeTia.KennelKeeper.Tests
     /// </summary>
     public class ClientFixture : IDisposable
     {
-        public readonly string Folder = Path.Combine(Path.GetTempPath(), "kk-client-" + Guid.NewGuid().ToString("N"));
+        public readonly string Folder;
 
         public ClientFixture()
         {
-            Directory.CreateDirectory(Folder);
-            string dataFile = Path.Combine(Folder, "kennel.kkp");
-            DataController.Initialize(dataFile);
-            DataStore.RegisterDataStores(DataController.EntityController);
-            DataController.Load(true);
+            // Made as the program makes a new file, so it holds the tables of the loaded templates.
+            string dataFile = WizardTestSupport.OpenNewDataFile();
+            Folder = Path.GetDirectoryName(dataFile);
             DataController.EntityController.BeginNewVersion();
             DataStore.KennelInformation.KennelName.Value = "Test Kennel";
             DataController.EntityController.CommitCurrentVersion();

@@ -196,7 +196,10 @@ namespace DalmeTia.KennelKeeper.Tests
             WizardTestSupport.Show(() => new ChooseTemplateWizard());
             Assert.False(Controller.ActiveStep.IsValid.Value);
             ListView list = Find<ListView>(ShowBody(), null);
-            list.Items[0].Selected = true;
+            foreach (ListViewItem item in list.Items)
+            {
+                item.Selected = (item.Text == "Test.Template");
+            }
             Application.DoEvents();
             Assert.True(Controller.ActiveStep.IsValid.Value);
             Controller.FinishClicked();

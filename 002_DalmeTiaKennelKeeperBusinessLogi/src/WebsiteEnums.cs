@@ -28,7 +28,10 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		Text,
 		Html,
 
-		HTML = Html
+		HTML = Html,
+
+		// The Multiple Dogs Per Page template's names.
+		FileInfo = Html
 	}
 
 	/// <summary>
@@ -37,7 +40,11 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 	public enum FileStreamType
 	{
 		Html,
-		StyleSheet
+		StyleSheet,
+
+		// The Multiple Dogs Per Page template's names.
+		File = Html,
+		Stream = StyleSheet
 	}
 
 	/// <summary>
@@ -65,7 +72,10 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 	public enum QueryType
 	{
 		Picture,
-		AnchorId
+		AnchorId,
+
+		// The Multiple Dogs Per Page template's names.
+		AdditionalPicture = Picture
 	}
 
 	/// <summary>
@@ -85,7 +95,16 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		MultiImageWithNavigation = NumberPaging,
 		MultiImageJournal = Div,
 		MultiImageNoNavigation = ImageList,
-		MultiImageNoNavigationMultipleDogsCategory = AppendBeforeReg
+		MultiImageNoNavigationMultipleDogsCategory = AppendBeforeReg,
+
+		// The Multiple Dogs Per Page template's names.
+		DisplayMultiItemCommaSpaceString = Sentence,
+		HTMLThreeLines = Sentence,
+		ImageGUIDHref = Div,
+		DogPageJournalTwo = ImageList,
+		ImageArray = AppendBeforeReg,
+		HTMLScroll = AppendBeforeReg,
+		BasicCenteringWithoutPadding = List
 	}
 
 	/// <summary>
@@ -125,6 +144,37 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		DisplayImage = DogImages,
 		PopulateOffspring = DogFamilies,
 		PopulateParents = DogAncestors,
-		LinkParagraph = DogHyperLink
+		LinkParagraph = DogHyperLink,
+
+		// The Multiple Dogs Per Page template's names.
+		InnerText = HtmlText,
+		JournalSubject = HtmlText,
+		FrontPageTitle = DogBkGround,
+		InnerHtml = DogOther,
+		Contents = DogOther,
+		DogName = DogOther,
+		PageContent = DogOther,
+		JournalPageEntry = DogOther,
+		ConvertStringToElement = DogOther,
+		StartPageMenuTotal1 = MenuLinkCreation,
+		InsertMarkup = DogHyperLink,
+		CreatePedigreeSiteLinkAuto = DogHyperLink,
+		Image = DogImages,
+		ImageList = DogImages,
+		DogPicture = DogImages,
+		JournalTableStart = DogImages,
+		CategoryMenuList = DogList2,
+		UpdateDogInformation = DogMultipleCategoryList,
+		LinkedIdBulletedDogList = DogFamilies,
+		RichEdit = DogFamilies,
+		BulletedDogList = DogAncestors,
+		DogParents = DogAncestors,
+		LinkUsingHref = CategoryListCurrent,
+		CopyInnerHtml = CustomId,
+		ScrollUsingJs = OnloadOnUnLoad,
+		JournalImagesStartAndEnd = DogImageHeadings,
+		DisableDivCommand = DogImageHeadings,
+		HorizontalScrollAddNewImages = DogImageHeadings,
+		GetDogImageLinksAndPositionInfo = DogParentCategory
 	}
 }

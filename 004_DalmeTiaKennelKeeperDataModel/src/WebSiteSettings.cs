@@ -13,7 +13,10 @@ namespace DalmeTia.KennelKeeper.DataModel
         {
             SlideShow,
             SinglePicture,
-            Custom
+            Custom,
+
+            // The Multiple Dogs Per Page template's names.
+            FrontPageImage = SinglePicture
         }
 
         private DatabaseBindableField<FrontPageStyle> _frontPageStyleSetting;

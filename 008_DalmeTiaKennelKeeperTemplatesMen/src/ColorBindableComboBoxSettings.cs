@@ -19,6 +19,30 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
         private static Dictionary<MultipleDogsPerPageTemplateWebSiteSettings.Color, int> _colorSortPositions;
 
         /// <summary>
+        /// Lists the colours in their sort order, each drawn as a swatch before its name; the
+        /// Default entry shows defaultColor.
+        /// </summary>
+        public ColorBindableComboBoxSettings(
+            DalmeTia.KennelKeeper.Binding.BindableField<MultipleDogsPerPageTemplateWebSiteSettings.Color> value,
+            Color defaultColor)
+            : base(new EnumComboBoxList<MultipleDogsPerPageTemplateWebSiteSettings.Color>(false, CompareColors), value)
+        {
+            DrawItem = delegate(DrawItemEventArgs e, Font baseFont)
+            {
+                var colorEnum = (MultipleDogsPerPageTemplateWebSiteSettings.Color)List[e.Index].Value;
+                e.DrawBackground();
+                var swatch = new Rectangle(e.Bounds.X + 2, e.Bounds.Y + 2, 2 * e.Bounds.Height, e.Bounds.Height - 4);
+                using (var brush = new SolidBrush(GetColor(colorEnum, defaultColor)))
+                {
+                    e.Graphics.FillRectangle(brush, swatch);
+                }
+                e.Graphics.DrawRectangle(SystemPens.ControlText, swatch);
+                e.Graphics.DrawString(List[e.Index].Text, baseFont, SystemBrushes.ControlText, swatch.Right + 4, e.Bounds.Y);
+                e.DrawFocusRectangle();
+            };
+        }
+
+        /// <summary>
         /// Default has no colour of its own, so the caller supplies one, such as a font step's
         /// DefaultColor.
         /// </summary>

@@ -18,7 +18,9 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization {
         public override string Title { get { return "Select the data to be shown on the website"; } }
 
         public override WizardBody GetWizardBody() {
-            var wizardBody = new DataToShowWizardBody();
+            // The shared background body holds the check boxes; its colour box is not used here.
+            var wizardBody = new BackgroundWizardBody();
+            wizardBody.BackgroundColorLabeledBindableComboBox.Visible = false;
 
             // Each checkbox is bound directly to a visibility flag on the stored settings entity.
             wizardBody.ShowOwnersBindableCheckBox.Bind(new BindableCheckBoxSettings(MultipleDogsPerPageTemplateDataStore.WebSiteSettings.ShowOwners));

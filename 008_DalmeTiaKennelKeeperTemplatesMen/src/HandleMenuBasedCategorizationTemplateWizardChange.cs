@@ -253,7 +253,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
             List<BusinessLogic.UploadFileInfo> files = new List<BusinessLogic.UploadFileInfo>();
             BusinessLogic.UploadFileInfo fileInfo;
             BusinessLogic.LinkType[] LTypes = new BusinessLogic.LinkType[] { BusinessLogic.LinkType.DogInformation, BusinessLogic.LinkType.DogPedigree };
-            string[] Datas = new string[] { "index", "news" };
+            string[] Datas = new string[] { "index", "news", "history", "links" };
 
             // Get the static required files from the TemplateDataServices for uploading
             files.AddRange(TemplateDataServices.UploadRequiredFiles());
@@ -263,7 +263,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
             // per fixed page, one for the settings file, and one per category, though no loop adds
             // ticks for categories, so the ratio stays below 1 until the final call reports 1.
             // Example: 2 dogs, 3 dog pictures, 1 journal picture, 0 categories gives 2*2 + 3 + 1 +
-            // 2 + 1 = 11.
+            // 4 + 1 = 13.
             double denominator = ((DataStore.Dogs.Entities.Values.Count * LTypes.Length) + CountDogPictures() + CountJournalPictures() + Datas.Length + 1 + DataStore.DogCategories.Entities.Count);
             //To indicate the UI that first step is completed.
             bool retval = generateWebsiteForUploadProgressCallBack(count/denominator);
@@ -390,8 +390,8 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
                 count = count + 1;
 
                 fileInfo = new BusinessLogic.UploadFileInfo();
-                // Data selects the fixed page, "index" or "news", through ProcessClick's prefix
-                // match.
+                // Data selects the fixed page, "index", "news", "history" or "links", through
+                // ProcessClick's prefix match.
                 args.LType = BusinessLogic.LinkType.PageOther;
                 args.Data = data;
                 if (ProcessUploadRequest(args, BusinessLogic.FileStreamType.File, out fileInfo))

@@ -123,13 +123,19 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
                 kennelInfo.KennelName);
             _updateCategoryMenu = CreateCategoryList("categoryMenu");
 
-            // These two menu entries point to fixed file names that do not change, so they are not
+            // These menu entries point to fixed file names that do not change, so they are not
             // bound to any data.
             new UpdateNonBindableElement(ElementType.StartPageMenuTotal1, "menuIndex",
                 "MENU.index.html");
 
             new UpdateNonBindableElement(ElementType.StartPageMenuTotal1, "menuNews",
                 "MENU.news.html");
+
+            new UpdateNonBindableElement(ElementType.StartPageMenuTotal1, "menuHistory",
+                "MENU.history.html");
+
+            new UpdateNonBindableElement(ElementType.StartPageMenuTotal1, "menuLinks",
+                "MENU.links.html");
         }
 
         /// <summary>

@@ -4,6 +4,8 @@ using DalmeTia.KennelKeeper.BusinessLogic;
 using DalmeTia.KennelKeeper.Binding;
 using DalmeTia.KennelKeeper.DataModel;
 
+[assembly: DalmeTia.KennelKeeper.BusinessLogic.Template(typeof(DalmeTia.KennelKeeper.Templates.MenuBasedCategorization.MultipleDogsPerPageTemplate))]
+
 namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
 {
 

@@ -112,7 +112,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
                 else
                     return string.Format(CultureInfo.CurrentCulture, @"{0}:{1}^{2}", Node.Current.GetDisplayName(), guid, @"DONOTDISPLAYLINK");
             },
-                LinkType.HTMLUrl));
+                LinkType.HTMLUrl, LinkStyle.Normal));
         }
 
         public override void Update()

@@ -1,0 +1,313 @@
+using DalmeTia.KennelKeeper.DataModel;
+
+namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
+{
+    /// <summary>
+    /// The template's own website settings: the font, colour and size of each kind of text, the
+    /// title alignment, the background colour and which dog details the pages show. One row is
+    /// kept (MultipleDogsPerPageTemplateDataStore).
+    /// </summary>
+    public class MultipleDogsPerPageTemplateWebSiteSettings : Entity<MultipleDogsPerPageTemplateWebSiteSettings>
+    {
+        public enum Font
+        {
+            Default, Arial, CourierNew, Georgia, LucidaGrande, TimesNewRoman, TrebuchetMS, Verdana
+        }
+
+        /// <summary>
+        /// The named web colours, each with the value of its System.Drawing.KnownColor (the
+        /// handlers cast one to the other); Default (0) stands for the stylesheet's own colour.
+        /// </summary>
+        public enum Color
+        {
+            Default = 0,
+            AliceBlue = 28,
+            AntiqueWhite = 29,
+            Aqua = 30,
+            Aquamarine = 31,
+            Azure = 32,
+            Beige = 33,
+            Bisque = 34,
+            Black = 35,
+            BlanchedAlmond = 36,
+            Blue = 37,
+            BlueViolet = 38,
+            Brown = 39,
+            BurlyWood = 40,
+            CadetBlue = 41,
+            Chartreuse = 42,
+            Chocolate = 43,
+            Coral = 44,
+            CornflowerBlue = 45,
+            Cornsilk = 46,
+            Crimson = 47,
+            Cyan = 48,
+            DarkBlue = 49,
+            DarkCyan = 50,
+            DarkGoldenrod = 51,
+            DarkGray = 52,
+            DarkGreen = 53,
+            DarkKhaki = 54,
+            DarkMagenta = 55,
+            DarkOliveGreen = 56,
+            DarkOrange = 57,
+            DarkOrchid = 58,
+            DarkRed = 59,
+            DarkSalmon = 60,
+            DarkSeaGreen = 61,
+            DarkSlateBlue = 62,
+            DarkSlateGray = 63,
+            DarkTurquoise = 64,
+            DarkViolet = 65,
+            DeepPink = 66,
+            DeepSkyBlue = 67,
+            DimGray = 68,
+            DodgerBlue = 69,
+            Firebrick = 70,
+            FloralWhite = 71,
+            ForestGreen = 72,
+            Fuchsia = 73,
+            Gainsboro = 74,
+            GhostWhite = 75,
+            Gold = 76,
+            Goldenrod = 77,
+            Gray = 78,
+            Green = 79,
+            GreenYellow = 80,
+            Honeydew = 81,
+            HotPink = 82,
+            IndianRed = 83,
+            Indigo = 84,
+            Ivory = 85,
+            Khaki = 86,
+            Lavender = 87,
+            LavenderBlush = 88,
+            LawnGreen = 89,
+            LemonChiffon = 90,
+            LightBlue = 91,
+            LightCoral = 92,
+            LightCyan = 93,
+            LightGoldenrodYellow = 94,
+            LightGray = 95,
+            LightGreen = 96,
+            LightPink = 97,
+            LightSalmon = 98,
+            LightSeaGreen = 99,
+            LightSkyBlue = 100,
+            LightSlateGray = 101,
+            LightSteelBlue = 102,
+            LightYellow = 103,
+            Lime = 104,
+            LimeGreen = 105,
+            Linen = 106,
+            Magenta = 107,
+            Maroon = 108,
+            MediumAquamarine = 109,
+            MediumBlue = 110,
+            MediumOrchid = 111,
+            MediumPurple = 112,
+            MediumSeaGreen = 113,
+            MediumSlateBlue = 114,
+            MediumSpringGreen = 115,
+            MediumTurquoise = 116,
+            MediumVioletRed = 117,
+            MidnightBlue = 118,
+            MintCream = 119,
+            MistyRose = 120,
+            Moccasin = 121,
+            NavajoWhite = 122,
+            Navy = 123,
+            OldLace = 124,
+            Olive = 125,
+            OliveDrab = 126,
+            Orange = 127,
+            OrangeRed = 128,
+            Orchid = 129,
+            PaleGoldenrod = 130,
+            PaleGreen = 131,
+            PaleTurquoise = 132,
+            PaleVioletRed = 133,
+            PapayaWhip = 134,
+            PeachPuff = 135,
+            Peru = 136,
+            Pink = 137,
+            Plum = 138,
+            PowderBlue = 139,
+            Purple = 140,
+            Red = 141,
+            RosyBrown = 142,
+            RoyalBlue = 143,
+            SaddleBrown = 144,
+            Salmon = 145,
+            SandyBrown = 146,
+            SeaGreen = 147,
+            SeaShell = 148,
+            Sienna = 149,
+            Silver = 150,
+            SkyBlue = 151,
+            SlateBlue = 152,
+            SlateGray = 153,
+            Snow = 154,
+            SpringGreen = 155,
+            SteelBlue = 156,
+            Tan = 157,
+            Teal = 158,
+            Thistle = 159,
+            Tomato = 160,
+            Turquoise = 161,
+            Violet = 162,
+            Wheat = 163,
+            White = 164,
+            WhiteSmoke = 165,
+            Yellow = 166,
+            YellowGreen = 167
+        }
+
+        private DatabaseBindableField<Font> _bodyTextFont;
+        private DatabaseBindableField<Color> _bodyTextFontColor;
+        private DatabaseBindableField<int> _bodyTextFontSize;
+        private DatabaseBindableField<Font> _dogTitleFont;
+        private DatabaseBindableField<Color> _dogTitleFontColor;
+        private DatabaseBindableField<int> _dogTitleFontSize;
+        private DatabaseBindableField<Font> _frontPageBodyTextFont;
+        private DatabaseBindableField<Color> _frontPageBodyTextFontColor;
+        private DatabaseBindableField<int> _frontPageBodyTextFontSize;
+        private DatabaseBindableField<Font> _frontPageLinkTextFont;
+        private DatabaseBindableField<Color> _frontPageLinkTextFontColor;
+        private DatabaseBindableField<int> _frontPageLinkTextFontSize;
+        private DatabaseBindableField<Font> _journalDateFont;
+        private DatabaseBindableField<Color> _journalDateFontColor;
+        private DatabaseBindableField<int> _journalDateFontSize;
+        private DatabaseBindableField<Font> _journalEntryFont;
+        private DatabaseBindableField<Color> _journalEntryFontColor;
+        private DatabaseBindableField<int> _journalEntryFontSize;
+        private DatabaseBindableField<Font> _journalLinkFont;
+        private DatabaseBindableField<Color> _journalLinkFontColor;
+        private DatabaseBindableField<int> _journalLinkFontSize;
+        private DatabaseBindableField<Font> _journalTitleFont;
+        private DatabaseBindableField<Color> _journalTitleFontColor;
+        private DatabaseBindableField<int> _journalTitleFontSize;
+        private DatabaseBindableField<Font> _linkTextFont;
+        private DatabaseBindableField<Color> _linkTextFontColor;
+        private DatabaseBindableField<int> _linkTextFontSize;
+        private DatabaseBindableField<Font> _menuFont;
+        private DatabaseBindableField<Color> _menuFontColor;
+        private DatabaseBindableField<int> _menuFontSize;
+        private DatabaseBindableField<Font> _pedigreePageLinkTextFont;
+        private DatabaseBindableField<Color> _pedigreePageLinkTextFontColor;
+        private DatabaseBindableField<int> _pedigreePageLinkTextFontSize;
+        private DatabaseBindableField<Font> _selectedMenuLinkFont;
+        private DatabaseBindableField<Color> _selectedMenuLinkFontColor;
+        private DatabaseBindableField<int> _selectedMenuLinkFontSize;
+        private DatabaseBindableField<Font> _titleFont;
+        private DatabaseBindableField<Color> _titleFontColor;
+        private DatabaseBindableField<int> _titleFontSize;
+        private DatabaseBindableField<Alignment> _titleAlignment;
+        private DatabaseBindableField<Color> _backgroundColor;
+        private DatabaseBindableField<bool> _showBreeders;
+        private DatabaseBindableField<bool> _showDob;
+        private DatabaseBindableField<bool> _showDod;
+        private DatabaseBindableField<bool> _showOffspring;
+        private DatabaseBindableField<bool> _showOwners;
+        private DatabaseBindableField<bool> _showParents;
+
+        public MultipleDogsPerPageTemplateWebSiteSettings()
+        {
+            _bodyTextFont = CreateDatabaseBindableField<Font>(Font.Default, "BodyTextFont");
+            _bodyTextFontColor = CreateDatabaseBindableField<Color>(Color.Default, "BodyTextFontColor");
+            _bodyTextFontSize = CreateDatabaseBindableField<int>(100, "BodyTextFontSize");
+            _dogTitleFont = CreateDatabaseBindableField<Font>(Font.Default, "DogTitleFont");
+            _dogTitleFontColor = CreateDatabaseBindableField<Color>(Color.Default, "DogTitleFontColor");
+            _dogTitleFontSize = CreateDatabaseBindableField<int>(100, "DogTitleFontSize");
+            _frontPageBodyTextFont = CreateDatabaseBindableField<Font>(Font.Default, "FrontPageBodyTextFont");
+            _frontPageBodyTextFontColor = CreateDatabaseBindableField<Color>(Color.Default, "FrontPageBodyTextFontColor");
+            _frontPageBodyTextFontSize = CreateDatabaseBindableField<int>(100, "FrontPageBodyTextFontSize");
+            _frontPageLinkTextFont = CreateDatabaseBindableField<Font>(Font.Default, "FrontPageLinkTextFont");
+            _frontPageLinkTextFontColor = CreateDatabaseBindableField<Color>(Color.Default, "FrontPageLinkTextFontColor");
+            _frontPageLinkTextFontSize = CreateDatabaseBindableField<int>(100, "FrontPageLinkTextFontSize");
+            _journalDateFont = CreateDatabaseBindableField<Font>(Font.Default, "JournalDateFont");
+            _journalDateFontColor = CreateDatabaseBindableField<Color>(Color.Default, "JournalDateFontColor");
+            _journalDateFontSize = CreateDatabaseBindableField<int>(100, "JournalDateFontSize");
+            _journalEntryFont = CreateDatabaseBindableField<Font>(Font.Default, "JournalEntryFont");
+            _journalEntryFontColor = CreateDatabaseBindableField<Color>(Color.Default, "JournalEntryFontColor");
+            _journalEntryFontSize = CreateDatabaseBindableField<int>(100, "JournalEntryFontSize");
+            _journalLinkFont = CreateDatabaseBindableField<Font>(Font.Default, "JournalLinkFont");
+            _journalLinkFontColor = CreateDatabaseBindableField<Color>(Color.Default, "JournalLinkFontColor");
+            _journalLinkFontSize = CreateDatabaseBindableField<int>(100, "JournalLinkFontSize");
+            _journalTitleFont = CreateDatabaseBindableField<Font>(Font.Default, "JournalTitleFont");
+            _journalTitleFontColor = CreateDatabaseBindableField<Color>(Color.Default, "JournalTitleFontColor");
+            _journalTitleFontSize = CreateDatabaseBindableField<int>(100, "JournalTitleFontSize");
+            _linkTextFont = CreateDatabaseBindableField<Font>(Font.Default, "LinkTextFont");
+            _linkTextFontColor = CreateDatabaseBindableField<Color>(Color.Default, "LinkTextFontColor");
+            _linkTextFontSize = CreateDatabaseBindableField<int>(100, "LinkTextFontSize");
+            _menuFont = CreateDatabaseBindableField<Font>(Font.Default, "MenuFont");
+            _menuFontColor = CreateDatabaseBindableField<Color>(Color.Default, "MenuFontColor");
+            _menuFontSize = CreateDatabaseBindableField<int>(100, "MenuFontSize");
+            _pedigreePageLinkTextFont = CreateDatabaseBindableField<Font>(Font.Default, "PedigreePageLinkTextFont");
+            _pedigreePageLinkTextFontColor = CreateDatabaseBindableField<Color>(Color.Default, "PedigreePageLinkTextFontColor");
+            _pedigreePageLinkTextFontSize = CreateDatabaseBindableField<int>(100, "PedigreePageLinkTextFontSize");
+            _selectedMenuLinkFont = CreateDatabaseBindableField<Font>(Font.Default, "SelectedMenuLinkFont");
+            _selectedMenuLinkFontColor = CreateDatabaseBindableField<Color>(Color.Default, "SelectedMenuLinkFontColor");
+            _selectedMenuLinkFontSize = CreateDatabaseBindableField<int>(100, "SelectedMenuLinkFontSize");
+            _titleFont = CreateDatabaseBindableField<Font>(Font.Default, "TitleFont");
+            _titleFontColor = CreateDatabaseBindableField<Color>(Color.Default, "TitleFontColor");
+            _titleFontSize = CreateDatabaseBindableField<int>(100, "TitleFontSize");
+            _titleAlignment = CreateDatabaseBindableField<Alignment>(Alignment.Left, "TitleAlignment");
+            _backgroundColor = CreateDatabaseBindableField<Color>(Color.Default, "BackgroundColor");
+            _showBreeders = CreateDatabaseBindableField<bool>(true, "ShowBreeders");
+            _showDob = CreateDatabaseBindableField<bool>(true, "ShowDob");
+            _showDod = CreateDatabaseBindableField<bool>(true, "ShowDod");
+            _showOffspring = CreateDatabaseBindableField<bool>(true, "ShowOffspring");
+            _showOwners = CreateDatabaseBindableField<bool>(true, "ShowOwners");
+            _showParents = CreateDatabaseBindableField<bool>(true, "ShowParents");
+        }
+
+        public Binding.BindableField<Font> BodyTextFont { get { return _bodyTextFont; } }
+        public Binding.BindableField<Color> BodyTextFontColor { get { return _bodyTextFontColor; } }
+        public Binding.BindableField<int> BodyTextFontSize { get { return _bodyTextFontSize; } }
+        public Binding.BindableField<Font> DogTitleFont { get { return _dogTitleFont; } }
+        public Binding.BindableField<Color> DogTitleFontColor { get { return _dogTitleFontColor; } }
+        public Binding.BindableField<int> DogTitleFontSize { get { return _dogTitleFontSize; } }
+        public Binding.BindableField<Font> FrontPageBodyTextFont { get { return _frontPageBodyTextFont; } }
+        public Binding.BindableField<Color> FrontPageBodyTextFontColor { get { return _frontPageBodyTextFontColor; } }
+        public Binding.BindableField<int> FrontPageBodyTextFontSize { get { return _frontPageBodyTextFontSize; } }
+        public Binding.BindableField<Font> FrontPageLinkTextFont { get { return _frontPageLinkTextFont; } }
+        public Binding.BindableField<Color> FrontPageLinkTextFontColor { get { return _frontPageLinkTextFontColor; } }
+        public Binding.BindableField<int> FrontPageLinkTextFontSize { get { return _frontPageLinkTextFontSize; } }
+        public Binding.BindableField<Font> JournalDateFont { get { return _journalDateFont; } }
+        public Binding.BindableField<Color> JournalDateFontColor { get { return _journalDateFontColor; } }
+        public Binding.BindableField<int> JournalDateFontSize { get { return _journalDateFontSize; } }
+        public Binding.BindableField<Font> JournalEntryFont { get { return _journalEntryFont; } }
+        public Binding.BindableField<Color> JournalEntryFontColor { get { return _journalEntryFontColor; } }
+        public Binding.BindableField<int> JournalEntryFontSize { get { return _journalEntryFontSize; } }
+        public Binding.BindableField<Font> JournalLinkFont { get { return _journalLinkFont; } }
+        public Binding.BindableField<Color> JournalLinkFontColor { get { return _journalLinkFontColor; } }
+        public Binding.BindableField<int> JournalLinkFontSize { get { return _journalLinkFontSize; } }
+        public Binding.BindableField<Font> JournalTitleFont { get { return _journalTitleFont; } }
+        public Binding.BindableField<Color> JournalTitleFontColor { get { return _journalTitleFontColor; } }
+        public Binding.BindableField<int> JournalTitleFontSize { get { return _journalTitleFontSize; } }
+        public Binding.BindableField<Font> LinkTextFont { get { return _linkTextFont; } }
+        public Binding.BindableField<Color> LinkTextFontColor { get { return _linkTextFontColor; } }
+        public Binding.BindableField<int> LinkTextFontSize { get { return _linkTextFontSize; } }
+        public Binding.BindableField<Font> MenuFont { get { return _menuFont; } }
+        public Binding.BindableField<Color> MenuFontColor { get { return _menuFontColor; } }
+        public Binding.BindableField<int> MenuFontSize { get { return _menuFontSize; } }
+        public Binding.BindableField<Font> PedigreePageLinkTextFont { get { return _pedigreePageLinkTextFont; } }
+        public Binding.BindableField<Color> PedigreePageLinkTextFontColor { get { return _pedigreePageLinkTextFontColor; } }
+        public Binding.BindableField<int> PedigreePageLinkTextFontSize { get { return _pedigreePageLinkTextFontSize; } }
+        public Binding.BindableField<Font> SelectedMenuLinkFont { get { return _selectedMenuLinkFont; } }
+        public Binding.BindableField<Color> SelectedMenuLinkFontColor { get { return _selectedMenuLinkFontColor; } }
+        public Binding.BindableField<int> SelectedMenuLinkFontSize { get { return _selectedMenuLinkFontSize; } }
+        public Binding.BindableField<Font> TitleFont { get { return _titleFont; } }
+        public Binding.BindableField<Color> TitleFontColor { get { return _titleFontColor; } }
+        public Binding.BindableField<int> TitleFontSize { get { return _titleFontSize; } }
+        public Binding.BindableField<Alignment> TitleAlignment { get { return _titleAlignment; } }
+        public Binding.BindableField<Color> BackgroundColor { get { return _backgroundColor; } }
+        public Binding.BindableField<bool> ShowBreeders { get { return _showBreeders; } }
+        public Binding.BindableField<bool> ShowDob { get { return _showDob; } }
+        public Binding.BindableField<bool> ShowDod { get { return _showDod; } }
+        public Binding.BindableField<bool> ShowOffspring { get { return _showOffspring; } }
+        public Binding.BindableField<bool> ShowOwners { get { return _showOwners; } }
+        public Binding.BindableField<bool> ShowParents { get { return _showParents; } }
+    }
+}
