@@ -9,8 +9,9 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
 	public static class GenerateImages
 	{
         #region Data Members
-        private static bool syncImages = false;
-        private static bool syncJournalImages = false;
+        // Nothing is being written until a sync starts, so pictures may be read at once.
+        private static bool syncImages = true;
+        private static bool syncJournalImages = true;
 		#endregion
 
 		#region Public Properties

@@ -32,7 +32,9 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
         {
             string basepath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\DalmeTia\KennelKeeper\";
             string templatepath = @"MultipleDogsPerPage\";
-            string path = basepath + templatepath;
+            // The separators follow the running system, so the images saved there land in the
+            // folder too.
+            string path = (basepath + templatepath).Replace('\\', Path.DirectorySeparatorChar);
             if (!Directory.Exists(path))
             {
                 Directory.CreateDirectory(path);

@@ -23,7 +23,7 @@ namespace DalmeTia.KennelKeeper
         private WebBrowserReadyState _readyState = WebBrowserReadyState.Uninitialized;
         private TextBox _editor;
         private bool _refreshingEditor;
-        private LinkLabel _view;
+        private FlowLayoutPanel _view;
 
         public WebBrowser()
         {
@@ -145,9 +145,11 @@ namespace DalmeTia.KennelKeeper
                 }
                 else
                 {
-                    _view = new LinkLabel();
+                    _view = new FlowLayoutPanel();
                     _view.Dock = DockStyle.Fill;
-                    _view.LinkClicked += new LinkLabelLinkClickedEventHandler(_view_LinkClicked);
+                    _view.FlowDirection = FlowDirection.TopDown;
+                    _view.WrapContents = false;
+                    _view.AutoScroll = true;
                     Controls.Add(_view);
                 }
             }
@@ -169,13 +171,19 @@ namespace DalmeTia.KennelKeeper
         }
 
         /// <summary>
-        /// The body's text, a line a block, with each link a clickable area.
+        /// The body's text, a line a block, with each link a clickable area. Each line is a label
+        /// of its own: Mono's LinkLabel fails to paint a text with more than about ten links.
         /// </summary>
         private void ShowPlainText()
         {
             System.Text.StringBuilder text = new System.Text.StringBuilder();
             List<LinkArea> areas = new List<LinkArea>();
             List<string> hrefs = new List<string>();
+            _view.SuspendLayout();
+            while (_view.Controls.Count > 0)
+            {
+                _view.Controls[0].Dispose();
+            }
             foreach (HtmlAgilityPack.HtmlNode node in ((HTMLGenericElementClass)_domDocument.body).Node.Descendants())
             {
                 if (node.NodeType == HtmlAgilityPack.HtmlNodeType.Text && node.ParentNode.Name != "script" && node.ParentNode.Name != "style")
@@ -190,15 +198,31 @@ namespace DalmeTia.KennelKeeper
                 }
                 else if (node.Name == "br" || node.Name == "p" || node.Name == "div" || node.Name == "li" || (node.Name.Length == 2 && node.Name[0] == 'h' && char.IsDigit(node.Name[1])))
                 {
-                    text.Append("\n");
+                    AddLine(text, areas, hrefs);
                 }
             }
-            _view.Links.Clear();
-            _view.Text = text.ToString();
-            for (int i = 0; i < areas.Count; i++)
+            AddLine(text, areas, hrefs);
+            _view.ResumeLayout();
+        }
+
+        private void AddLine(System.Text.StringBuilder text, List<LinkArea> areas, List<string> hrefs)
+        {
+            if (text.ToString().Trim().Length > 0)
             {
-                _view.Links.Add(areas[i].Start, areas[i].Length, hrefs[i]);
+                LinkLabel line = new LinkLabel();
+                line.AutoSize = true;
+                line.Text = text.ToString();
+                line.Links.Clear();
+                for (int i = 0; i < areas.Count; i++)
+                {
+                    line.Links.Add(areas[i].Start, areas[i].Length, hrefs[i]);
+                }
+                line.LinkClicked += new LinkLabelLinkClickedEventHandler(_view_LinkClicked);
+                _view.Controls.Add(line);
             }
+            text.Length = 0;
+            areas.Clear();
+            hrefs.Clear();
         }
 
         private void _view_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
