@@ -31,7 +31,10 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		HTML = Html,
 
 		// The Simple template's names.
-		TextBox = Html
+		TextBox = Html,
+
+		// The Multiple Dogs Per Page template's names.
+		FileInfo = Html
 	}
 
 	/// <summary>
@@ -43,7 +46,11 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		StyleSheet,
 
 		// The Simple template's names.
-		MemoryStream = Html
+		MemoryStream = Html,
+
+		// The Multiple Dogs Per Page template's names.
+		File = Html,
+		Stream = StyleSheet
 	}
 
 	/// <summary>
@@ -84,7 +91,10 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		AnchorId,
 
 		// The Simple template's names.
-		_PICTURE = Picture
+		_PICTURE = Picture,
+
+		// The Multiple Dogs Per Page template's names.
+		AdditionalPicture = Picture
 	}
 
 	/// <summary>
@@ -113,7 +123,16 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		Images = Div,
 		Dropdown = List,
 		TagList = List,
-		ArchivedDogList = List
+		ArchivedDogList = List,
+
+		// The Multiple Dogs Per Page template's names.
+		DisplayMultiItemCommaSpaceString = Sentence,
+		HTMLThreeLines = Sentence,
+		ImageGUIDHref = Div,
+		DogPageJournalTwo = ImageList,
+		ImageArray = AppendBeforeReg,
+		HTMLScroll = AppendBeforeReg,
+		BasicCenteringWithoutPadding = List
 	}
 
 	/// <summary>
@@ -176,6 +195,37 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		Settings = DogFamilies,
 		Both = DogAncestors,
 		Clearable = CustomId,
-		newsSections = DogImageHeadings
+		newsSections = DogImageHeadings,
+
+		// The Multiple Dogs Per Page template's names.
+		InnerText = HtmlText,
+		JournalSubject = HtmlText,
+		FrontPageTitle = DogBkGround,
+		InnerHtml = DogOther,
+		Contents = DogOther,
+		DogName = DogOther,
+		PageContent = DogOther,
+		JournalPageEntry = DogOther,
+		ConvertStringToElement = DogOther,
+		StartPageMenuTotal1 = MenuLinkCreation,
+		InsertMarkup = DogHyperLink,
+		CreatePedigreeSiteLinkAuto = DogHyperLink,
+		Image = DogImages,
+		ImageList = DogImages,
+		DogPicture = DogImages,
+		JournalTableStart = DogImages,
+		CategoryMenuList = DogList2,
+		UpdateDogInformation = DogMultipleCategoryList,
+		LinkedIdBulletedDogList = DogFamilies,
+		RichEdit = DogFamilies,
+		BulletedDogList = DogAncestors,
+		DogParents = DogAncestors,
+		LinkUsingHref = CategoryListCurrent,
+		CopyInnerHtml = CustomId,
+		ScrollUsingJs = OnloadOnUnLoad,
+		JournalImagesStartAndEnd = DogImageHeadings,
+		DisableDivCommand = DogImageHeadings,
+		HorizontalScrollAddNewImages = DogImageHeadings,
+		GetDogImageLinksAndPositionInfo = DogParentCategory
 	}
 }

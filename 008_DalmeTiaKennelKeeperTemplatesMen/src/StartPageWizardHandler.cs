@@ -248,7 +248,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
             t2.SetApartmentState(ApartmentState.STA);
             t2.Start();
 
-            if (_frontPgStyle == WebSiteSettings.FrontPageStyle.FrontPageImage)
+            if (_frontPgStyle == WebSiteSettings.FrontPageStyle.SinglePicture)
             {
                 this.updateWeb.GoToUrl(@"index.htm");                    
                 CatTemplateUserSpecificWebSiteSettings.Update();
@@ -511,7 +511,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
 
             // The generated slideshow files and data.xml are deleted only when the front image
             // style is active at unregister time.
-            if (_frontPgStyle == WebSiteSettings.FrontPageStyle.FrontPageImage)
+            if (_frontPgStyle == WebSiteSettings.FrontPageStyle.SinglePicture)
             {
                 //Remove images generated for slide show
                 foreach (string s in _frontPageImages)
