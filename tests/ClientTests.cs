@@ -24,9 +24,8 @@ namespace DalmeTia.KennelKeeper.Tests
         {
             Directory.CreateDirectory(Folder);
             string dataFile = Path.Combine(Folder, "kennel.kkp");
-            DataController.Initialize(dataFile);
-            DataStore.RegisterDataStores(DataController.EntityController);
-            DataController.Load(true);
+            // Made as the program makes a new file, so it holds the templates' tables too.
+            WizardTestSupport.Reopen(dataFile);
             DataController.EntityController.BeginNewVersion();
             DataStore.KennelInformation.KennelName.Value = "Test Kennel";
             DataController.EntityController.CommitCurrentVersion();

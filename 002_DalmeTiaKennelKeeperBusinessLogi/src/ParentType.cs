@@ -6,6 +6,10 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 	public enum ParentType
 	{
 		Sire,
-		Dam
+		Dam,
+
+		// The Categorized template's names.
+		Father = Sire,
+		Mother = Dam
 	}
 }

@@ -28,7 +28,10 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		Text,
 		Html,
 
-		HTML = Html
+		HTML = Html,
+
+		// The Categorized template's names.
+		HTDocument = Html
 	}
 
 	/// <summary>
@@ -37,7 +40,11 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 	public enum FileStreamType
 	{
 		Html,
-		StyleSheet
+		StyleSheet,
+
+		// The Categorized template's names.
+		Text = Html,
+		Binary = StyleSheet
 	}
 
 	/// <summary>
@@ -47,7 +54,11 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 	{
 		None,
 		Normal,
-		Strong
+		Strong,
+
+		// The Categorized template's names.
+		NORMAL = Normal,
+		SingleBars = Normal
 	}
 
 	/// <summary>
@@ -56,7 +67,11 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 	public enum RegistrationType
 	{
 		Register,
-		UnRegister
+		UnRegister,
+
+		// The Categorized template's names.
+		ADD = Register,
+		REMOVE = UnRegister
 	}
 
 	/// <summary>
@@ -65,7 +80,10 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 	public enum QueryType
 	{
 		Picture,
-		AnchorId
+		AnchorId,
+
+		// The Categorized template's names.
+		BYNAME = Picture
 	}
 
 	/// <summary>
@@ -85,7 +103,15 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		MultiImageWithNavigation = NumberPaging,
 		MultiImageJournal = Div,
 		MultiImageNoNavigation = ImageList,
-		MultiImageNoNavigationMultipleDogsCategory = AppendBeforeReg
+		MultiImageNoNavigationMultipleDogsCategory = AppendBeforeReg,
+
+		// The Categorized template's names.
+		OverwriteExisting = Sentence,
+		InsertAtEndOfExisting = Sentence,
+		OneMultipleImage = Div,
+		WithinParentElement = NumberPaging,
+		IMAGELIST = ImageList,
+		BORDER = List
 	}
 
 	/// <summary>
@@ -125,6 +151,28 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		DisplayImage = DogImages,
 		PopulateOffspring = DogFamilies,
 		PopulateParents = DogAncestors,
-		LinkParagraph = DogHyperLink
+		LinkParagraph = DogHyperLink,
+
+		// The Categorized template's names.
+		WebSiteSettings = Css,
+		MENUITEM = MenuLinkCreation,
+		TEXT = HtmlText,
+		SPAN = DogBkGround,
+		HTMLSPAN = DogOther,
+		DIV = DogImageHeadings,
+		IMG = DogImages,
+		Image = DogImages,
+		Images = DogImages,
+		UpdateBars = DogFamilies,
+		UpdateParents = DogAncestors,
+		PedigreeLink = DogHyperLink,
+		PlainTextButLink = DogHyperLink,
+		UpdateCategory = DogList2,
+		DOGLIST = DogList2,
+		NonBindableHtml = DogImageEmpty,
+		Title = DogOther,
+		Caption = DogOther,
+		PlainText = DogOther,
+		CKeditor = DogOther
 	}
 }

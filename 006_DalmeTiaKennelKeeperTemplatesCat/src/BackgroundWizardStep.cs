@@ -4,7 +4,6 @@ using DalmeTia.KennelKeeper.BusinessLogic;
 using System.Collections.Generic;
 using DalmeTia.KennelKeeper.DataModel;
 using DalmeTia.KennelKeeper.Binding.Controls;
-using DalmeTia.KennelKeeper.DataModel.KKDB;
 using System.Drawing;
 
 #endregion

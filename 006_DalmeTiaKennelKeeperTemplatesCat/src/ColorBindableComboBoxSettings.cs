@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using DalmeTia.KennelKeeper.DataModel;
+using DalmeTia.KennelKeeper.Binding;
 using DalmeTia.KennelKeeper.Binding.Controls;
 
 namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
@@ -16,6 +17,32 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
         /// This is filled lazily on the first sort lookup and then reused for every instance.
         /// </summary>
         private static Dictionary<CategorizedTemplateWebSiteSettings.Color, int> _colorSortPositions;
+
+        /// <summary>
+        /// Lists every colour in the order of GetColorSortPosition, each drawn after a swatch; the
+        /// Default entry's swatch shows defaultColor.
+        /// </summary>
+        public ColorBindableComboBoxSettings(IBindableField<CategorizedTemplateWebSiteSettings.Color> value, Color defaultColor)
+            : base(new EnumComboBoxList<CategorizedTemplateWebSiteSettings.Color>(false, delegate(CategorizedTemplateWebSiteSettings.Color x, CategorizedTemplateWebSiteSettings.Color y)
+            {
+                return GetColorSortPosition(x).CompareTo(GetColorSortPosition(y));
+            }), value)
+        {
+            DrawItem = delegate(DrawItemEventArgs e, Font baseFont)
+            {
+                CategorizedTemplateWebSiteSettings.Color colorEnum = (CategorizedTemplateWebSiteSettings.Color)List[e.Index].Value;
+                Rectangle swatch = new Rectangle(e.Bounds.X + 2, e.Bounds.Y + 2, 12, 8);
+
+                e.DrawBackground();
+                using (SolidBrush brush = new SolidBrush(GetColor(colorEnum, defaultColor)))
+                {
+                    e.Graphics.FillRectangle(brush, swatch);
+                }
+                e.Graphics.DrawRectangle(SystemPens.ControlText, swatch);
+                e.Graphics.DrawString(List[e.Index].Text, baseFont, SystemBrushes.ControlText, new RectangleF(e.Bounds.X + 16, e.Bounds.Y, e.Bounds.Width - 16, e.Bounds.Height));
+                e.DrawFocusRectangle();
+            };
+        }
 
         /// <summary>
         /// Default has no colour of its own, so the caller's default is used. Every other value is

@@ -3,7 +3,6 @@
 using DalmeTia.KennelKeeper.BusinessLogic;
 using System.Collections.Generic;
 using DalmeTia.KennelKeeper.DataModel;
-using DalmeTia.KennelKeeper.DataModel.KKDB;
 using DalmeTia.KennelKeeper.Binding.Controls;
 
 #endregion

@@ -1,7 +1,6 @@
 #region Using
 
 using DalmeTia.KennelKeeper.BusinessLogic;
-using DalmeTia.KennelKeeper.DataModel.KKDB;
 
 #endregion
 

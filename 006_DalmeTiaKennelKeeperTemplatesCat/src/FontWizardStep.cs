@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using DalmeTia.KennelKeeper.DataModel;
 using DalmeTia.KennelKeeper.Binding.Controls;
-using DalmeTia.KennelKeeper.DataModel.KKDB;
 using System.Drawing;
 using System.Windows.Forms;
 using DalmeTia.KennelKeeper.Binding;

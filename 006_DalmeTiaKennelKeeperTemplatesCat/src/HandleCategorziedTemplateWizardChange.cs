@@ -228,6 +228,14 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
                      {
                          tempWizHandler = new CatTemplateClickNews(clkwizardFactory);
                      }
+                     else if (e.Data.StartsWith("history", StringComparison.InvariantCultureIgnoreCase))
+                     {
+                         tempWizHandler = new CatTemplateClickHistory(clkwizardFactory);
+                     }
+                     else if (e.Data.StartsWith("links", StringComparison.InvariantCultureIgnoreCase))
+                     {
+                         tempWizHandler = new CatTemplateClickLinks(clkwizardFactory);
+                     }
                      break;
             }
             return tempWizHandler;
@@ -273,13 +281,13 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
             uploadFiles.AddRange(TemplateDataServices.UploadRequiredFiles());
 
             LinkType[] dynamicDocumentTypes = {LinkType.Dog, LinkType.Pedigree};
-            string[] index = {"index", "dogs", "news"};
+            string[] index = {"index", "dogs", "news", "history", "links"};
 
             double count = 0;
             // Total work units for progress: two pages (dog and pedigree) per dog, every journal
-            // and dog picture, the three index pages, plus one unit for the front page step. For
-            // example 4 dogs with 6 dog pictures and 2 journal pictures gives 4*2 + 2 + 6 + 3 + 1
-            // = 20.
+            // and dog picture, the five index pages, plus one unit for the front page step. For
+            // example 4 dogs with 6 dog pictures and 2 journal pictures gives 4*2 + 2 + 6 + 5 + 1
+            // = 22.
             double numberOfFiles = DataStore.Dogs.Entities.Values.Count*dynamicDocumentTypes.Length +
                                    CountJournalPictures() + CountDogPictures() + index.Length + 1;
 
@@ -431,7 +439,7 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
 
             }
 
-            // The start, dogs and news pages are requested through the preview link type with
+            // The start, dogs, news, history and links pages are requested through the preview link type with
             // their names in Data, which ProcessClick matches by prefix.
             foreach (string indexFile in index)
             {
@@ -462,7 +470,7 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
                 //get our slideshow files and upload them
                 uploadFiles.AddRange(TemplateDataServices.GenerateSlideShowXMLFilesForUpload());
             }
-            else if (DataStore.WebSiteSettings.FrontPageStyleSetting.Value == WebSiteSettings.FrontPageStyle.Carousel)
+            else if (DataStore.WebSiteSettings.FrontPageStyleSetting.Value == WebSiteSettings.FrontPageStyle.SinglePicture)
             {
                 //get all the previews for the site
                 foreach (FrontPagePicture pic in DataStore.FrontPagePicture.Entities.Values)

@@ -89,6 +89,12 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
                             
             new UpdateNonBindableElement(ElementType.MENUITEM,
                             "menuNews", "MENU.news.html");                            
+
+            new UpdateNonBindableElement(ElementType.MENUITEM,
+                            "menuHistory", "MENU.history.html");
+
+            new UpdateNonBindableElement(ElementType.MENUITEM,
+                            "menuLinks", "MENU.links.html");
         }
 
         public override void SetEntity(IEntity e)

@@ -289,7 +289,7 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
 
             // Front Page Styles
 
-            if (_frontPgStyle == WebSiteSettings.FrontPageStyle.Image)
+            if (_frontPgStyle == WebSiteSettings.FrontPageStyle.SinglePicture)
             {
                 updateWeb.GoToUrl("default.html");
                 CatTemplateUserSpecificWebSiteSettings.Update();
@@ -303,7 +303,7 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
 
                 _frontPicture = SetupFrontPageImage();
             }
-            else if (_frontPgStyle == WebSiteSettings.FrontPageStyle.Slideshow)
+            else if (_frontPgStyle == WebSiteSettings.FrontPageStyle.SlideShow)
             {
                 // The data file and photos must exist before the slideshow page loads, so the
                 // navigation comes after this call.
@@ -312,7 +312,7 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
                 updateWeb.GoToUrl("defaultslideshow.html");
                 CatTemplateUserSpecificWebSiteSettings.Update();
             }
-            else if (_frontPgStyle == WebSiteSettings.FrontPageStyle.External)
+            else if (_frontPgStyle == WebSiteSettings.FrontPageStyle.Custom)
             {
                 // has own custom webpage
 
@@ -328,7 +328,7 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
 
             // Rebinds the editor content through FormatHtmlObj, so links to hidden dogs are
             // stripped every time the page is shown.
-            _frontPageHtml = new BindableElement<String>(ElementType.CKeditor, "websiteDesc", DataStore.WebSiteSettings.FrontPageHtml, FormatHtmlObj, false, string.Empty, DataType.Text);
+            _frontPageHtml = new BindableElement<String>(ElementType.CKeditor, "websiteDesc", DataStore.WebSiteSettings.FrontPageHtml, FormatHtmlObj, false, string.Empty, DataType.Html);
 
             return DisplayWebPageResult.Updated;
         }
@@ -553,7 +553,7 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
 
             // Release images / delete images
 
-            if (_frontPgStyle == WebSiteSettings.FrontPageStyle.Image)
+            if (_frontPgStyle == WebSiteSettings.FrontPageStyle.SinglePicture)
             {
                 // Delete previous images
                 foreach (String fileName in _frontPageImages)

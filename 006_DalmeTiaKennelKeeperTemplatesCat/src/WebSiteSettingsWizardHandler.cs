@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Text;
 using DalmeTia.KennelKeeper.BusinessLogic;
-using DalmeTia.KennelKeeper.BusinessLogic.LocalWebSettings;
 using DalmeTia.KennelKeeper.DataModel;
 
 namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
