@@ -34,14 +34,17 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
     public static class CatTemplateUserSpecificWebSiteSettings
     {
         /// <summary>
-        /// Shared handlers, created once with a null wizard. The front page handler calls Update
-        /// after navigating and Dispose when it unregisters.
+        /// Shared handlers, created once with a null wizard; each Update points them at the loaded
+        /// data file's records. The front page handler calls Update after navigating and Dispose
+        /// when it unregisters.
         /// </summary>
         static IPageHandler usrKennelInformation = new KennelInformationWizardHandler(null);
         static IPageHandler usrWebSiteSettings = new WebSiteSettingsWizardHandler(null);
 
         public static void Update()
         {
+            usrKennelInformation.SetEntity(DataStore.KennelInformation);
+            usrWebSiteSettings.SetEntity(CategorizedTemplateDataStore.WebSiteSettings);
             usrKennelInformation.Update();
             usrWebSiteSettings.Update();
         }
