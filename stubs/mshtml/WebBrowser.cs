@@ -23,7 +23,7 @@ namespace DalmeTia.KennelKeeper
         private WebBrowserReadyState _readyState = WebBrowserReadyState.Uninitialized;
         private TextBox _editor;
         private bool _refreshingEditor;
-        private LinkLabel _view;
+        private FlowLayoutPanel _view;
 
         public WebBrowser()
         {
@@ -145,9 +145,9 @@ namespace DalmeTia.KennelKeeper
                 }
                 else
                 {
-                    _view = new LinkLabel();
+                    _view = new FlowLayoutPanel();
                     _view.Dock = DockStyle.Fill;
-                    _view.LinkClicked += new LinkLabelLinkClickedEventHandler(_view_LinkClicked);
+                    _view.AutoScroll = true;
                     Controls.Add(_view);
                 }
             }
@@ -169,13 +169,19 @@ namespace DalmeTia.KennelKeeper
         }
 
         /// <summary>
-        /// The body's text, a line a block, with each link a clickable area.
+        /// The body's text, a line a block, with each link a clickable area. A line goes into one
+        /// link label per ten links, as a link label takes at most 32 pieces of text and links.
         /// </summary>
         private void ShowPlainText()
         {
             System.Text.StringBuilder text = new System.Text.StringBuilder();
             List<LinkArea> areas = new List<LinkArea>();
             List<string> hrefs = new List<string>();
+            _view.SuspendLayout();
+            while (_view.Controls.Count > 0)
+            {
+                _view.Controls[0].Dispose();
+            }
             foreach (HtmlAgilityPack.HtmlNode node in ((HTMLGenericElementClass)_domDocument.body).Node.Descendants())
             {
                 if (node.NodeType == HtmlAgilityPack.HtmlNodeType.Text && node.ParentNode.Name != "script" && node.ParentNode.Name != "style")
@@ -184,21 +190,45 @@ namespace DalmeTia.KennelKeeper
                 }
                 else if (node.Name == "a" && node.GetAttributeValue("href", null) != null && node.InnerText.Trim().Length > 0)
                 {
+                    if (areas.Count == 10)
+                    {
+                        AddLine(text, areas, hrefs, false);
+                    }
                     int start = text.Length;
                     areas.Add(new LinkArea(start, HtmlAgilityPack.HtmlEntity.DeEntitize(node.InnerText).Replace("\r", string.Empty).Replace("\n", " ").Length));
                     hrefs.Add(node.GetAttributeValue("href", null));
                 }
                 else if (node.Name == "br" || node.Name == "p" || node.Name == "div" || node.Name == "li" || (node.Name.Length == 2 && node.Name[0] == 'h' && char.IsDigit(node.Name[1])))
                 {
-                    text.Append("\n");
+                    AddLine(text, areas, hrefs, true);
                 }
             }
-            _view.Links.Clear();
-            _view.Text = text.ToString();
-            for (int i = 0; i < areas.Count; i++)
+            AddLine(text, areas, hrefs, true);
+            _view.ResumeLayout();
+        }
+
+        /// <summary>
+        /// Shows the text gathered so far with its links, and empties the lists for what follows.
+        /// </summary>
+        private void AddLine(System.Text.StringBuilder text, List<LinkArea> areas, List<string> hrefs, bool lineEnds)
+        {
+            if (text.ToString().Trim().Length > 0)
             {
-                _view.Links.Add(areas[i].Start, areas[i].Length, hrefs[i]);
+                LinkLabel label = new LinkLabel();
+                label.AutoSize = true;
+                label.Text = text.ToString();
+                label.Links.Clear();
+                for (int i = 0; i < areas.Count; i++)
+                {
+                    label.Links.Add(areas[i].Start, areas[i].Length, hrefs[i]);
+                }
+                label.LinkClicked += new LinkLabelLinkClickedEventHandler(_view_LinkClicked);
+                _view.Controls.Add(label);
+                _view.SetFlowBreak(label, lineEnds);
             }
+            text.Length = 0;
+            areas.Clear();
+            hrefs.Clear();
         }
 
         private void _view_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
