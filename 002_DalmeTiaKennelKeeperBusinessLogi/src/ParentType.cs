@@ -9,6 +9,10 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		Dam,
 
 		// The Simple template's names.
-		Child = Sire
+		Child = Sire,
+
+		// The Categorized template's names.
+		Father = Sire,
+		Mother = Dam
 	}
 }

@@ -34,7 +34,10 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		TextBox = Html,
 
 		// The Multiple Dogs Per Page template's names.
-		FileInfo = Html
+		FileInfo = Html,
+
+		// The Categorized template's names.
+		HTDocument = Html
 	}
 
 	/// <summary>
@@ -50,7 +53,11 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 
 		// The Multiple Dogs Per Page template's names.
 		File = Html,
-		Stream = StyleSheet
+		Stream = StyleSheet,
+
+		// The Categorized template's names.
+		Text = Html,
+		Binary = StyleSheet
 	}
 
 	/// <summary>
@@ -63,7 +70,11 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		Strong,
 
 		// The Simple template's names.
-		HYPERLINK = Normal
+		HYPERLINK = Normal,
+
+		// The Categorized template's names.
+		NORMAL = Normal,
+		SingleBars = Normal
 	}
 
 	/// <summary>
@@ -79,7 +90,11 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		rtRegisterAdd = Register,
 		Remove = UnRegister,
 		Unregister = UnRegister,
-		rtRegisterSubtract = UnRegister
+		rtRegisterSubtract = UnRegister,
+
+		// The Categorized template's names.
+		ADD = Register,
+		REMOVE = UnRegister
 	}
 
 	/// <summary>
@@ -94,7 +109,10 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		_PICTURE = Picture,
 
 		// The Multiple Dogs Per Page template's names.
-		AdditionalPicture = Picture
+		AdditionalPicture = Picture,
+
+		// The Categorized template's names.
+		BYNAME = Picture
 	}
 
 	/// <summary>
@@ -132,7 +150,15 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		DogPageJournalTwo = ImageList,
 		ImageArray = AppendBeforeReg,
 		HTMLScroll = AppendBeforeReg,
-		BasicCenteringWithoutPadding = List
+		BasicCenteringWithoutPadding = List,
+
+		// The Categorized template's names.
+		OverwriteExisting = Sentence,
+		InsertAtEndOfExisting = Sentence,
+		OneMultipleImage = Div,
+		WithinParentElement = NumberPaging,
+		IMAGELIST = ImageList,
+		BORDER = List
 	}
 
 	/// <summary>
@@ -226,6 +252,26 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		JournalImagesStartAndEnd = DogImageHeadings,
 		DisableDivCommand = DogImageHeadings,
 		HorizontalScrollAddNewImages = DogImageHeadings,
-		GetDogImageLinksAndPositionInfo = DogParentCategory
+		GetDogImageLinksAndPositionInfo = DogParentCategory,
+
+		// The Categorized template's names.
+		WebSiteSettings = Css,
+		MENUITEM = MenuLinkCreation,
+		TEXT = HtmlText,
+		SPAN = DogBkGround,
+		HTMLSPAN = DogOther,
+		DIV = DogImageHeadings,
+		IMG = DogImages,
+		UpdateBars = DogFamilies,
+		UpdateParents = DogAncestors,
+		PedigreeLink = DogHyperLink,
+		PlainTextButLink = DogHyperLink,
+		UpdateCategory = DogList2,
+		DOGLIST = DogList2,
+		NonBindableHtml = DogImageEmpty,
+		Title = DogOther,
+		Caption = DogOther,
+		PlainText = DogOther,
+		CKeditor = DogOther
 	}
 }
