@@ -28,7 +28,10 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		Text,
 		Html,
 
-		HTML = Html
+		HTML = Html,
+
+		// The Menu-Based Categorization template's names.
+		String = Html
 	}
 
 	/// <summary>
@@ -56,7 +59,12 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 	public enum RegistrationType
 	{
 		Register,
-		UnRegister
+		UnRegister,
+
+		// The Menu-Based Categorization template's names.
+		Unregister = UnRegister,
+		SubscribeToChange = Register,
+		UnSubscribeToChange = UnRegister
 	}
 
 	/// <summary>
@@ -85,7 +93,16 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		MultiImageWithNavigation = NumberPaging,
 		MultiImageJournal = Div,
 		MultiImageNoNavigation = ImageList,
-		MultiImageNoNavigationMultipleDogsCategory = AppendBeforeReg
+		MultiImageNoNavigationMultipleDogsCategory = AppendBeforeReg,
+
+		// The Menu-Based Categorization template's names.
+		HTMLFormatTypeOne = Sentence,
+		HTMLFormatTypeFour = ImageList,
+		MultiImage = ImageList,
+		HTMLFormatTypeTwo = List,
+		ListFormat = List,
+		PlainText = List,
+		ExclusiveList = List
 	}
 
 	/// <summary>
@@ -125,6 +142,31 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		DisplayImage = DogImages,
 		PopulateOffspring = DogFamilies,
 		PopulateParents = DogAncestors,
-		LinkParagraph = DogHyperLink
+		LinkParagraph = DogHyperLink,
+
+		// The Menu-Based Categorization template's names.
+		Single = Css,
+		WebAnchorHRef = MenuLinkCreation,
+		WebDivInnerText = HtmlText,
+		WebAnchorInnerText = DogBkGround,
+		WebDivInnerHtml = DogOther,
+		WebDivCssClass = DogImageHeadings,
+		WebImageSrc = DogImages,
+		ElementTypeFive = DogImages,
+		ElementTypeSeven = DogFamilies,
+		ElementTypeEight = DogAncestors,
+		ElementTypeSeventeen = DogHyperLink,
+		ElementTypeTentwoFour = CustomId,
+		IData = DogList,
+		ElementTypeSix = DogList2,
+		ElementTypeTwelve = DogList2,
+		HtmlNormalText = DogList2,
+		List = DogList2,
+		WebListInnerHtml = DogList2,
+		ElementTypeOne = DogOther,
+		ElementTypeTwo = DogOther,
+		ElementTypeTwenty = DogOther,
+		Data = DogOther,
+		Description = DogOther
 	}
 }

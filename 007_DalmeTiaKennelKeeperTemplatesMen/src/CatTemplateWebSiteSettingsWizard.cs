@@ -1,6 +1,5 @@
 using DalmeTia.KennelKeeper.BusinessLogic;
 using DalmeTia.KennelKeeper.DataModel;
-using DalmeTia.KennelKeeper.Environment;
 
 namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
 {

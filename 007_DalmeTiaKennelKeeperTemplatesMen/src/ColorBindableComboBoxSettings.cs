@@ -13,6 +13,17 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
 	public class ColorBindableComboBoxSettings : BindableComboBoxSettings
 	{
 		private static Dictionary<MenuBasedCategorizationWebSiteSettings.Color, int> _colorSortPositions;
+
+		/// <summary>
+		/// Lists every colour in the order below, bound to value; Default is drawn in
+		/// defaultColor.
+		/// </summary>
+		public ColorBindableComboBoxSettings(Binding.BindableField<MenuBasedCategorizationWebSiteSettings.Color> value, Color defaultColor)
+			: base(new EnumComboBoxList<MenuBasedCategorizationWebSiteSettings.Color>(false, CompareColors), value)
+		{
+			DrawItem = delegate(DrawItemEventArgs e, Font baseFont) { DrawColorItem(e, baseFont, defaultColor); };
+		}
+
 		/// <summary>
 		/// Default has no known color of its own, so the caller's fallback is used; every other
 		/// member is cast straight to KnownColor, so the enum values must match KnownColor values.

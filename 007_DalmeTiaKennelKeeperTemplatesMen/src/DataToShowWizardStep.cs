@@ -26,7 +26,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
       /// </summary>
       public override WizardBody GetWizardBody()
       {
-         DataToShowWizardBody result = new DataToShowWizardBody();
+         BackgroundWizardBody result = new BackgroundWizardBody();
 
          // Each box is bound to its own flag; swapping two properties here would make one box
          // switch the other detail.

@@ -1,8 +1,6 @@
 using System;
 using DalmeTia.KennelKeeper.BusinessLogic;
 using DalmeTia.KennelKeeper.DataModel;
-using DalmeTia.KennelKeeper.Environment;
-using DalmeTia.KennelKeeper.Localization;
 using DalmeTia.KennelKeeper.Binding;
 
 using System.Web;

@@ -4,6 +4,8 @@ using DalmeTia.KennelKeeper.BusinessLogic;
 using DalmeTia.KennelKeeper.Binding;
 using DalmeTia.KennelKeeper.DataModel;
 
+[assembly: Template(typeof(DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate.MenuBasedCategorizationTemplate))]
+
 namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
 {
 	/// <summary>

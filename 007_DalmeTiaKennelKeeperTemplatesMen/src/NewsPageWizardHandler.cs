@@ -1,7 +1,6 @@
 using System;
 using DalmeTia.KennelKeeper.BusinessLogic;
 using DalmeTia.KennelKeeper.DataModel;
-using DalmeTia.KennelKeeper.Environment;
 using DalmeTia.KennelKeeper.Binding;
 using DalmeTia.KennelKeeper.Binding.Collections;
 using System.Collections.Generic;
