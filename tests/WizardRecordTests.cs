@@ -196,7 +196,7 @@ namespace DalmeTia.KennelKeeper.Tests
             WizardTestSupport.Show(() => new ChooseTemplateWizard());
             Assert.False(Controller.ActiveStep.IsValid.Value);
             ListView list = Find<ListView>(ShowBody(), null);
-            list.Items[0].Selected = true;
+            list.FindItemWithText("Test.Template").Selected = true;
             Application.DoEvents();
             Assert.True(Controller.ActiveStep.IsValid.Value);
             Controller.FinishClicked();

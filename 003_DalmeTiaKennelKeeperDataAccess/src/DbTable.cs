@@ -158,7 +158,7 @@ namespace DalmeTia.KennelKeeper.DataAccess
         {
             using (DbCommand command = _set.Store.Connection.CreateCommand())
             {
-                command.CommandText = string.Format(CultureInfo.InvariantCulture, "CREATE TABLE {0} ({1})", Utility.GetTableName(this), CreateFieldAndTypeList());                
+                command.CommandText = string.Format(CultureInfo.InvariantCulture, "CREATE TABLE IF NOT EXISTS {0} ({1})", Utility.GetTableName(this), CreateFieldAndTypeList());                
                 command.ExecuteNonQuery();
             }
         }

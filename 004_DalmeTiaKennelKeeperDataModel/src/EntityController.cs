@@ -165,6 +165,13 @@ namespace DalmeTia.KennelKeeper.DataModel
             }
             else
             {
+                // A template installed after the file was made has no tables in it yet: they are
+                // made empty, and the tables already there are left as they are.
+                foreach ( DbSet set in _store.Sets )
+                {
+                    set.CreateTables();
+                }
+
                 _store.Load();
 
                 // Every entity is loaded before any relationship, because links are resolved by Id
