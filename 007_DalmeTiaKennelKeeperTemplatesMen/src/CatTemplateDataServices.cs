@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Xml;
@@ -128,7 +127,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
 						break;
 					}
 				}
-				// Images are decoded and saved again, since the text copy would spoil them.
+				// Images are copied byte for byte, since the text copy would spoil them.
 				if (name.StartsWith(ResourcePrefix + "images."))
 				{
 					CopyBinaryFileToTemplatePath(fileName, resourcePath);
@@ -215,10 +214,9 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
 		public static void CopyBinaryFileToTemplatePath(string fileName, string resourcePath)
 		{
 			using (Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(ResourcePrefix + resourcePath))
+			using (FileStream file = File.Create(templatePath + fileName))
 			{
-				Image binaryImage = Image.FromStream(stream);
-				binaryImage.Save(templatePath + fileName);
-				binaryImage.Dispose();
+				stream.CopyTo(file);
 			}
 		}
 	}

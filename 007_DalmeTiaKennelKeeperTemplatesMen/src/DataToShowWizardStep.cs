@@ -27,6 +27,8 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
       public override WizardBody GetWizardBody()
       {
          BackgroundWizardBody result = new BackgroundWizardBody();
+         // This step asks only for the check boxes of that body.
+         result.BackgroundColorLabeledBindableComboBox.Visible = false;
 
          // Each box is bound to its own flag; swapping two properties here would make one box
          // switch the other detail.

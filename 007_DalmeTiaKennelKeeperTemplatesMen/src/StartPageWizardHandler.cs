@@ -126,6 +126,11 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
 						}
 					}
 				}
+				catch (Exception)
+				{
+					// The data changed under the pass (another file opened, a dog added): the
+					// pages resize what is left when they show it.
+				}
 				finally
 				{
 					GenerateImages.SyncComplete = true;
@@ -144,6 +149,9 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
 					{
 						GenerateImage(jp.Id, jp.EditedFileData.Value, MAX_JOURNAL_IMAGE_WIDTH, MAX_JOURNAL_IMAGE_HEIGHT);
 					}
+				}
+				catch (Exception)
+				{
 				}
 				finally
 				{
@@ -334,7 +342,10 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
 						i1.Dispose();
 						i1 = resized;
 					}
-					i1.Save(dirPath, ImageFormat.Jpeg);
+					using (FileStream file = File.Create(dirPath))
+					{
+						i1.Save(file, ImageFormat.Jpeg);
+					}
 				}
 				AddPhoto(root, name, i1.Width, i1.Height, caption);
 				i1.Dispose();
