@@ -37,7 +37,10 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		FileInfo = Html,
 
 		// The Categorized template's names.
-		HTDocument = Html
+		HTDocument = Html,
+
+		// The Menu-Based Categorization template's names.
+		String = Html
 	}
 
 	/// <summary>
@@ -94,7 +97,11 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 
 		// The Categorized template's names.
 		ADD = Register,
-		REMOVE = UnRegister
+		REMOVE = UnRegister,
+
+		// The Menu-Based Categorization template's names.
+		SubscribeToChange = Register,
+		UnSubscribeToChange = UnRegister
 	}
 
 	/// <summary>
@@ -158,7 +165,16 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		OneMultipleImage = Div,
 		WithinParentElement = NumberPaging,
 		IMAGELIST = ImageList,
-		BORDER = List
+		BORDER = List,
+
+		// The Menu-Based Categorization template's names.
+		HTMLFormatTypeOne = Sentence,
+		HTMLFormatTypeFour = ImageList,
+		MultiImage = ImageList,
+		HTMLFormatTypeTwo = List,
+		ListFormat = List,
+		PlainText = List,
+		ExclusiveList = List
 	}
 
 	/// <summary>
@@ -272,6 +288,31 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		Title = DogOther,
 		Caption = DogOther,
 		PlainText = DogOther,
-		CKeditor = DogOther
+		CKeditor = DogOther,
+
+		// The Menu-Based Categorization template's names.
+		Single = Css,
+		WebAnchorHRef = MenuLinkCreation,
+		WebDivInnerText = HtmlText,
+		WebAnchorInnerText = DogBkGround,
+		WebDivInnerHtml = DogOther,
+		WebDivCssClass = DogImageHeadings,
+		WebImageSrc = DogImages,
+		ElementTypeFive = DogImages,
+		ElementTypeSeven = DogFamilies,
+		ElementTypeEight = DogAncestors,
+		ElementTypeSeventeen = DogHyperLink,
+		ElementTypeTentwoFour = CustomId,
+		IData = DogList,
+		ElementTypeSix = DogList2,
+		ElementTypeTwelve = DogList2,
+		HtmlNormalText = DogList2,
+		List = DogList2,
+		WebListInnerHtml = DogList2,
+		ElementTypeOne = DogOther,
+		ElementTypeTwo = DogOther,
+		ElementTypeTwenty = DogOther,
+		Data = DogOther,
+		Description = DogOther
 	}
 }

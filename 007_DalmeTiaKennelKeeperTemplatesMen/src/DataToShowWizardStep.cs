@@ -26,7 +26,9 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
       /// </summary>
       public override WizardBody GetWizardBody()
       {
-         DataToShowWizardBody result = new DataToShowWizardBody();
+         BackgroundWizardBody result = new BackgroundWizardBody();
+         // This step asks only for the check boxes of that body.
+         result.BackgroundColorLabeledBindableComboBox.Visible = false;
 
          // Each box is bound to its own flag; swapping two properties here would make one box
          // switch the other detail.
