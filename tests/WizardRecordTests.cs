@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -196,6 +197,11 @@ namespace DalmeTia.KennelKeeper.Tests
             WizardTestSupport.Show(() => new ChooseTemplateWizard());
             Assert.False(Controller.ActiveStep.IsValid.Value);
             ListView list = Find<ListView>(ShowBody(), null);
+            // The rows are sorted as when the list's window is made (the test host swallows errors
+            // there): loaded templates by their names, a missing plug-in by its class name.
+            list.Sort();
+            Assert.Equal(new[] { "Categorized", "Menu-Based Categorization", "Multiple Dogs Per Page", "Simple", "Test.Template" },
+                list.Items.Cast<ListViewItem>().Select(item => item.Text).ToArray());
             list.FindItemWithText("Test.Template").Selected = true;
             Application.DoEvents();
             Assert.True(Controller.ActiveStep.IsValid.Value);

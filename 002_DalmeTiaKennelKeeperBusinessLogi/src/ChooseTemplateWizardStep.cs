@@ -47,7 +47,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
                         new BindableListViewColumn[] { new BindableListViewColumn("Template") },
                         _templateItems,
                         delegate(TemplateData child) { return child.WebSiteSettings; },
-                        1);
+                        0);
                 }
                 return _templateListViewSettings;
             }
