@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -169,6 +170,22 @@ namespace DalmeTia.KennelKeeper.Tests
                 Assert.IsType<SelectOwnerWizard>(ApplicationController.WizardController.ActiveWizard);
                 Assert.True(addOwner.IsDisposed);
                 ApplicationController.WizardController.CancelClicked(true);
+                ApplicationController.WizardController.CancelClicked(true);
+                Application.DoEvents();
+            }
+        }
+
+        [Fact]
+        public void UploadSettingsShowEveryFieldInTheMainWindow()
+        {
+            using (Main main = ShowMain())
+            {
+                Click(All(main).OfType<LinkLabel>().Single(l => l.Text == "Configure upload settings"));
+                Control settings = All(main).OfType<UploadSettingsWizardBody>().Single().Controls["SettingsBindableGroupBox"];
+                Rectangle shown = settings.RectangleToScreen(settings.ClientRectangle);
+                Control[] fields = All(settings).Where(c => c.Name.StartsWith("Ftp")).ToArray();
+                Assert.Equal(6, fields.Length);
+                Assert.All(fields, field => Assert.True(shown.Contains(field.RectangleToScreen(field.ClientRectangle)), field.Name));
                 ApplicationController.WizardController.CancelClicked(true);
                 Application.DoEvents();
             }

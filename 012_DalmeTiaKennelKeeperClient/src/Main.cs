@@ -22,7 +22,7 @@ namespace DalmeTia.KennelKeeper.Client
         public Main(PreviewControl previewControl)
         {
             Text = "Kennel Keeper";
-            ClientSize = new Size(1600, 760);
+            ClientSize = new Size(1890, 760);
 
             _mainBody = new MainBody();
             _mainBody.Dock = DockStyle.Fill;
@@ -33,7 +33,8 @@ namespace DalmeTia.KennelKeeper.Client
             previewControl.Dock = DockStyle.Fill;
             _splitContainer.Panel2.Controls.Add(previewControl);
             Controls.Add(_splitContainer);
-            _splitContainer.SplitterDistance = 1040;
+            // MainBody's two 200 px columns leave the wizard's center the 960 px its step bodies are laid out for.
+            _splitContainer.SplitterDistance = 1360;
         }
 
         /// <summary>
