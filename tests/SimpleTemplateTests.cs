@@ -145,7 +145,7 @@ namespace DalmeTia.KennelKeeper.Tests
             DataController.EntityController.CommitCurrentVersion();
         }
 
-        private static byte[] Jpeg()
+        internal static byte[] Jpeg()
         {
             using (Bitmap bitmap = new Bitmap(40, 30))
             using (MemoryStream stream = new MemoryStream())

@@ -106,6 +106,56 @@ namespace DalmeTia.KennelKeeper.Tests
             Assert.Empty(WizardTestSupport.FindDog("Sire").Offspring.Values);
         }
 
+        /// <summary>
+        /// Gives the dog its own copy of a new picture, listed by the dog and by the picture.
+        /// </summary>
+        private static void AddPicture(Dog dog)
+        {
+            DataController.EntityController.BeginNewVersion();
+            Picture picture = DataStore.Pictures.CreateEntity();
+            picture.OriginalFileData.Value = SimpleTemplateTests.Jpeg();
+            DogPicture dogPicture = DataStore.DogPictures.CreateEntity();
+            dogPicture.ThumbnailData.Value = SimpleTemplateTests.Jpeg();
+            dogPicture.Dog.Relate(dog.DogPictures);
+            dogPicture.Picture.Relate(picture.PictureDogPictures);
+            DataController.EntityController.CommitCurrentVersion();
+        }
+
+        [Fact]
+        public void DeleteDog_DeletesItsPictureLinksAndKeepsThePicture()
+        {
+            Dog ace = CreateDog("Ace", Dog.DogGender.Male, null);
+            AddPicture(ace);
+            WizardTestSupport.Show(() => new DeleteDogWizard());
+            WizardTestSupport.Step<ChooseDogToDeleteWizardStep>().SelectedDog.Value = ace;
+            Controller.NextClicked();
+            Controller.FinishClicked();
+
+            WizardTestSupport.Reopen(_file);
+            Assert.Empty(DataStore.Dogs.Entities.Values);
+            Assert.Empty(Assert.Single(DataStore.Pictures.Entities.Values).PictureDogPictures.Values);
+        }
+
+        [Fact]
+        public void EditDog_RemovingAPictureDeletesItsLinkAndKeepsThePicture()
+        {
+            Dog ace = CreateDog("Ace", Dog.DogGender.Male, null);
+            AddPicture(ace);
+            WizardTestSupport.Show(() => new EditDogWizard(ace));
+            while (!(Controller.ActiveStep is DogPictureChildListWizardStep))
+            {
+                Controller.NextClicked();
+            }
+            WizardBody body = ShowBody();
+            Find<ListView>(body, "BindableListView").Items[0].Selected = true;
+            Click(Find<Control>(body, "RemoveBindableLinkLabel"));
+            Controller.FinishClicked();
+
+            WizardTestSupport.Reopen(_file);
+            Assert.Empty(WizardTestSupport.FindDog("Ace").DogPictures.Values);
+            Assert.Empty(Assert.Single(DataStore.Pictures.Entities.Values).PictureDogPictures.Values);
+        }
+
         [Fact]
         public void AddDog_WithoutAUniqueNameAndAGender_KeepsNextAndFinishDisabled()
         {

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using DalmeTia.KennelKeeper.Binding;
 using DalmeTia.KennelKeeper.DataModel;
 
@@ -77,8 +78,16 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
             }
         }
 
+        /// <summary>
+        /// The dog's DogPictures are its own links to the pictures: they go with the dog, so no
+        /// picture keeps a link without a dog. The pictures themselves stay.
+        /// </summary>
         private static void DeleteDog(Dog dog)
         {
+            foreach (DogPicture dogPicture in new List<DogPicture>(dog.DogPictures.Values))
+            {
+                dogPicture.Delete();
+            }
             dog.Delete();
         }
     }

@@ -41,6 +41,18 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
         }
 
         /// <summary>
+        /// Each removed link is the parent's own copy of a picture, listed by the picture too:
+        /// it is deleted, so that it leaves both lists.
+        /// </summary>
+        protected override void Remove(IList<TEntityPicture> childrenToRemove)
+        {
+            foreach (TEntityPicture child in childrenToRemove)
+            {
+                child.Delete();
+            }
+        }
+
+        /// <summary>
         /// No text columns: the rows are thumbnails only.
         /// </summary>
         protected override BindableListViewColumn[] GetColumns()
