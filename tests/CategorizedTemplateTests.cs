@@ -141,10 +141,7 @@ namespace DalmeTia.KennelKeeper.Tests
         public void StyleWizard_StoresAColour_AndItShowsInThePreviewedStylesheet()
         {
             WizardTestSupport.Show(() => new WebsiteStyleLayoutWizard());
-            while (!(Controller.ActiveStep is MenuFontWizardStep))
-            {
-                Controller.NextClicked();
-            }
+            NextTo<MenuFontWizardStep>();
             ComboBox colour = Find<ComboBox>(((FontWizardBody)ShowBody()).FontColorLabeledBindableComboBox, null);
             colour.SelectedIndex = colour.FindStringExact("Red");
             object first = 0;

@@ -129,10 +129,7 @@ namespace DalmeTia.KennelKeeper.Tests
         public void StyleWizard_StoresTheBackgroundColour_ShowsItInThePreview_AndTheGeneratedStyleSheet()
         {
             WizardTestSupport.Show(() => new WebsiteStyleLayoutWizard());
-            while (!(Controller.ActiveStep is BackgroundWizardStep))
-            {
-                Controller.NextClicked();
-            }
+            NextTo<BackgroundWizardStep>();
             Assert.EndsWith("websiteSettings.html", Browser.Url.OriginalString);
             ComboBox colour = Find<ComboBox>(ShowBody(), null);
             colour.SelectedIndex = colour.FindStringExact("Red");

@@ -158,10 +158,7 @@ namespace DalmeTia.KennelKeeper.Tests
         public void StyleWizard_ChangesThePreviewedAndTheGeneratedStylesheet()
         {
             WizardTestSupport.Show(() => new WebsiteStyleLayoutWizard());
-            while (!(Controller.ActiveStep is TitleFontWizardStep))
-            {
-                Controller.NextClicked();
-            }
+            NextTo<TitleFontWizardStep>();
             ComboBox color = Find<ComboBox>(((FontWizardBody)ShowBody()).FontColorLabeledBindableComboBox, null);
             color.SelectedIndex = color.FindStringExact("Red");
             Assert.Equal(MultipleDogsPerPageTemplateWebSiteSettings.Color.Red, MultipleDogsPerPageTemplateDataStore.WebSiteSettings.TitleFontColor.Value);

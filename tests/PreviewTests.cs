@@ -106,10 +106,7 @@ namespace DalmeTia.KennelKeeper.Tests
             Dog rex = CreateDog("Rex", null);
 
             WizardTestSupport.Show(() => new EditDogWizard(rex));
-            while (!(Controller.ActiveStep is OwnerChildListWizardStep))
-            {
-                Controller.NextClicked();
-            }
+            NextTo<OwnerChildListWizardStep>();
             Click(Find<System.Windows.Forms.LinkLabel>(ShowBody(), "AddBindableLinkLabel"));
             Assert.IsType<SelectOwnerWizard>(Controller.ActiveWizard);
             AddChildPersonWizardStep question = WizardTestSupport.Step<AddChildPersonWizardStep>();

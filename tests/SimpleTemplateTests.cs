@@ -70,15 +70,6 @@ namespace DalmeTia.KennelKeeper.Tests
             }
         }
 
-        private static T NextTo<T>() where T : class, IWizardStep
-        {
-            for (int i = 0; i < 40 && !(Controller.ActiveStep is T); i++)
-            {
-                Controller.NextClicked();
-            }
-            return WizardTestSupport.Step<T>();
-        }
-
         private static void Choose(Control comboBox, string item)
         {
             ComboBox list = Find<ComboBox>(comboBox, null);

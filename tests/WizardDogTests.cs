@@ -142,10 +142,7 @@ namespace DalmeTia.KennelKeeper.Tests
             Dog ace = CreateDog("Ace", Dog.DogGender.Male, null);
             AddPicture(ace);
             WizardTestSupport.Show(() => new EditDogWizard(ace));
-            while (!(Controller.ActiveStep is DogPictureChildListWizardStep))
-            {
-                Controller.NextClicked();
-            }
+            NextTo<DogPictureChildListWizardStep>();
             WizardBody body = ShowBody();
             Find<ListView>(body, "BindableListView").Items[0].Selected = true;
             Click(Find<Control>(body, "RemoveBindableLinkLabel"));

@@ -168,6 +168,18 @@ namespace DalmeTia.KennelKeeper.Tests
             return body;
         }
 
+        /// <summary>
+        /// Presses Next until the active step is a T, as a user steps through a wizard.
+        /// </summary>
+        protected static T NextTo<T>() where T : class, IWizardStep
+        {
+            for (int i = 0; i < 40 && !(Controller.ActiveStep is T); i++)
+            {
+                Controller.NextClicked();
+            }
+            return WizardTestSupport.Step<T>();
+        }
+
         protected static T Find<T>(Control root, string name) where T : Control
         {
             foreach (Control control in root.Controls)
