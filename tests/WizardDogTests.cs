@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DalmeTia.KennelKeeper.BusinessLogic;
@@ -143,9 +144,80 @@ namespace DalmeTia.KennelKeeper.Tests
             AddPicture(ace);
             WizardTestSupport.Show(() => new EditDogWizard(ace));
             NextTo<DogPictureChildListWizardStep>();
+            RemoveTheFirstRow();
+            Controller.FinishClicked();
+
+            WizardTestSupport.Reopen(_file);
+            Assert.Empty(WizardTestSupport.FindDog("Ace").DogPictures.Values);
+            Assert.Empty(Assert.Single(DataStore.Pictures.Entities.Values).PictureDogPictures.Values);
+        }
+
+        /// <summary>
+        /// Selects the first row of the active child list step's body and clicks its remove link.
+        /// </summary>
+        private void RemoveTheFirstRow()
+        {
             WizardBody body = ShowBody();
             Find<ListView>(body, "BindableListView").Items[0].Selected = true;
             Click(Find<Control>(body, "RemoveBindableLinkLabel"));
+        }
+
+        [Fact]
+        public void ChildLists_RemoveTheSelectedCategoryMemberOwnerAndBreeder()
+        {
+            Dog ace = CreateDog("Ace", Dog.DogGender.Male, null);
+            DataController.EntityController.BeginNewVersion();
+            Person mary = DataStore.People.CreateEntity();
+            mary.DisplayName.Value = "Mary Holt";
+            mary.OwnedDogs.Relate(ace.Owners);
+            mary.BredDogs.Relate(ace.Breeders);
+            DogCategory puppies = DataStore.DogCategories.CreateEntity();
+            puppies.Name.Value = "Puppies";
+            ace.Category.Relate(puppies.Members);
+            DataController.EntityController.CommitCurrentVersion();
+
+            WizardTestSupport.Show(() => new EditDogCategoryWizard(puppies));
+            NextTo<DogsInCategoryChildListWizardStep>();
+            RemoveTheFirstRow();
+            Assert.Empty(puppies.Members.Values);
+            Controller.FinishClicked();
+            WizardTestSupport.Show(() => new EditDogWizard(ace));
+            NextTo<OwnerChildListWizardStep>();
+            RemoveTheFirstRow();
+            Assert.Empty(ace.Owners.Values);
+            NextTo<BreederChildListWizardStep>();
+            RemoveTheFirstRow();
+            Assert.Empty(ace.Breeders.Values);
+            Controller.FinishClicked();
+
+            WizardTestSupport.Reopen(_file);
+            Dog saved = WizardTestSupport.FindDog("Ace");
+            Assert.Null(saved.Category.Child);
+            Assert.Empty(saved.Owners.Values);
+            Assert.Empty(saved.Breeders.Values);
+            Assert.Empty(DataStore.DogCategories.Entities.Values.Single(category => category.Name.Value == "Puppies").Members.Values);
+            Person person = Assert.Single(DataStore.People.Entities.Values);
+            Assert.Empty(person.OwnedDogs.Values);
+            Assert.Empty(person.BredDogs.Values);
+        }
+
+        [Fact]
+        public void AddPicture_RemovingAPicturedDogDeletesItsLinkAndKeepsThePicture()
+        {
+            Dog ace = CreateDog("Ace", Dog.DogGender.Male, null);
+            string image = Path.Combine(Path.GetDirectoryName(_file), "ace.jpg");
+            File.WriteAllBytes(image, SimpleTemplateTests.Jpeg());
+            WizardTestSupport.Show(() => new AddPictureWizard());
+            WizardTestSupport.Step<ChoosePictureFileWizardStep>().FileSelected(image);
+            NextTo<PicturedDogChildListWizardStep>();
+            Click(Find<LinkLabel>(ShowBody(), "AddBindableLinkLabel"));
+            AddChildDogWizardStep addStep = WizardTestSupport.Step<AddChildDogWizardStep>();
+            addStep.SelectedOption = addStep.ChooseDogAlreadyInKennelKeeperOption;
+            Controller.NextClicked();
+            WizardTestSupport.Step<ChooseChildDogWizardStep<Picture>>().SelectedDog.Value = ace;
+            Controller.FinishClicked();
+            Assert.Single(ace.DogPictures.Values);
+            RemoveTheFirstRow();
             Controller.FinishClicked();
 
             WizardTestSupport.Reopen(_file);

@@ -60,7 +60,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
         /// </summary>
         protected override BindableListViewItem GetBindableListViewItemForItem(KeyValuePair<Guid, Person> item)
         {
-            return new BindableListViewItem(item,
+            return new BindableListViewItem(item.Value,
                                             item.Value.DisplayName,
                                             item.Value.FirstName,
                                             item.Value.LastName);

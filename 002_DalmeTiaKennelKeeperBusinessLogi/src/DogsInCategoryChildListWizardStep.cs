@@ -69,7 +69,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
         protected override BindableListViewItem GetBindableListViewItemForItem(KeyValuePair<Guid, Dog> item)
         {
             return new BindableListViewItem(
-                item,
+                item.Value,
                 item.Value.RegisteredName
                 );
         }

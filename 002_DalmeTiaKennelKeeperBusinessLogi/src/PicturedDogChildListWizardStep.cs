@@ -40,6 +40,18 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
             return child.Picture;
         }
 
+        /// <summary>
+        /// Each removed DogPicture is also the dog's own copy of the picture: it is deleted, so
+        /// that it leaves the dog's list too. The picture stays.
+        /// </summary>
+        protected override void Remove(IList<ChildEntity> childrenToRemove)
+        {
+            foreach (ChildEntity child in childrenToRemove)
+            {
+                child.Delete();
+            }
+        }
+
         #endregion
 
         #region Properties
