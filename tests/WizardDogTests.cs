@@ -45,10 +45,7 @@ namespace DalmeTia.KennelKeeper.Tests
             // "Select a dog" opens the sire wizard; "Yes" leads to the list of possible sires.
             Click(Find<Control>(ShowBody(), "SetRelationshipBindableLinkLabel"));
             Assert.IsType<SelectSireWizard>(Controller.ActiveWizard);
-            AddChildDogWizardStep question = WizardTestSupport.Step<AddChildDogWizardStep>();
-            question.SelectedOption = question.ChooseDogAlreadyInKennelKeeperOption;
-            Controller.NextClicked();
-            WizardTestSupport.Step<ChooseChildDogWizardStep<Dog>>().SelectedDog.Value = WizardTestSupport.FindDog("Sire");
+            ChooseExistingDog<Dog>(WizardTestSupport.FindDog("Sire"));
             Assert.True(Controller.CanActiveWizardBeFinished());
             Controller.FinishClicked();
 
@@ -211,10 +208,7 @@ namespace DalmeTia.KennelKeeper.Tests
             WizardTestSupport.Step<ChoosePictureFileWizardStep>().FileSelected(image);
             NextTo<PicturedDogChildListWizardStep>();
             Click(Find<LinkLabel>(ShowBody(), "AddBindableLinkLabel"));
-            AddChildDogWizardStep addStep = WizardTestSupport.Step<AddChildDogWizardStep>();
-            addStep.SelectedOption = addStep.ChooseDogAlreadyInKennelKeeperOption;
-            Controller.NextClicked();
-            WizardTestSupport.Step<ChooseChildDogWizardStep<Picture>>().SelectedDog.Value = ace;
+            ChooseExistingDog<Picture>(ace);
             Controller.FinishClicked();
             Assert.Single(ace.DogPictures.Values);
             RemoveTheFirstRow();

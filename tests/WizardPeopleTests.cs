@@ -77,10 +77,7 @@ namespace DalmeTia.KennelKeeper.Tests
             // Bred dogs: "Add a dog", already in the data file, choose it.
             Next(1);
             Click(Find<LinkLabel>(ShowBody(), "AddBindableLinkLabel"));
-            AddChildDogWizardStep addStep = WizardTestSupport.Step<AddChildDogWizardStep>();
-            addStep.SelectedOption = addStep.ChooseDogAlreadyInKennelKeeperOption;
-            Controller.NextClicked();
-            WizardTestSupport.Step<ChooseChildDogWizardStep<Person>>().SelectedDog.Value = rex;
+            ChooseExistingDog<Person>(rex);
             Assert.True(Controller.CanActiveWizardBeFinished());
             Controller.FinishClicked();
             Assert.Contains(rex, wizard.Person.BredDogs.Values);
@@ -235,10 +232,7 @@ namespace DalmeTia.KennelKeeper.Tests
             ToolStripDropDownButton links = (ToolStripDropDownButton)Find<ToolStrip>(body, "toolStrip1").Items["linkToolStripButton"];
             links.DropDownItems["dogToolStripMenuItem"].PerformClick();
             Assert.IsType<SelectDogForLinkWizard<Journal>>(Controller.ActiveWizard);
-            AddChildDogWizardStep addStep = WizardTestSupport.Step<AddChildDogWizardStep>();
-            addStep.SelectedOption = addStep.ChooseDogAlreadyInKennelKeeperOption;
-            Controller.NextClicked();
-            WizardTestSupport.Step<ChooseChildDogWizardStep<Journal>>().SelectedDog.Value = rex;
+            ChooseExistingDog<Journal>(rex);
             Controller.FinishClicked();
             Assert.IsType<JournalTextWizardStep>(Controller.ActiveStep);
             Next(1);

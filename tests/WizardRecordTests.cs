@@ -58,10 +58,7 @@ namespace DalmeTia.KennelKeeper.Tests
             // "Add a dog", already in the data file, choose it.
             Assert.IsType<DogsInCategoryChildListWizardStep>(Controller.ActiveStep);
             Click(Find<LinkLabel>(ShowBody(), "AddBindableLinkLabel"));
-            AddChildDogWizardStep addStep = WizardTestSupport.Step<AddChildDogWizardStep>();
-            addStep.SelectedOption = addStep.ChooseDogAlreadyInKennelKeeperOption;
-            Controller.NextClicked();
-            WizardTestSupport.Step<ChooseChildDogWizardStep<DogCategory>>().SelectedDog.Value = rex;
+            ChooseExistingDog<DogCategory>(rex);
             Controller.FinishClicked();
             Assert.Same(wizard, Controller.ActiveWizard);
             Controller.FinishClicked();

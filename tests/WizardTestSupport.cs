@@ -169,6 +169,18 @@ namespace DalmeTia.KennelKeeper.Tests
         }
 
         /// <summary>
+        /// Answers "Yes" on the "Is the dog already in Kennel Keeper?" step, presses Next and
+        /// chooses the dog in the list. The caller finishes the nested wizard.
+        /// </summary>
+        protected static void ChooseExistingDog<TParent>(Dog dog) where TParent : Entity<TParent>, new()
+        {
+            AddChildDogWizardStep question = WizardTestSupport.Step<AddChildDogWizardStep>();
+            question.SelectedOption = question.ChooseDogAlreadyInKennelKeeperOption;
+            Controller.NextClicked();
+            WizardTestSupport.Step<ChooseChildDogWizardStep<TParent>>().SelectedDog.Value = dog;
+        }
+
+        /// <summary>
         /// Presses Next until the active step is a T, as a user steps through a wizard.
         /// </summary>
         protected static T NextTo<T>() where T : class, IWizardStep
