@@ -437,7 +437,6 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 
             _updateWeb = TemplateDataChanged.getInstance();
             UpdateInternalEvents();
-            Update();
         }
 
         /// <summary>
@@ -456,16 +455,14 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 
         private List<FrontPagePicture> elements;
         /// <summary>
-        /// Subscriptions are added on Changed, but the removal loop detaches from
-        /// EditedFileData.ValueChanged, and Update runs once per previously tracked picture; with
-        /// no tracked pictures this method does not redraw.
+        /// Subscriptions are added and removed on Changed, and Update runs once after the tracked
+        /// pictures are refreshed.
         /// </summary>
         private void UpdateInternalEvents()
         {
             foreach (FrontPagePicture element in elements)
             {
-                element.EditedFileData.ValueChanged -= this.BindableElement_ItemChanged;
-                Update();
+                element.Changed -= this.BindableElement_ItemChanged;
             }
             elements.Clear();
             foreach (FrontPagePicture element in _bindableDictionary.Values)
@@ -473,6 +470,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
                 element.Changed += this.BindableElement_ItemChanged;
                 elements.Add(element);
             }
+            Update();
         }
 
         private void Update()
