@@ -119,18 +119,18 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
         void BindableList_ItemRemoved(object sender, EventArgs e)
         {
             // Any other argument type makes this handler do nothing, not even refresh the page.
-            RemoveItemEventArgs<TChild> item = e as RemoveItemEventArgs<TChild>;
+            RemoveItemEventArgs<Guid, TChild> item = e as RemoveItemEventArgs<Guid, TChild>;
             if (item == null)
             {
                 return;
             }
             if(_subscribeDogChange ==null)
             {
-                item.Item.Changed -= new System.EventHandler<DalmeTia.KennelKeeper.DataModel.EntityEventArgs<TChild>>(this.BindableList_ItemChanged);
+                item.Item.Value.Changed -= new System.EventHandler<DalmeTia.KennelKeeper.DataModel.EntityEventArgs<TChild>>(this.BindableList_ItemChanged);
             }
             else
             {
-                _subscribeDogChange(item.Item, this.DogChangeinMemberList, RegistrationType.UnRegister);
+                _subscribeDogChange(item.Item.Value, this.DogChangeinMemberList, RegistrationType.UnRegister);
             }
             
             Update();
