@@ -28,7 +28,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic {
                     // Created lazily and recalculated from the People store, so renaming any
                     // person updates validity.
                     _isValid = new CalculatedBindableField<bool>(() => {
-                        if (String.IsNullOrEmpty(Entity.DisplayName.Value)) {
+                        if (StringUtility.StringIsBlank(Entity.DisplayName.Value)) {
                             return false;
                         }
                         foreach (Person person in DataStore.People.Entities.Values) {

@@ -30,9 +30,9 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 					_isValid = new CalculatedBindableField<bool>(
 						delegate()
 						{
-							// Invalid when the display name is null or empty, or when another
+							// Invalid when the display name is blank, or when another
 							// person already uses it.
-							if (string.IsNullOrEmpty(Entity.DisplayName.Value))
+							if (StringUtility.StringIsBlank(Entity.DisplayName.Value))
 							{
 								return false;
 							}

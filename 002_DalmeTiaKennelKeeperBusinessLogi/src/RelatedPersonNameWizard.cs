@@ -35,7 +35,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
                 {
                     _isValid = new CalculatedBindableField<bool>(delegate()
                     {
-                        if (String.IsNullOrEmpty(Entity.DisplayName.Value))
+                        if (StringUtility.StringIsBlank(Entity.DisplayName.Value))
                         {
                             return false;
                         }

@@ -120,9 +120,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
                                    (
                                        delegate()
                                        {
-                                           // Whitespace-only names pass this check even though the
-                                           // message text calls them blank.
-                                           if ( String.IsNullOrEmpty( Entity.DisplayName.Value ) )
+                                           if ( StringUtility.StringIsBlank( Entity.DisplayName.Value ) )
                                                return false;
                                            
                                            foreach ( Person displayedPerson in DataStore.People.Entities.Values )
