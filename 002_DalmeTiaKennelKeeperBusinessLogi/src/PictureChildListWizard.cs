@@ -58,7 +58,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
             {
                 ChooseChildPictureWizardStep<TParent> ccpws = ws as ChooseChildPictureWizardStep<TParent>;
                 // With no picture chosen, nothing is linked and the wizard simply completes.
-                if (ccpws.SelectedPicture != null)
+                if (ccpws.SelectedPicture.Value != null)
                 {
                     // The link is created and related here, before the replacement wizard is
                     // built, because GetReplacementWizard reads _selectedPicture.
