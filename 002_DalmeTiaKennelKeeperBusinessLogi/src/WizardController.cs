@@ -318,6 +318,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
                         break;
 
                     case NewWizardCompletedResult.ReplacementWizard:
+                        PopWizard();
                         _wizards.Push((IWizard)leafWizard.GetReplacementWizard());
 
                         SetDefaultActiveChild(ActiveWizard);
