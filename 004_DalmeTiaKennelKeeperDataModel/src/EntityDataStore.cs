@@ -96,6 +96,7 @@ namespace DalmeTia.KennelKeeper.DataModel
             foreach (KeyValuePair<Guid, T> entityPair in _entities)
             {
                 clonedDataStore._entities.Add(entityPair.Key, entityPair.Value);
+                entityPair.Value.Changed -= clonedDataStore.Entity_Changed;
             }
 
             return clonedDataStore;
