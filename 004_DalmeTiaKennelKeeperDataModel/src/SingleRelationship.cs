@@ -30,6 +30,9 @@ namespace DalmeTia.KennelKeeper.DataModel
             if (_child == child)
                 return;
 
+            if (_child != null)
+                UnrelatedAll();
+
             OnChanging(EventArgs.Empty);
             // Assigned before notifying the other side, so its callback hits the equality check
             // above instead of looping.
