@@ -31,7 +31,7 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
                 {
                     found = true;
                 }
-                else if(null != dog.Category.Child &&  dog.Id == clickArgs.GUID && dog.ShowOnWebsite.Value)
+                else if(null != dog.Category.Child &&  dog.Category.Child.Id == clickArgs.GUID && dog.ShowOnWebsite.Value)
                 {
                     found = true;
                 }
