@@ -71,9 +71,9 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
 
                 String extract = m.Value.Substring(0,end);
 
-                // The last '>' before the closing tag ends the opening tag, so the text between
-                // the two is the link text.
-                int start = extract.LastIndexOf(">", StringComparison.InvariantCultureIgnoreCase);
+                // The first '>' after the href value ends the opening tag, so the text between
+                // it and the closing tag is the link text.
+                int start = extract.IndexOf(">", m.Groups[1].Index - m.Index + m.Groups[1].Length, StringComparison.InvariantCultureIgnoreCase);
 
                 return m.Value.Substring(start + 1, end - start - 1);
             }

@@ -106,10 +106,10 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
         }
 
         /// <summary>
-        /// Replaces a marked anchor with its inner text. The text is everything between the last
-        /// "&gt;" before the final "&lt;/a&gt;" and that "&lt;/a&gt;". For "&lt;a
+        /// Replaces a marked anchor with its inner text. The text is everything between the
+        /// "&gt;" that ends the opening tag and the final "&lt;/a&gt;". For "&lt;a
         /// href='REMOVETHISLINK.html'&gt;&lt;b&gt;Rex&lt;/b&gt;&lt;/a&gt;" this yields
-        /// "Rex&lt;/b&gt;".
+        /// "&lt;b&gt;Rex&lt;/b&gt;".
         /// </summary>
         internal static string RemoveLinks(Match m)
         {
@@ -117,7 +117,7 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
             {
                 int outerCloseIndex = m.Value.LastIndexOf("</a>", StringComparison.InvariantCultureIgnoreCase);
                 string subValue = m.Value.Substring(0, outerCloseIndex);
-                int outerOpenIndex = subValue.LastIndexOf(">", StringComparison.InvariantCultureIgnoreCase);
+                int outerOpenIndex = subValue.IndexOf(">", m.Groups[1].Index - m.Index + m.Groups[1].Length, StringComparison.InvariantCultureIgnoreCase);
 
                 return m.Value.Substring(outerOpenIndex + 1, outerCloseIndex - outerOpenIndex - 1);
             }

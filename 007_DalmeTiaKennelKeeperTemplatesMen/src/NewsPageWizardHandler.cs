@@ -76,11 +76,11 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
         {
             if (m.Value.Contains("REMOVETHISLINK.html"))
             {
-                // The text between the last ">" before the closing tag and the closing tag itself
-                // is the link text.
+                // The text between the ">" that ends the opening tag and the closing tag is the
+                // link text.
                 int indxof = m.Value.LastIndexOf("</a>", StringComparison.InvariantCultureIgnoreCase);
                 string val = m.Value.Substring(0, indxof);
-                int indxof2 = val.LastIndexOf(">", StringComparison.InvariantCultureIgnoreCase);
+                int indxof2 = val.IndexOf(">", m.Groups[1].Index - m.Index + m.Groups[1].Length, StringComparison.InvariantCultureIgnoreCase);
                 return m.Value.Substring(indxof2 + 1, indxof - indxof2 - 1);                
             }
 

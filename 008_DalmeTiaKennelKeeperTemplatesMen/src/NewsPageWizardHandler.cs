@@ -131,9 +131,9 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
 
                 string possibleText = m.Value.Substring(0, lastEndATag);
 
-                int endATag = possibleText.LastIndexOf(">", StringComparison.InvariantCultureIgnoreCase);
+                int endATag = possibleText.IndexOf(">", m.Groups[1].Index - m.Index + m.Groups[1].Length, StringComparison.InvariantCultureIgnoreCase);
 
-                // The text between the last ">" before the closing tag and "</a>" is kept, for
+                // The text between the ">" that ends the opening tag and "</a>" is kept, for
                 // example "<a href=x>Rex</a>" gives "Rex".
                 return m.Value.Substring(endATag + 1, lastEndATag - endATag - 1);
             }

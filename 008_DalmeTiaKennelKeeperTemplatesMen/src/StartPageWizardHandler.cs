@@ -176,11 +176,11 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
             //This is our dummy link.  Let's strip out extraneous linkage data
             if (m.Value.Contains(@"REMOVETHISLINK.html"))
             {
-                // Keeps only the anchor's inner text: the part between the last ">" before "</a>"
-                // and "</a>" itself, so the marker link disappears but its label stays.
+                // Keeps only the anchor's inner text: the part between the ">" that ends the
+                // opening tag and "</a>", so the marker link disappears but its label stays.
                 int dt = m.Value.LastIndexOf(@"</a>", StringComparison.InvariantCultureIgnoreCase);
                 string temp = m.Value.Substring(0, dt);
-                int st = temp.LastIndexOf(@">", StringComparison.InvariantCultureIgnoreCase);
+                int st = temp.IndexOf(@">", m.Groups[1].Index - m.Index + m.Groups[1].Length, StringComparison.InvariantCultureIgnoreCase);
                 return m.Value.Substring(st + 1, (dt - st) - 1);                    
             }
 

@@ -63,7 +63,7 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
             {
                 int indexEndLink = m.Value.LastIndexOf("</a>", StringComparison.InvariantCultureIgnoreCase);
                 string subLink = m.Value.Substring(0, indexEndLink);
-                int indexStartLink = subLink.LastIndexOf(">", StringComparison.InvariantCultureIgnoreCase);
+                int indexStartLink = subLink.IndexOf(">", m.Groups[1].Index - m.Index + m.Groups[1].Length, StringComparison.InvariantCultureIgnoreCase);
 
                 return (m.Value.Substring(indexStartLink+1, indexEndLink - indexStartLink - 1));
             }

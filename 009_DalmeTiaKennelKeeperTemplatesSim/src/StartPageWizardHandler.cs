@@ -154,9 +154,9 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
             {
                 int lastEditLinkStartTag = m2.Value.LastIndexOf("</a>", System.StringComparison.InvariantCultureIgnoreCase);
                 String s = m2.Value.Substring(0, lastEditLinkStartTag);
-                // Searching backwards from the closing tag finds the ">" that ends the opening
-                // tag, so the text between them is the link text.
-                int firstEditLinkEndTag = s.LastIndexOf(">", System.StringComparison.InvariantCultureIgnoreCase);
+                // The first ">" after the href value ends the opening tag, so the text between it
+                // and the closing tag is the link text.
+                int firstEditLinkEndTag = s.IndexOf(">", m2.Groups[1].Index - m2.Index + m2.Groups[1].Length, System.StringComparison.InvariantCultureIgnoreCase);
                 return m2.Value.Substring(firstEditLinkEndTag + 1,
                                               lastEditLinkStartTag - firstEditLinkEndTag - 1);
             }
