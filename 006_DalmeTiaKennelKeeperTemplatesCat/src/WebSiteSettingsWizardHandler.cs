@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Text;
 using DalmeTia.KennelKeeper.BusinessLogic;
 using DalmeTia.KennelKeeper.DataModel;
@@ -439,12 +440,12 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
 			cssList.Add( "#navon/FONT-SIZE" );
 			// The slider value is a percentage-like number turned into em plus 0.2. For example,
 			// 100 gives "1.2em" and 50 gives "0.7em". The text comes from float formatting with
-			// the current culture.
+			// the invariant culture.
 			_menuFontSize = new BindableMultiElement<int>( ElementType.WebSiteSettings, cssList, websettings.MenuFontSize,
 																					value =>
 																					{
 																						float fontsize = value / 100.0f + 0.2f;
-																						return String.Format( "{0}em", fontsize );
+																						return String.Format( CultureInfo.InvariantCulture, "{0}em", fontsize );
 																					} );
 
 			#endregion
@@ -565,7 +566,7 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
 																						// Title size is value/100 + 0.5 em. For example, 100
 																						// gives "1.5em".
 																						float fontsize = value / 100.0f + 0.5f;
-																						return String.Format( "{0}em", fontsize );
+																						return String.Format( CultureInfo.InvariantCulture, "{0}em", fontsize );
 																					} );
 
 			#endregion
@@ -783,7 +784,7 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
 																					// Dog title size is value/100 + 0.25 em. For
 																					// example, 100 gives "1.25em".
 																					float fontsize = value / 100.0f + 0.25f;
-																					return String.Format( "{0}em", fontsize );
+																					return String.Format( CultureInfo.InvariantCulture, "{0}em", fontsize );
 																				} );
 
 			#endregion
@@ -1026,10 +1027,9 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
 																				{
 																					float fontsize = ( ( float )value / 10.0f + 2.0f );
 																					// This conversion does not cast to int, so
-																					// fractional values keep their decimal and
-																					// culture-formatted separator. For example, 105
-																					// gives "12.5px".
-																					return String.Format( "{0}px", fontsize );
+																					// fractional values keep their decimal. For
+																					// example, 105 gives "12.5px".
+																					return String.Format( CultureInfo.InvariantCulture, "{0}px", fontsize );
 																				} );
 
 			#endregion
@@ -1051,7 +1051,7 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
 																						// Front-page link size is value/10 + 4. For example,
 																						// 100 gives "14px".
 																						float fontsize = ( ( float )value / 10.0f + 4.0f );
-																						return String.Format( "{0}px", fontsize );
+																						return String.Format( CultureInfo.InvariantCulture, "{0}px", fontsize );
 																					} );
 
 			#endregion
@@ -1074,7 +1074,7 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
 																						// example, 100 gives "24px", compared with "12px"
 																						// for the plain pedigree links below.
 																						float fontsize = ( ( float )value / 10.0f + 14.0f );
-																						return String.Format( "{0}px", fontsize );
+																						return String.Format( CultureInfo.InvariantCulture, "{0}px", fontsize );
 																					} );
 
 			#region PedigreeNormalLinkFontSize
@@ -1090,7 +1090,7 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
 																				value =>
 																				{
 																					float fontsize = ( ( float )value / 10.0f + 2.0f );
-																					return String.Format( "{0}px", fontsize );
+																					return String.Format( CultureInfo.InvariantCulture, "{0}px", fontsize );
 																				} );
 
 			#endregion

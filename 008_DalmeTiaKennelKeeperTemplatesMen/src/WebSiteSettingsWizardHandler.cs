@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using DalmeTia.KennelKeeper.BusinessLogic;
@@ -205,7 +206,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
                     // The outer menu heading size is MenuFontSize / 100 plus 0.15em, so it is
                     // always 0.15em larger than the sub-menu list below. Example: 80 gives 0.95em.
                     float fontSize = (value / 100.0f) + 0.15f;
-                    return string.Format("{0}em", fontSize);
+                    return string.Format(CultureInfo.InvariantCulture, "{0}em", fontSize);
                 });
 
             _menuListFontSize = new BindableElement<int>(ElementType.Css, "#nav ul/FONT-SIZE", websettings.MenuFontSize,
@@ -214,7 +215,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
                     // This list size is the base that nested sub-menu sizes scale against; the
                     // selected sub-item converter divides by the same ratio.
                     float fontSize = (value / 100.0f);
-                    return string.Format("{0}em", fontSize);
+                    return string.Format(CultureInfo.InvariantCulture, "{0}em", fontSize);
                 });
 
             _titleFont = new BindableElement<MultipleDogsPerPageTemplateWebSiteSettings.Font>(ElementType.Css, "#header/FONT-FAMILY", websettings.TitleFont,
@@ -229,7 +230,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
                     // Example: 50 gives 3em. The 2.5em offset keeps the header large even at a
                     // setting of zero.
                     float fontSize = (value / 100.0f) + 2.5f;
-                    return string.Format("{0}em", fontSize);
+                    return string.Format(CultureInfo.InvariantCulture, "{0}em", fontSize);
                 });
 
             _bodyTextFontSize2 = new BindableElement<int>(ElementType.Css, ".work/FONT-SIZE", websettings.BodyTextFontSize,
@@ -359,7 +360,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
                 {
                     // Example: 50 gives 1em.
                     float fontSize = (value / 100.0f) + 0.5f;
-                    return string.Format("{0}em", fontSize);
+                    return string.Format(CultureInfo.InvariantCulture, "{0}em", fontSize);
                 });
 
             _frontPageBodyTextFont = new BindableElement<MultipleDogsPerPageTemplateWebSiteSettings.Font>(ElementType.Css, "#frontDesc/FONT-FAMILY", websettings.FrontPageBodyTextFont,
@@ -438,7 +439,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
                 {
                     // No offset here, so 0 gives "0em" and the link text is not shown at any size.
                     float fontSize = value / 100.0f;
-                    return string.Format("{0}em", fontSize);
+                    return string.Format(CultureInfo.InvariantCulture, "{0}em", fontSize);
                 });
 
             _frontpagedogLinkFont = new BindableElement<MultipleDogsPerPageTemplateWebSiteSettings.Font>(ElementType.Css, "#frontDesc a/FONT-FAMILY", websettings.FrontPageLinkTextFont,
@@ -486,7 +487,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
                     // Kept in step with the "#nav a.head" formula so that a selected heading
                     // matching the menu size renders at the same size.
                     float fontSize = (value / 100.0f + 0.15f);
-                    return string.Format("{0}em", fontSize);
+                    return string.Format(CultureInfo.InvariantCulture, "{0}em", fontSize);
                 });
 
             cssElements.Clear();
@@ -505,7 +506,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
                     // the outer size. A MenuFontSize of 0 divides by zero in float and yields an
                     // infinite or NaN size rather than an exception.
                     float fontSize = ((float)value / 100.0f) / ((float)websettings.MenuFontSize.Value / 100.0f);
-                    return string.Format("{0}em", fontSize);
+                    return string.Format(CultureInfo.InvariantCulture, "{0}em", fontSize);
                 });
 
             _journalpagelinkTextFontColor = new BindableElement<MultipleDogsPerPageTemplateWebSiteSettings.Color>(ElementType.Css, ".work2 span a/COLOR", websettings.JournalLinkFontColor,
