@@ -33,6 +33,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
 		UpdateBindableHtmlElementFormat _pictureLinks;
 		string _categoryLink;
 		bool isSubscribedToShowOnWebsite;
+		Dog _subscribedDog;
 
 		public AddDogWizardHandler(IWizard wiz)
 		{
@@ -81,6 +82,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
 			// flag is cleared again in UnRegisterEvents.
 			if (!isSubscribedToShowOnWebsite) {
 				isSubscribedToShowOnWebsite = true;
+				_subscribedDog = dog;
 				dog.ShowOnWebsite.ValueChanged += new EventHandler<EventArgs>(ShowOnWebsite_ValueChanged);
 				dog.Category.Changed += new EventHandler<EventArgs>(CurrentDogCategoryChanged);
 			}
@@ -446,8 +448,8 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
 			DisposeLocalEvents();
 			if (isSubscribedToShowOnWebsite) {
 				isSubscribedToShowOnWebsite = false;
-				dog.ShowOnWebsite.ValueChanged -= new EventHandler<EventArgs>(ShowOnWebsite_ValueChanged);
-				dog.Category.Changed -= new EventHandler<EventArgs>(CurrentDogCategoryChanged);
+				_subscribedDog.ShowOnWebsite.ValueChanged -= new EventHandler<EventArgs>(ShowOnWebsite_ValueChanged);
+				_subscribedDog.Category.Changed -= new EventHandler<EventArgs>(CurrentDogCategoryChanged);
 			}
 		}
 
