@@ -285,7 +285,7 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
 			     Image inImg = Image.FromStream(inStream);
 			     if (inImg.Width > 327 || inImg.Height > 280)
 			     {
-				     tempFileInfo.fileStream = new MemoryStream(ImageUtility.ZoomImageToBounds(journalPicture.EditedFileData.Value, 620, 510));
+				     tempFileInfo.fileStream = new MemoryStream(ImageUtility.ZoomImageToBounds(journalPicture.EditedFileData.Value, 327, 280));
 			     }
 			     else
 			     {
