@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Text;
 
 using DalmeTia.KennelKeeper.BusinessLogic;
@@ -283,7 +284,7 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
                     // and 50 gives 2.2em. The float is written out without rounding.
                     float i = ((float)value / 100) + 1.7f;
 
-                    return (String.Format("{0}em", i));
+                    return (String.Format(CultureInfo.InvariantCulture, "{0}em", i));
                 }));
 
             // Menu Left Position (Start-Page)
@@ -420,7 +421,7 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
                 {
                     float i = ((float)value / 100) + 1.7f;
 
-                    return (String.Format("{0}em", i));
+                    return (String.Format(CultureInfo.InvariantCulture, "{0}em", i));
                 }));
 
             // LinkInDog Font  (DogPage)
