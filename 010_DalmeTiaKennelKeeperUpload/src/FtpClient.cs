@@ -49,8 +49,13 @@ namespace DalmeTia.KennelKeeper.Upload
 
         public void DownloadFile(string file, Stream outputStream, bool useBinary, ProgressCallBack progressCallBack)
         {
+            long startPosition = outputStream.CanSeek ? outputStream.Position : 0;
+
             PerformFtpOperation(delegate
             {
+                if (outputStream.CanSeek)
+                    outputStream.Position = startPosition;
+
                 FtpWebRequest request = CreateFtpWebRequest(WebRequestMethods.Ftp.DownloadFile, file);
                 request.UseBinary = useBinary;
 
