@@ -1,6 +1,7 @@
 namespace DalmeTia.KennelKeeper.WebObjects.HTML
 {
     using System;
+    using System.Linq;
     using mshtml;
 
     /// <summary>
@@ -203,9 +204,9 @@ namespace DalmeTia.KennelKeeper.WebObjects.HTML
                 if (body != null)
                 {
                     string colour = value;
-                    // A value without a leading '#' gets one. For example, "ff33aa" becomes
-                    // "#ff33aa", and so does a colour name such as "Blue", which becomes "#Blue".
-                    if (!colour.StartsWith("#"))
+                    // A bare hex value without a leading '#' gets one. For example, "ff33aa" becomes
+                    // "#ff33aa", while a colour name such as "Blue" or an RGB value is passed as is.
+                    if (!colour.StartsWith("#") && (colour.Length == 3 || colour.Length == 6) && colour.All(Uri.IsHexDigit))
                         colour = "#" + colour;
                     try
                     {
@@ -1288,6 +1289,7 @@ namespace DalmeTia.KennelKeeper.WebObjects.CssParser
                 // as the value, then drops what it has consumed. For "color: red; margin: 0" the
                 // first pass gives color = red and leaves " margin: 0"; the second finds no ';',
                 // takes the rest as the value "0", and ends.
+                text = text.TrimStart(';', ' ');
                 endIndex = text.IndexOf(':');
                 if (endIndex < 0)
                 {
