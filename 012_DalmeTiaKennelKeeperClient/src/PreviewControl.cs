@@ -21,6 +21,8 @@ namespace DalmeTia.KennelKeeper.Client
 		HtmlDocument _saveDoc;
 		Css _currentStyleSheet;
 		Css _origStyleSheet;
+		Css _saveCurrentStyleSheet;
+		Css _saveOrigStyleSheet;
 		TemplateDataChanged _template;
         bool _inFileGenerationMode;
         WebBrowser   _webBrowserForFileGeneration;
@@ -65,6 +67,8 @@ namespace DalmeTia.KennelKeeper.Client
                     // The preview document is kept aside, because generation loads pages into a
                     // separate browser and overwrites _doc2.
                     _saveDoc = _doc2;
+                    _saveCurrentStyleSheet = _currentStyleSheet;
+                    _saveOrigStyleSheet = _origStyleSheet;
                     break;
                 case EventType.FileGenerationEnd:
                     // Must run before _doc2 is restored, since it writes out the page loaded for
@@ -74,6 +78,8 @@ namespace DalmeTia.KennelKeeper.Client
                     if ( _webBrowserForFileGeneration != null)
                         _webBrowserForFileGeneration.Dispose();
                     _doc2 = _saveDoc;
+                    _currentStyleSheet = _saveCurrentStyleSheet;
+                    _origStyleSheet = _saveOrigStyleSheet;
                     break;
 				case EventType.Data:
 					if (e.Element == ElementType.Css)
