@@ -1,6 +1,8 @@
+using System.Globalization;
 using System.Collections.Generic;
 using System.IO;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
 using DalmeTia.KennelKeeper.BusinessLogic;
 using DalmeTia.KennelKeeper.DataModel;
@@ -159,20 +161,30 @@ namespace DalmeTia.KennelKeeper.Tests
             Dog hidden = CreateDog("Shadow", _studs);
             hidden.ShowOnWebsite.Value = false;
             CategorizedTemplateDataStore.WebSiteSettings.MenuFontColor.Value = CategorizedTemplateWebSiteSettings.Color.Red;
-            DataStore.WebSiteSettings.FrontPageHtml.Value = "<b>Welcome</b>";
+            DataStore.WebSiteSettings.FrontPageHtml.Value = "<b>Welcome</b> to <a href=\"GUID." + hidden.Id + ".html\"><b>Shadow</b></a>";
             DataController.EntityController.CommitCurrentVersion();
 
+            // Sizes in the stylesheet keep a decimal point where the user's culture writes a comma.
             Dictionary<string, string> files = new Dictionary<string, string>();
             ITemplate template = ApplicationController.GetTemplateForTemplateData(DataStore.WebSiteSettings.SelectedTemplate.Child);
-            foreach (UploadFileInfo file in template.GenerateWebsiteForUpload(delegate(double done) { return true; }))
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
             {
-                using (StreamReader reader = new StreamReader(file.fileStream))
+                foreach (UploadFileInfo file in template.GenerateWebsiteForUpload(delegate(double done) { return true; }))
                 {
-                    files.Add(file.fileName, reader.ReadToEnd());
+                    using (StreamReader reader = new StreamReader(file.fileStream))
+                    {
+                        files.Add(file.fileName, reader.ReadToEnd());
+                    }
                 }
             }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
             Assert.Contains("<title>Spotted Acres</title>", files["index.html"]);
-            Assert.Contains("<b>Welcome</b>", files["index.html"]);
+            Assert.Contains("<b>Welcome</b> to <b>Shadow</b>", files["index.html"]);
             Assert.Contains("Brood bitches", files["MENU.dogs.html"]);
             Assert.Contains("New litter", files["MENU.news.html"]);
             Assert.Contains("href=\"MENU.links.html\"", files["MENU.history.html"]);
@@ -185,6 +197,8 @@ namespace DalmeTia.KennelKeeper.Tests
             Assert.False(files.ContainsKey("GUID." + hidden.Id + ".html") || files.ContainsKey("PEDIG." + hidden.Id + ".html"));
             Assert.DoesNotContain("Shadow", files["GUID." + _rex.Id + ".html"]);
             Assert.Matches(@"#nav a\s*\{\s*COLOR: #ff0000", files["layout.css"]);
+            Assert.Matches(@"\d\.\d+em", files["layout.css"]);
+            Assert.DoesNotMatch(@"\d,\d+(em|px)", files["layout.css"]);
         }
 
         [Fact]

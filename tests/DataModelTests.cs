@@ -112,6 +112,34 @@ namespace DalmeTia.KennelKeeper.Tests
         }
 
         [Fact]
+        public void ANewSireTakesThePupFromTheOldSiresOffspring()
+        {
+            string file = Path.Combine(_folder, "kennel.kkd");
+            Assert.Equal(DataFileError.None, Open(file));
+            EntityController entityController = DataController.EntityController;
+            entityController.BeginNewVersion();
+            Dog rex = DataStore.Dogs.CreateEntity();
+            rex.RegisteredName.Value = "Rex";
+            Dog max = DataStore.Dogs.CreateEntity();
+            max.RegisteredName.Value = "Max";
+            Dog pup = DataStore.Dogs.CreateEntity();
+            pup.RegisteredName.Value = "Pup";
+            pup.Sire.Relate(rex.Offspring);
+            entityController.CommitCurrentVersion();
+
+            entityController.BeginNewVersion();
+            pup.Sire.Relate(max.Offspring);
+            entityController.CommitCurrentVersion();
+            Assert.Empty(rex.Offspring.Values);
+
+            Assert.Equal(DataFileError.None, Open(file));
+            pup = WizardTestSupport.FindDog("Pup");
+            Assert.Same(WizardTestSupport.FindDog("Max"), pup.Sire.Child);
+            Assert.Same(pup, Assert.Single(WizardTestSupport.FindDog("Max").Offspring.Values));
+            Assert.Empty(WizardTestSupport.FindDog("Rex").Offspring.Values);
+        }
+
+        [Fact]
         public void PictureDataIsReadOnlyWhenUsedAndKeptWhenOtherFieldsChange()
         {
             string file = Path.Combine(_folder, "kennel.kkd");

@@ -253,6 +253,30 @@ namespace DalmeTia.KennelKeeper.Tests
         }
 
         [Fact]
+        public void GenerateWebsiteForUpload_ShrinksANewsPictureToTheNewsPageBounds()
+        {
+            AddKennel();
+            DataController.EntityController.BeginNewVersion();
+            JournalPicture picture = DataStore.JournalPictures.CreateEntity();
+            picture.Parent.Relate(_news.JournalPictures);
+            using (Bitmap bitmap = new Bitmap(400, 300))
+            using (MemoryStream stream = new MemoryStream())
+            {
+                bitmap.Save(stream, ImageFormat.Jpeg);
+                picture.EditedFileData.Value = stream.ToArray();
+            }
+            DataController.EntityController.CommitCurrentVersion();
+            ChooseSimpleTemplate();
+            List<UploadFileInfo> site = Template.GenerateWebsiteForUpload(progress => true);
+            site.ForEach(f => f.fileStream.Dispose());
+            using (Image image = Image.FromStream(new MemoryStream(((MemoryStream)site.Single(f => f.fileName == picture.Id + ".jpg").fileStream).ToArray())))
+            {
+                Assert.InRange(image.Width, 1, 327);
+                Assert.InRange(image.Height, 1, 280);
+            }
+        }
+
+        [Fact]
         public void ADogNotOnTheWebsite_GetsNoPages_AndNoLinks()
         {
             AddKennel();

@@ -53,6 +53,9 @@ namespace DalmeTia.KennelKeeper.Tests
         {
             AddPersonWizard wizard = WizardTestSupport.Show(() => new AddPersonWizard());
             Assert.False(Controller.AllowNextOnActiveWizard());
+            wizard.Person.DisplayName.Value = "   ";
+            Assert.False(Controller.AllowNextOnActiveWizard());
+            Assert.False(Controller.CanActiveWizardBeFinished());
             wizard.Person.DisplayName.Value = "Ann Lee";
             Next(1);
             wizard.Person.City.Value = "Oslo";
