@@ -44,11 +44,9 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
                 if (chooseDimensionsStep.SelectedOption == chooseDimensionsStep.RecommendedDimensionsOption)
                 {
                     // resize the image to the recommended dimensions
-                    TEntityPicture picture = this.Entity;
-                    
                     // This always resizes from the original file data, not the current edit, so
                     // earlier edits are discarded rather than compounded.
-                    picture.EditedFileData.Value = ImageUtility.ZoomImageToBounds(this.Entity.Picture.Child.OriginalFileData.Value, chooseDimensionsStep.RecommendedWidth, chooseDimensionsStep.RecommendedHeight);
+                    this.Entity.EditedFileData.Value = ImageUtility.ZoomImageToBounds(this.Entity.Picture.Child.OriginalFileData.Value, chooseDimensionsStep.RecommendedWidth, chooseDimensionsStep.RecommendedHeight);
                     return NextClickedResult.WizardCompleted;
                 }
                 else if (chooseDimensionsStep.SelectedOption == chooseDimensionsStep.OriginalDimensionsOption)

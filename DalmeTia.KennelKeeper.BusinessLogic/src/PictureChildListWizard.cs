@@ -38,7 +38,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
         {
             // The branches below act on the type of the active step, so each step type must keep
             // reaching this method unchanged.
-            IWizardStep ws = ActiveStep as IWizardStep;
+            IWizardStep ws = ActiveStep;
             if (ws is AddChildPictureWizardStep)
             {
                 AddChildPictureWizardStep acpws = ws as AddChildPictureWizardStep;
@@ -82,7 +82,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
         /// </summary>
         public override IWizardStep GetNextStep()
         {
-            IWizardStep ws = ActiveStep as IWizardStep;
+            IWizardStep ws = ActiveStep;
             if (ws is PictureChildListWizardStep<TParent, TEntityPicture>)
             {
                 return new AddChildPictureWizardStep();

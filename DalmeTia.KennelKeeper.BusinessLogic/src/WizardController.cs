@@ -138,7 +138,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
                     // CancelClicked rolls back.
                     DataController.EntityController.BeginNewVersion();
 
-                    _wizards.Push((IWizard)leafWizard.GetNewWizard());
+                    _wizards.Push(leafWizard.GetNewWizard());
 
                     SetDefaultActiveChild(ActiveWizard);
 
@@ -150,7 +150,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
                     // The replaced wizard is popped and disposed first, but leafWizard stays
                     // readable so it can still build its replacement.
                     PopWizard();
-                    _wizards.Push((IWizard)leafWizard.GetReplacementWizard());
+                    _wizards.Push(leafWizard.GetReplacementWizard());
 
                     SetDefaultActiveChild(ActiveWizard);
 
@@ -256,7 +256,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
                 case FinishClickedResult.ReplacementWizard:
                     PopWizard();
 
-                    _wizards.Push((IWizard)leafWizard.GetReplacementWizard());
+                    _wizards.Push(leafWizard.GetReplacementWizard());
 
                     SetDefaultActiveChild(ActiveWizard);
 
@@ -319,7 +319,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 
                     case NewWizardCompletedResult.ReplacementWizard:
                         PopWizard();
-                        _wizards.Push((IWizard)leafWizard.GetReplacementWizard());
+                        _wizards.Push(leafWizard.GetReplacementWizard());
 
                         SetDefaultActiveChild(ActiveWizard);
 
@@ -832,7 +832,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 
             DataController.EntityController.BeginNewVersion();
 
-            _wizards.Push((IWizard)leafWizard.GetNewWizard());
+            _wizards.Push(leafWizard.GetNewWizard());
 
             SetDefaultActiveChild(ActiveWizard);
 
@@ -847,7 +847,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
             ILeafWizard leafWizard = GetActiveLeaf(ActiveWizard);
 
             PopWizard();
-            _wizards.Push((IWizard)leafWizard.GetReplacementWizard());
+            _wizards.Push(leafWizard.GetReplacementWizard());
 
             SetDefaultActiveChild(ActiveWizard);
 
