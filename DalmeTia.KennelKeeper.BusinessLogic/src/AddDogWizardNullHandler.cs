@@ -30,8 +30,8 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
        private BindableElement<string> _description;
        private BindableElement<DateTime?> _dateOfBirth;
        private BindableElement<DateTime?> _dateOfDeath;         
-       private BindableListWithElementType<Person> _ownedDogs;
-       private BindableListWithElementType<Person> _bredDogs;
+       private BindableListWithElementType<Person> _owners;
+       private BindableListWithElementType<Person> _breeders;
        private BindableListWithElementTypeAndDogList<Dog> _offsprings;
        private BindableElementDisplayParents<Dog, Dog> _parents;
        private BindableListWithElementType<DogPicture> _pictures;
@@ -73,7 +73,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
                 });
 
             // A null owner entry is shown as an empty name rather than throwing.
-            _ownedDogs = new BindableListWithElementType<Person>("owned", dog.Owners, "", 
+            _owners = new BindableListWithElementType<Person>("owned", dog.Owners, "", 
                 delegate(Person value, Guid guid)
                     {
                         string per = string.Empty;
@@ -84,7 +84,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 
                     }, HTMLFormatType.Comma, ElementType.Span);
 
-            _bredDogs = new BindableListWithElementType<Person>("bred", dog.Breeders, "",
+            _breeders = new BindableListWithElementType<Person>("bred", dog.Breeders, "",
                 delegate(Person value, Guid guid)
                 {
                     string per = string.Empty;
@@ -117,8 +117,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
                         if (value != null)    
                         {                        
                             string doginfo = string.Format("{0} {1} {2}",value.Prefix.Value, value.RegisteredName.Value, value.Suffix.Value);
-                            Guid guid = value.Id;
-                            parentInfo = new BasicDogInfoContainer(guid.ToString(), doginfo, value.ShowOnWebsite.Value);
+                            parentInfo = new BasicDogInfoContainer(value.Id.ToString(), doginfo, value.ShowOnWebsite.Value);
                         }
                     }
                     else if (pType == ParentType.Dam)
@@ -218,8 +217,8 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
            _description.Dispose();
            _dateOfBirth.Dispose();
            _dateOfDeath.Dispose();
-           _ownedDogs.Dispose();
-           _bredDogs.Dispose();
+           _owners.Dispose();
+           _breeders.Dispose();
            _offsprings.Dispose();
            _parents.Dispose();
            _pictures.Dispose();

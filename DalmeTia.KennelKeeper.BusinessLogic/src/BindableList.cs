@@ -24,7 +24,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
         private ElementType _etype;
         private List<String> _imageList;
         private String _query;
-        private String _suffix;
+        private String _caption;
         private bool _displayNewItem;
         private MultiImageSetup<TChild> _multiImageSetup;
         private MultiImageSetupWithUpload<TChild> _multiImageSetupWithUpload;
@@ -37,16 +37,16 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 
         /// <summary>
         /// All constructors forward to BindableListWithElementInit; the overloads differ only in
-        /// which optional parts (image setup delegate, upload mode, empty-list callbacks, suffix,
+        /// which optional parts (image setup delegate, upload mode, empty-list callbacks, caption,
         /// file cleanup) they fill, and the rest stay null, false or empty.
         /// </summary>
-        public BindableListWithElementType(String tag, IBindableDictionary<Guid, TChild> bindList, String suffix, FormatHtmlWithGuid<TChild> fhtml, FormatEmptyHtml emptyHtml, PostEmptyHtml postEmptyHtml, HTMLFormatType fmt, ElementType etype)
+        public BindableListWithElementType(String tag, IBindableDictionary<Guid, TChild> bindList, String caption, FormatHtmlWithGuid<TChild> fhtml, FormatEmptyHtml emptyHtml, PostEmptyHtml postEmptyHtml, HTMLFormatType fmt, ElementType etype)
         {
-            BindableListWithElementInit(tag, bindList, fhtml, null, fmt, null, null, etype, null, suffix, false, null, false, emptyHtml, postEmptyHtml);
+            BindableListWithElementInit(tag, bindList, fhtml, null, fmt, null, null, etype, null, caption, false, null, false, emptyHtml, postEmptyHtml);
         }
-        public BindableListWithElementType(String tag, IBindableDictionary<Guid, TChild> bindList, String suffix, FormatHtmlWithGuid<TChild> fhtml, HTMLFormatType fmt, ElementType etype)
+        public BindableListWithElementType(String tag, IBindableDictionary<Guid, TChild> bindList, String caption, FormatHtmlWithGuid<TChild> fhtml, HTMLFormatType fmt, ElementType etype)
         {
-            BindableListWithElementInit(tag, bindList, fhtml, null, fmt, null, null, etype, null, suffix, false, null, false, null, null);
+            BindableListWithElementInit(tag, bindList, fhtml, null, fmt, null, null, etype, null, caption, false, null, false, null, null);
         }
         public BindableListWithElementType(String tag, IBindableDictionary<Guid, TChild> bindList, FormatHtmlWithGuid<TChild> fhtml, HTMLFormatType fmt, ElementType etype)
         {
@@ -82,7 +82,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
             String pictureWidth,
             ElementType etype,
             String qInfo,
-            String suffix,
+            String caption,
             bool uploadMode,
             MultiImageSetupWithUpload<TChild> multiImagefmtUpload,
             bool specialCleanup,
@@ -97,7 +97,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
             _imageList = new List<String>();
             _query = qInfo;
             _displayNewItem = false;
-            _suffix = suffix;
+            _caption = caption;
             _multiImageSetup = multiImageSetup;
             // The image list is left null here and filled on each Update, so this one info object
             // is reused for every gallery refresh.
@@ -288,9 +288,9 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
                 }
                 else
                 {
-                    // The suffix goes in front of the list, e.g. suffix "Titles: " and "A, B" give
+                    // The caption goes in front of the list, e.g. caption "Titles: " and "A, B" give
                     // "Titles: A, B".
-                    str = _suffix + str;
+                    str = _caption + str;
                 }
                 _updateWeb.UpdateWebSite(_etype, this._htmlTag, str);
             }

@@ -48,12 +48,12 @@ namespace DalmeTia.KennelKeeper.BusinessLogic {
                 DataStore.WebSiteSettings.FrontPagePicture.Child.Delete();
             }
 
-            FrontPagePicture eventPicture = DataStore.FrontPagePicture.CreateEntity();
+            FrontPagePicture frontPagePicture = DataStore.FrontPagePicture.CreateEntity();
             // Edited data starts as a copy of the picture's original file.
-            eventPicture.EditedFileData.Value = picture.OriginalFileData.Value;
-            eventPicture.ThumbnailData.Value = picture.ThumbnailData.Value;
-            eventPicture.Parent.Relate(DataStore.WebSiteSettings.FrontPagePicture);
-            eventPicture.Picture.Relate(picture.FrontPagePicture);
+            frontPagePicture.EditedFileData.Value = picture.OriginalFileData.Value;
+            frontPagePicture.ThumbnailData.Value = picture.ThumbnailData.Value;
+            frontPagePicture.Parent.Relate(DataStore.WebSiteSettings.FrontPagePicture);
+            frontPagePicture.Picture.Relate(picture.FrontPagePicture);
         }
     }
 }

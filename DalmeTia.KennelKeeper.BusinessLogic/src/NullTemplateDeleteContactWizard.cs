@@ -17,8 +17,8 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
             if (CurrentActiveLeafWizard.ActiveStep is ConfirmDeletionWizardStep<Person>)
             {
                 // The preview shows the contact that the confirmation step is about to delete.
-                Person _d = ((ConfirmDeletionWizardStep<Person>)CurrentActiveLeafWizard.ActiveStep).EntityToBeDeleted;
-                return new AddPersonWizardHandler(_d);
+                Person person = ((ConfirmDeletionWizardStep<Person>)CurrentActiveLeafWizard.ActiveStep).EntityToBeDeleted;
+                return new AddPersonWizardHandler(person);
             }
             else
                 return null;

@@ -92,14 +92,14 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
             //Read All Names From Resource Manifest.
             Assembly _assembly;
             _assembly = Assembly.GetExecutingAssembly();
-            String[] funcs = _assembly.GetManifestResourceNames();
+            String[] resourceNames = _assembly.GetManifestResourceNames();
             
             //Setup For Web Pages That Need Extraction
             string[] webPageBundles = {"DalmeTia.KennelKeeper.BusinessLogic.null_html"};
             String[] tokens;
 
             //Loop Through All Available Resources
-            foreach (String str in funcs)
+            foreach (String str in resourceNames)
             {
                 //Seperate Namespace...
                 //All We Had To Do Is Add Folder Names, In This Case null_html.

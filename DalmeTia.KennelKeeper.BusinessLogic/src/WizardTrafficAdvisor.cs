@@ -9,13 +9,13 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 	public class WizardTrafficAdvisor
 	{
 		WizardController _wizardController; // This is a pointer to the global instance.
-		PreviewManager _wizChange;
+		PreviewManager _previewManager;
 		bool _previewControllerIsReady;
 		bool _deferInitPreviewManager;
 
 		public WizardTrafficAdvisor()
 		{
-			_wizChange = null;
+			_previewManager = null;
 			_wizardController = null;
 			_previewControllerIsReady = _deferInitPreviewManager = false;
 		}
@@ -24,7 +24,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		{
 			if ( _previewControllerIsReady )
 			{
-				_wizChange = new PreviewManager();
+				_previewManager = new PreviewManager();
 				// The preview starts on the page of the wizard now open, or the front page.
 				OnWizardChange(this, EventArgs.Empty);
 			}
@@ -54,17 +54,17 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
 		// This routine and its callback are the keystones for this object
 		protected void OnWizardChange(object sender, EventArgs e)
 		{
-			if (_wizChange != null)
+			if (_previewManager != null)
 			{
-				_wizChange.HandleWizard(GetActiveWizard, GetActiveLeafWizard, GetActiveWizardStep, e);
+				_previewManager.HandleWizard(GetActiveWizard, GetActiveLeafWizard, GetActiveWizardStep, e);
 			}
 		}
 
 		protected void OnClick(object sender, EventArgs e)
 		{
-			if (_wizChange != null)
+			if (_previewManager != null)
 			{
-				_wizChange.ClickHandler(GetActiveWizard, GetActiveLeafWizard, GetActiveWizardStep, e);
+				_previewManager.ClickHandler(GetActiveWizard, GetActiveLeafWizard, GetActiveWizardStep, e);
 			}
 		}
 

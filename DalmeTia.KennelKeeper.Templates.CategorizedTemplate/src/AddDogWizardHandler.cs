@@ -29,8 +29,8 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
         private BindableElement<String> _description;
         private BindableElement<Nullable<DateTime>> _dateOfBirth;
         private BindableElement<Nullable<DateTime>> _dateOfDeath;
-        private BindableListWithElementType<Person> _ownedDogs;
-        private BindableListWithElementType<Person> _bredDogs;
+        private BindableListWithElementType<Person> _owners;
+        private BindableListWithElementType<Person> _breeders;
         private BindableListWithElementTypeAndDogList<Dog> _offsprings;
         private BindableListWithElementType<DogPicture> _pictures;
         private BindableElementDisplayParents<Dog, Dog> _parents;
@@ -108,7 +108,7 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
             {
                 return String.Format( "{0:MMMM dd, yyyy}", value );
             } );
-            _ownedDogs = new BindableListWithElementType<Person>( "owned", dog.Owners, "Owned by: ", delegate( Person value, Guid guid )
+            _owners = new BindableListWithElementType<Person>( "owned", dog.Owners, "Owned by: ", delegate( Person value, Guid guid )
             {
                 String returnVal = String.Empty;
                 if( value != null )
@@ -123,7 +123,7 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
             null,
             HTMLFormatType.OverwriteExisting,
             ElementType.Caption );
-            _bredDogs = new BindableListWithElementType<Person>( "bred", dog.Breeders, "Bred by: ", delegate( Person value, Guid guid )
+            _breeders = new BindableListWithElementType<Person>( "bred", dog.Breeders, "Bred by: ", delegate( Person value, Guid guid )
             {
                 String returnVal = String.Empty;
                 if( value != null )
@@ -385,8 +385,8 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
             _description.Dispose();
             _dateOfBirth.Dispose();
             _dateOfDeath.Dispose();
-            _ownedDogs.Dispose();
-            _bredDogs.Dispose();
+            _owners.Dispose();
+            _breeders.Dispose();
             _offsprings.Dispose();
             _pictures.Dispose();
             _parents.Dispose();

@@ -27,8 +27,8 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
         private BindableElement<string> _description;
         private BindableElement<DateTime?> _dateOfBirth;
         private BindableElement<DateTime?> _dateOfDeath;
-        private BindableListWithElementType<Person> _ownedDogs;
-        private BindableListWithElementType<Person> _bredDogs;
+        private BindableListWithElementType<Person> _owners;
+        private BindableListWithElementType<Person> _breeders;
         private BindableListWithElementTypeAndDogList<Dog> _offsprings;
         private BindableListWithElementType<DogPicture> _pictures;
         private BindableElementDisplayParents<Dog,Dog> _parents;
@@ -121,7 +121,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
                     return string.Format("{0:MMMM dd, yyyy}", value);
                 }
             );
-            _ownedDogs = new BindableListWithElementType<Person>("owned", dog.Owners, "Owned by: ",
+            _owners = new BindableListWithElementType<Person>("owned", dog.Owners, "Owned by: ",
                 (value, guid) =>
                 {
                     string personName = string.Empty;
@@ -140,7 +140,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
                     new UpdateNonBindableElement(ElementType.ElementTypeTentwoFour, "owned", "ownedNone");
                 },
                 HTMLFormatType.HTMLFormatTypeOne, ElementType.ElementTypeTwo);
-            _bredDogs = new BindableListWithElementType<Person>("bred", dog.Breeders, "Bred by: ",
+            _breeders = new BindableListWithElementType<Person>("bred", dog.Breeders, "Bred by: ",
                 (value, guid) =>
                 {
                     string personName = string.Empty;
@@ -402,8 +402,8 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
                 _description.Dispose();
                 _dateOfBirth.Dispose();
                 _dateOfDeath.Dispose();
-                _ownedDogs.Dispose();
-                _bredDogs.Dispose();
+                _owners.Dispose();
+                _breeders.Dispose();
                 _offsprings.Dispose();
                 _pictures.Dispose();
                 _parents.Dispose();

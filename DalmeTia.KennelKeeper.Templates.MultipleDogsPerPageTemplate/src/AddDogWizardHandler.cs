@@ -20,8 +20,8 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
 		BindableElement<string> _description;
 		BindableElement<DateTime?> _dateOfBirth;
 		BindableElement<DateTime?> _dateOfDeath;
-		BindableListWithElementType<Person> _ownedDogs;
-		BindableListWithElementType<Person> _bredDogs;
+		BindableListWithElementType<Person> _owners;
+		BindableListWithElementType<Person> _breeders;
 		BindableListWithElementTypeAndDogList<Dog> _offsprings;
 		BindableListWithElementType<DogPicture> _pictures;
 		BindableElementDisplayParents<Dog, Dog> _parents;
@@ -215,7 +215,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
 					});
 
 			//Setup owner
-			_ownedDogs = new BindableListWithElementType<Person>("owned",
+			_owners = new BindableListWithElementType<Person>("owned",
 				dog.Owners, "Owned by: ", 
 				delegate(Person value, Guid guid) 
 				{
@@ -237,7 +237,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
 				}, HTMLFormatType.DisplayMultiItemCommaSpaceString, ElementType.InnerHtml);
 
 			//Setup breeder
-			_bredDogs = new BindableListWithElementType<Person>("bred",
+			_breeders = new BindableListWithElementType<Person>("bred",
 				dog.Breeders, "Bred by: ",
 				delegate(Person value, Guid guid)
 				{
@@ -428,8 +428,8 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
 			_description.Dispose();
 			_dateOfBirth.Dispose();
 			_dateOfDeath.Dispose();
-			_ownedDogs.Dispose();
-			_bredDogs.Dispose();
+			_owners.Dispose();
+			_breeders.Dispose();
 			_offsprings.Dispose();
 			_pictureLinks.Dispose();
 			_pictures.Dispose();

@@ -35,8 +35,8 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
         private BindableElement<DateTime?> _dateOfBirth;
         private BindableElement<DateTime?> _dateOfDeath;
 
-        private BindableListWithElementType<Person> _ownedDogs;
-        private BindableListWithElementType<Person> _bredDogs;
+        private BindableListWithElementType<Person> _owners;
+        private BindableListWithElementType<Person> _breeders;
 
         private BindableListWithElementTypeAndDogList<Dog> _offsprings;
 
@@ -182,7 +182,7 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
 
             // When the list is empty, the last delegate swaps "owned" back to "ownedNone". The
             // per-item delegate does the reverse once a nonempty name appears.
-            _ownedDogs = new BindableListWithElementType<Person>("owned",
+            _owners = new BindableListWithElementType<Person>("owned",
                 dog.Owners,
                 "Owned by: ",
                 delegate(Person value, Guid guid)
@@ -206,7 +206,7 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
                 HTMLFormatType.Passthrough,
                 ElementType.Generic
             );
-            _bredDogs = new BindableListWithElementType<Person>("bred",
+            _breeders = new BindableListWithElementType<Person>("bred",
                 dog.Breeders,
                 "Bred by: ",
                 delegate(Person value, Guid guid)
@@ -486,8 +486,8 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
             _description.Dispose();
             _dateOfBirth.Dispose();
             _dateOfDeath.Dispose();
-            _ownedDogs.Dispose();
-            _bredDogs.Dispose();
+            _owners.Dispose();
+            _breeders.Dispose();
             _offsprings.Dispose();
             _parents.Dispose();
             _pictures.Dispose();
