@@ -164,9 +164,7 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
                             value.RegisteredName.Value,
                             value.Suffix.Value );
 
-                    Guid id = value.Id;
-
-                    returnVal = new BasicDogInfoContainer( id.ToString(), name, value.ShowOnWebsite.Value );
+                    returnVal = new BasicDogInfoContainer( value.Id.ToString(), name, value.ShowOnWebsite.Value );
                 }
                 else if( ( pType == ParentType.Mother ) &&
                     ( value != null ) )

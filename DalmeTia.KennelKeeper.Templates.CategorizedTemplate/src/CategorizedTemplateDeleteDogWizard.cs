@@ -20,10 +20,10 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
         {
             if (CurrentActiveLeafWizard.ActiveStep is ConfirmDeletionWizardStep<Dog>)
             {
-                IPageHandler o = wizardFactory.CreateDogWizardHandler();
+                IPageHandler dogPageHandler = wizardFactory.CreateDogWizardHandler();
                 Dog dog = ((ConfirmDeletionWizardStep<Dog>)CurrentActiveLeafWizard.ActiveStep).EntityToBeDeleted;
-                o.SetEntity(dog);
-                return o;
+                dogPageHandler.SetEntity(dog);
+                return dogPageHandler;
             }
 
             return null;

@@ -67,16 +67,16 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
 
             // Matches temporary JPEG files named by a GUID in the system temp folder so that
             // leftover edited images are removed at startup.
-            System.Text.RegularExpressions.Regex tmpDirectory = new System.Text.RegularExpressions.Regex(
+            System.Text.RegularExpressions.Regex tempImageNameRegex = new System.Text.RegularExpressions.Regex(
                 @"\b[A-F0-9]{8}(?:-[A-F0-9]{4}){3}-[A-Z0-9]{12}\b" + ".jpg",
                 System.Text.RegularExpressions.RegexOptions.IgnoreCase |
                 System.Text.RegularExpressions.RegexOptions.CultureInvariant);
 
-            string[] descriptors = Directory.GetFiles(Path.GetTempPath(), "*.jpg");
+            string[] tempJpegFiles = Directory.GetFiles(Path.GetTempPath(), "*.jpg");
 
-            foreach (string ourFile in descriptors)
+            foreach (string ourFile in tempJpegFiles)
             {
-                if (tmpDirectory.IsMatch(ourFile))
+                if (tempImageNameRegex.IsMatch(ourFile))
                 {
                     try
                     {
@@ -316,7 +316,7 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
                     UploadFileInfo uploadFileInfo = new UploadFileInfo();
                     
                     args.LType = dynamicDocType;
-                    args.GUID = (Guid)dog.Id;
+                    args.GUID = dog.Id;
 
                     if (ProcessUploadRequest(args, FileStreamType.Text, out uploadFileInfo))
                         uploadFiles.Add(uploadFileInfo);
@@ -381,7 +381,7 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
 
                             args.LType = LinkType.Dog;
 
-                            args.GUID = (Guid)dog.Id;
+                            args.GUID = dog.Id;
                             // Data carries the picture file name after "?", which selects the
                             // picture shown on that variant of the dog page.
                             args.Data = String.Format("?{0}.jpg", dogPicture.Id.ToString());
@@ -591,16 +591,16 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
             // blocked.
             try
             {
-                System.Text.RegularExpressions.Regex tmpDirectory = new System.Text.RegularExpressions.Regex(
+                System.Text.RegularExpressions.Regex tempImageNameRegex = new System.Text.RegularExpressions.Regex(
                 @"\b[A-F0-9]{8}(?:-[A-F0-9]{4}){3}-[A-Z0-9]{12}\b" + ".jpg",
                 System.Text.RegularExpressions.RegexOptions.IgnoreCase |
                 System.Text.RegularExpressions.RegexOptions.CultureInvariant);
 
-                string[] descriptors = Directory.GetFiles(Path.GetTempPath(), "*.jpg");
+                string[] tempJpegFiles = Directory.GetFiles(Path.GetTempPath(), "*.jpg");
 
-                foreach (string ourFile in descriptors)
+                foreach (string ourFile in tempJpegFiles)
                 {
-                    if (tmpDirectory.IsMatch(ourFile))
+                    if (tempImageNameRegex.IsMatch(ourFile))
                     {
                         try
                         {

@@ -42,7 +42,7 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
         /// <summary>
         /// Static so that every front-page image list reuses one handler delegate.
         /// </summary>
-        static MultiImageSetup<FrontPagePicture> imageHandler1;
+        static MultiImageSetup<FrontPagePicture> frontPageImageSetup;
 
         public StartPageWizardHandler(IWizard wiz)
 		{
@@ -345,7 +345,7 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
 
             BindableDictionary<Guid, FrontPagePicture> bindableList = DataStore.FrontPagePicture.Entities;
             // Resizes the hero image into the temp folder and returns "guid?file?width?height".
-            // ProcessList_1 splits that string on '?'.
+            // AddFrontPageImageItem splits that string on '?'.
             FormatHtmlWithGuid<FrontPagePicture> formatHtml = delegate(FrontPagePicture value, Guid guid)
             {
                 string tempFileName = string.Empty;
@@ -362,7 +362,7 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
                     {
                         // Keeps the aspect ratio at 600 wide. For example, a 1200x900 image gives
                         // nh = 900/1200*600 = 450.
-                        float nh = (float)img.Height / (float)img.Width * 600;
+                        float nh = (float)img.Height / (float)img.Width * MAX_IMAGE_SIZE;
                         Image img1 = Image.FromStream(new MemoryStream(ImageUtility.ZoomImageToBounds(ms.ToArray(), MAX_IMAGE_SIZE, (int)nh)));
                         img.Dispose();
 
@@ -370,8 +370,8 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
                     }
 
                     img.Save(tempFileName);
-                    width = ((int)img.Width).ToString();
-                    height = ((int)img.Height).ToString();
+                    width = img.Width.ToString();
+                    height = img.Height.ToString();
                     img.Dispose();
                 }
 
@@ -380,12 +380,12 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
             };
 
             // Created only once and shared by every binding.
-            if (imageHandler1 == null)
+            if (frontPageImageSetup == null)
             {
-                imageHandler1 = ProcessList_1;
+                frontPageImageSetup = AddFrontPageImageItem;
             }
 
-            return new BindableListWithElementTypeItemChanged(domIdPrefix, bindableList, formatHtml, imageHandler1, HTMLFormatType.OneMultipleImage, "Images", MAX_IMAGE_SIZE.ToString(), ElementType.Images, null);
+            return new BindableListWithElementTypeItemChanged(domIdPrefix, bindableList, formatHtml, frontPageImageSetup, HTMLFormatType.OneMultipleImage, "Images", MAX_IMAGE_SIZE.ToString(), ElementType.Images, null);
         }
 
         #region Handler Functions
@@ -394,7 +394,7 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
         /// An empty imageStr gives the placeholder image at 434x400. Each entry has the form
         /// "index^home_hero^url^width^height", with a 1-based index.
         /// </summary>
-        private static void ProcessList_1(ref List<string> imageList, ref List<string> imageSetupList, int imageCount, string imageStr, bool displayNewItem, IBindableDictionary<Guid, FrontPagePicture> bindableList, string linkQuery)
+        private static void AddFrontPageImageItem(ref List<string> imageList, ref List<string> imageSetupList, int imageCount, string imageStr, bool displayNewItem, IBindableDictionary<Guid, FrontPagePicture> bindableList, string linkQuery)
         {
             string tempFileName = null;
 
@@ -475,9 +475,8 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
                                 double scalef = (double)img.Height / (double)img.Width;
                                 // For example, an 800x600 picture gives newh = 0.75*600 = 450, so
                                 // it becomes a 600x450 bitmap.
-                                int newh = (int)(scalef * 600);
-                                Bitmap btm = new Bitmap(img, MAX_IMAGE_SIZE, newh);
-                                img = btm;
+                                int newh = (int)(scalef * MAX_IMAGE_SIZE);
+                                img = new Bitmap(img, MAX_IMAGE_SIZE, newh);
                             }
 
                             img.Save(imgName, ImageFormat.Jpeg);
@@ -520,10 +519,10 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
             p1.Items = items.ToArray();
 
             // Serialize the data
-            TextWriter Filestream = new StreamWriter(_slideshowDir + XML_NAME);
+            TextWriter writer = new StreamWriter(_slideshowDir + XML_NAME);
             XmlSerializer s = new XmlSerializer(typeof(photo), xOver);
-            s.Serialize(Filestream, p1);
-            Filestream.Close();
+            s.Serialize(writer, p1);
+            writer.Close();
         }
 
         private static FileDataFormat AddEmptyImage()

@@ -76,13 +76,13 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
 
 		private BindableElement<bool> _displayDOD;
 
-		private BindableElement<bool> _displayOffspring1;
+		private BindableElement<bool> _displayOffspringList;
 
-		private BindableElement<bool> _displayOffspring2;
+		private BindableElement<bool> _displayOffspringTitle;
 
-		private BindableElement<bool> _displayParents1;
+		private BindableElement<bool> _displayParentsList;
 
-		private BindableElement<bool> _displayParents2;
+		private BindableElement<bool> _displayParentsTitle;
 
 		private BindableElement<bool> _displayBreeders;
 
@@ -227,10 +227,10 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
 
 			_displayDOB.Dispose();
 			_displayDOD.Dispose();
-			_displayOffspring1.Dispose();
-			_displayOffspring2.Dispose();
-			_displayParents1.Dispose();
-			_displayParents2.Dispose();
+			_displayOffspringList.Dispose();
+			_displayOffspringTitle.Dispose();
+			_displayParentsList.Dispose();
+			_displayParentsTitle.Dispose();
 			_displayBreeders.Dispose();
 			_displayOwners.Dispose();
 
@@ -459,12 +459,11 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
 																						string width = "488px";
 																						string widthright = "233px";
 
-																						int intvalue = value;
 																						// Only multiples of 10 from 50 to 200, except 100,
 																						// have entries. Any other size, including 100, keeps
 																						// the defaults of 488px for left alignment and 233px
 																						// for right.
-																						switch ( intvalue ) {
+																						switch ( value ) {
 																							case 50:
 																								width = 538 + "px";
 																								widthright = 233 + "px";
@@ -816,7 +815,7 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
 			#region DogRelationshipDisplay -- www.css
 
 			// #offsprings { display: block/none; }
-			_displayOffspring1 = new BindableElement<Boolean>( ElementType.WebSiteSettings, "#offsprings/DISPLAY", websettings.ShowOffspring,
+			_displayOffspringList = new BindableElement<Boolean>( ElementType.WebSiteSettings, "#offsprings/DISPLAY", websettings.ShowOffspring,
 													  value => {
 														 var display = "none";
 														 if( value ) { display = "block"; }
@@ -824,7 +823,7 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
 													  } );
 
 			// #portfolioOverview p#offTitle { display: inline/none; }
-			_displayOffspring2 = new BindableElement<Boolean>( ElementType.WebSiteSettings, "#portfolioOverview p#offTitle/DISPLAY", websettings.ShowOffspring,
+			_displayOffspringTitle = new BindableElement<Boolean>( ElementType.WebSiteSettings, "#portfolioOverview p#offTitle/DISPLAY", websettings.ShowOffspring,
 													   value => {
 														  var display = "none";
 														  if (value) { display = "inline"; }
@@ -832,7 +831,7 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
 													   } );
 
 			// #parents { display: block/none; }
-			_displayParents1 = new BindableElement<Boolean>( ElementType.WebSiteSettings, "#parents/DISPLAY", websettings.ShowParents,
+			_displayParentsList = new BindableElement<Boolean>( ElementType.WebSiteSettings, "#parents/DISPLAY", websettings.ShowParents,
 													  value => {
 														 var display = "none";
 														 if( value ) { display = "block"; }
@@ -840,7 +839,7 @@ namespace DalmeTia.KennelKeeper.Templates.CategorizedTemplate
 													  } );
 
 			// #portfolioOverview p#parTitle { display: inline/none; }
-			_displayParents2 = new BindableElement<Boolean>( ElementType.WebSiteSettings, "#portfolioOverview p#parTitle/DISPLAY", websettings.ShowParents,
+			_displayParentsTitle = new BindableElement<Boolean>( ElementType.WebSiteSettings, "#portfolioOverview p#parTitle/DISPLAY", websettings.ShowParents,
 													   value => {
 														  var display = "none";
 														  if (value) { display = "inline"; }
