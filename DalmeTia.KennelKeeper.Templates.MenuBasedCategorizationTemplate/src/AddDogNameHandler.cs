@@ -39,15 +39,15 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
                                                         // Here currentSelectionInTemplate is null, so this
                                                         // gathers dogs with no category that are shown on
                                                         // the website, keyed by Id.
-                                                        BindableDictionary<Guid, Dog> dummpyCollection = new BindableDictionary<Guid, Dog>();
+                                                        BindableDictionary<Guid, Dog> uncategorizedDogs = new BindableDictionary<Guid, Dog>();
                                                         foreach (Dog oneDog in DataStore.Dogs.Entities.Values)
                                                         {
                                                             if (oneDog.ShowOnWebsite.Value && oneDog.Category.Child == currentSelectionInTemplate)
                                                             {
-                                                                dummpyCollection.Add(oneDog.Id, oneDog);
+                                                                uncategorizedDogs.Add(oneDog.Id, oneDog);
                                                             }
                                                         }
-                                                        return dummpyCollection;
+                                                        return uncategorizedDogs;
 
                                                     },
                                                   

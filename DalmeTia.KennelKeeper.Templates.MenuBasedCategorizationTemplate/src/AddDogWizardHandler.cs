@@ -180,8 +180,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
                         if (value != null)
                         {
                             parentName = value.GetDisplayName();
-                            Guid parentGuid = value.Id;
-                            pInfo = new BasicDogInfoContainer(parentGuid.ToString(), parentName, value.ShowOnWebsite.Value);
+                            pInfo = new BasicDogInfoContainer(value.Id.ToString(), parentName, value.ShowOnWebsite.Value);
                         }
                     }
                     else if (pType == ParentType.Dam)

@@ -88,8 +88,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
         {
             return new BindableListWithElementTypeAndDogList<DogCategory>
                 (
-                    (IBindableDictionary<Guid, DogCategory>)DataStore.DogCategories.Entities,
-                    (FormatPreviewInfo<DogCategory>)
+                    DataStore.DogCategories.Entities,
                     delegate(DogCategory value, Guid dTag)
                     {
                         bool showCategoryOnWebsite = false;
@@ -117,8 +116,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
                         }
                         return null;
                     },
-                    (RegisterDog<DogCategory>)null,
-                    (AddFirstDogInCategory)
+                    null,
                     delegate()
                     {
                         bool showCategoryOnWebsite = false;
@@ -188,16 +186,16 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
                                  return currentSelectionInTemplate.Members;
                              }
 
-                             BindableDictionary<Guid, Dog> activeTemplateInfo = new BindableDictionary<Guid, Dog>();
+                             BindableDictionary<Guid, Dog> categoryDogs = new BindableDictionary<Guid, Dog>();
                              foreach (Dog dvalue in DataStore.Dogs.Entities.Values)
                              {
                                  if (dvalue.Category.Child == currentSelectionInTemplate)
                                  {
-                                     activeTemplateInfo.Add(dvalue.Id, dvalue);
+                                     categoryDogs.Add(dvalue.Id, dvalue);
                                  }
                              }
 
-                             return activeTemplateInfo;
+                             return categoryDogs;
                          },
                         delegate(DogCategory activeDogCategoryTemplateInfo, Dog dogModified)
                         {
@@ -248,7 +246,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
 
                             return;
                         },
-                        (AddFirstDogInCategory)null,
+                        null,
                         ElementType.IData,
                         new DogListWebsiteInfo("", "dogList", 0, HTMLFormatType.PlainText)
                     );
@@ -323,8 +321,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
                 string categoryId = string.Empty;
                 if (this.category == null)
                 {
-                    Guid dummyGUID = DummyCategory.GetDummyGuid();
-                    categoryId = dummyGUID.ToString();
+                    categoryId = DummyCategory.GetDummyGuid().ToString();
                 }
                 else
                 {

@@ -1,4 +1,3 @@
-using DalmeTia.KennelKeeper.Binding.Collections;
 using DalmeTia.KennelKeeper.Binding.Controls;
 using System.Drawing;
 using System.Collections.Generic;
@@ -233,7 +232,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
 		{
 			// The item's bound value is cast back to the color enum, so the list must hold only
 			// color items.
-			MenuBasedCategorizationWebSiteSettings.Color colorEnum = (MenuBasedCategorizationWebSiteSettings.Color)((BindableList<BindableComboBoxItem>)List)[e.Index].Value;
+			MenuBasedCategorizationWebSiteSettings.Color colorEnum = (MenuBasedCategorizationWebSiteSettings.Color)List[e.Index].Value;
 			e.DrawBackground();
 			// The swatch fill and its border share the same bounds; DrawRectangle reaches one
 			// pixel further right and down than the fill.
@@ -243,7 +242,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
 			// will use.
 			e.Graphics.FillRectangle(new SolidBrush(GetColor(colorEnum, defaultColor)), colorRect);
 			e.Graphics.DrawRectangle(SystemPens.ControlText, borderRect);
-			e.Graphics.DrawString(((BindableList<BindableComboBoxItem>)List)[e.Index].Text, baseFont, SystemBrushes.ControlText, new RectangleF(e.Bounds.X + 16, e.Bounds.Y, e.Bounds.Width - 16, e.Bounds.Height));
+			e.Graphics.DrawString(List[e.Index].Text, baseFont, SystemBrushes.ControlText, new RectangleF(e.Bounds.X + 16, e.Bounds.Y, e.Bounds.Width - 16, e.Bounds.Height));
 			e.DrawFocusRectangle();
 		}
 	}

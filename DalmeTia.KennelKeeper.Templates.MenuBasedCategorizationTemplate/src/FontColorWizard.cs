@@ -12,7 +12,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
 			// The background page comes first and takes no settings argument.
 			Children.Add(new BackgroundWizard());
 
-			MenuBasedCategorizationWebSiteSettings settings = (MenuBasedCategorizationWebSiteSettings)MenuBasedCategorizationDataStore.WebSiteSettings;
+			MenuBasedCategorizationWebSiteSettings settings = MenuBasedCategorizationDataStore.WebSiteSettings;
 
 			// The order of these children is the order in the outline. Each child edits the same
 			// single settings entity.

@@ -11,7 +11,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
         {
 		    // Both children edit the single stored settings entity, so the data stores must be
 		    // registered before this runs.
-		    MenuBasedCategorizationWebSiteSettings settings = (MenuBasedCategorizationWebSiteSettings)MenuBasedCategorizationDataStore.WebSiteSettings;
+		    MenuBasedCategorizationWebSiteSettings settings = MenuBasedCategorizationDataStore.WebSiteSettings;
 
 			Children.Add(new TitleAlignmentWizard(settings));
 			Children.Add(new MenuAlignmentWizard(settings));

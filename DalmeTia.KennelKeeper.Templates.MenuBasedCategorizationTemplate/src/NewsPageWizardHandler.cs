@@ -58,9 +58,9 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
             Dog d;
 
             // Drops the trailing ".html" so that only the Guid text is left to parse.
-            string hmtler = m.Value.Substring(0, m.Value.Length - ".html".Length);
-            Guid hmtlerdguid = new Guid(hmtler);
-            if (DataStore.Dogs.Entities.TryGetValue(hmtlerdguid, out d) && d.ShowOnWebsite.Value)
+            string guidText = m.Value.Substring(0, m.Value.Length - ".html".Length);
+            Guid dogId = new Guid(guidText);
+            if (DataStore.Dogs.Entities.TryGetValue(dogId, out d) && d.ShowOnWebsite.Value)
             {
                 return m.Value;
             }
@@ -128,16 +128,16 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
                                        delegate(String value){
 
                                             Regex r2 = new Regex(@"\b[A-F0-9]{8}(?:-[A-F0-9]{4}){3}-[A-Z0-9]{12}\b.html", RegexOptions.IgnoreCase | RegexOptions.CultureInvariant);
-                                            String toString2 = r2.Replace(value, new MatchEvaluator(FixLinkWithAnchor)); 
-                                            toString2 = toString2.Replace(".html/#", ".html#");
-                                            toString2 = toString2.Replace("/\">", "\">");
+                                            String markedHtml = r2.Replace(value, new MatchEvaluator(FixLinkWithAnchor)); 
+                                            markedHtml = markedHtml.Replace(".html/#", ".html#");
+                                            markedHtml = markedHtml.Replace("/\">", "\">");
 
                                             Regex r = new Regex( @"<a\s+(?:(?:\w+\s*=\s*)(?:\w+|""[^""]*""|'[^']*'))*?\s*href\s*=\s*(\w+|""[^""]*""|'[^']*')(?:(?:\s+\w+\s*=\s*)(?:\w+|""[^""]*""|'[^']*'))*?>.+?</a>", RegexOptions.IgnoreCase | RegexOptions.CultureInvariant);                                            
-                                            String toString = r.Replace(toString2, new MatchEvaluator(RemoveLinks));
+                                            String strippedHtml = r.Replace(markedHtml, new MatchEvaluator(RemoveLinks));
 
-                                            toString = toString.Replace(".html/#", ".html#");
-                                            toString = toString.Replace("/\">", "\">");
-                                            return toString;},
+                                            strippedHtml = strippedHtml.Replace(".html/#", ".html#");
+                                            strippedHtml = strippedHtml.Replace("/\">", "\">");
+                                            return strippedHtml;},
                                        true,
                                        "journalList",
                                        DataType.String));

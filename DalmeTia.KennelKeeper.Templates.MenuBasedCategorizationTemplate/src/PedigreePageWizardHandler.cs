@@ -55,24 +55,24 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
                                                                 {
                                                                     // A category shows only if at least one of its dogs
                                                                     // is visible on the website.
-                                                                    bool dispplayCategory = false;
+                                                                    bool displayCategory = false;
                                                                     foreach (Dog od in DataStore.Dogs.Entities.Values)
                                                                     {
                                                                         if (value == od.Category.Child)
                                                                         {
                                                                             if (od.ShowOnWebsite.Value)
                                                                             {
-                                                                                dispplayCategory = true;
+                                                                                displayCategory = true;
                                                                                 break;
                                                                             }
                                                                         }
                                                                         // Resetting on every pass is harmless, because the
                                                                         // break above exits before this line once a visible
                                                                         // dog is found.
-                                                                        dispplayCategory = false;
+                                                                        displayCategory = false;
                                                                     }
 
-                                                                    if (dispplayCategory)
+                                                                    if (displayCategory)
                                                                     {
                                                                         return new BasicDogInfoContainer(value.Id.ToString(), value.Name.Value, true);
                                                                     }
@@ -83,16 +83,16 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
                                                                         {
                                                                             // The extra dummy entry appears only when some
                                                                             // visible dog has no category.
-                                                                            bool dispplayCategory = false;
+                                                                            bool displayCategory = false;
                                                                             foreach (Dog od in DataStore.Dogs.Entities.Values)
                                                                             {
                                                                                 if ((od.Category.Child == null) && od.ShowOnWebsite.Value)
                                                                                 {
-                                                                                    dispplayCategory = true;
+                                                                                    displayCategory = true;
                                                                                     break;
                                                                                 }
                                                                             }
-                                                                            if (dispplayCategory)
+                                                                            if (displayCategory)
                                                                             {
                                                                                 return new BasicDogInfoContainer(DummyCategory.GetDummyGuid().ToString(), DummyCategory.GetDummyCategoryName(), true);
                                                                             }

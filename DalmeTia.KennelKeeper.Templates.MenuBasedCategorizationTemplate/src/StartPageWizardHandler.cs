@@ -38,7 +38,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
 		BindableListWithElementTypeItemChanged _frontPicture;
 		BindableListWithElementTypeAndDogList<DogCategory> _categoryList;
 		BindableListWithElementTypeAndDogList<DogCategory> _categoryMenu;
-		static MultiImageSetup<FrontPagePicture> iFPic;
+		static MultiImageSetup<FrontPagePicture> frontPageImageSetup;
 
 		public StartPageWizardHandler(IWizard wiz)
 		{
@@ -75,15 +75,15 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
 			// One bad picture does not stop the others.
 			try
 			{
-				Image i1 = Image.FromStream(new MemoryStream(data));
-				if (i1.Width > maxWidth || i1.Height > maxHeight)
+				Image image = Image.FromStream(new MemoryStream(data));
+				if (image.Width > maxWidth || image.Height > maxHeight)
 				{
 					Image temp = Image.FromStream(new MemoryStream(ImageUtility.ZoomImageToBounds(data, maxWidth, maxHeight)));
-					i1.Dispose();
-					i1 = temp;
+					image.Dispose();
+					image = temp;
 				}
-				i1.Save(imagePath);
-				i1.Dispose();
+				image.Save(imagePath);
+				image.Dispose();
 			}
 			catch (Exception) { }
 		}
@@ -94,8 +94,8 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
 		/// </summary>
 		static string FormatFrontPageHtml(string value)
 		{
-			Regex regExpGU = new Regex(@"\b[A-F0-9]{8}(?:-[A-F0-9]{4}){3}-[A-Z0-9]{12}\b.html", RegexOptions.IgnoreCase | RegexOptions.CultureInvariant);
-			string g = regExpGU.Replace(value, new MatchEvaluator(NewsPageWizardHandler.FixLinkWithAnchor));
+			Regex guidLinkRegex = new Regex(@"\b[A-F0-9]{8}(?:-[A-F0-9]{4}){3}-[A-Z0-9]{12}\b.html", RegexOptions.IgnoreCase | RegexOptions.CultureInvariant);
+			string g = guidLinkRegex.Replace(value, new MatchEvaluator(NewsPageWizardHandler.FixLinkWithAnchor));
 			g = g.Replace(".html/#", ".html#");
 			g = g.Replace("/\">", "\">");
 
@@ -251,27 +251,27 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
 				if (value.EditedFileData.Value != null)
 				{
 					imagePath = string.Format("{0}{1}.jpg", Path.GetTempPath(), guid);
-					Image i1 = Image.FromStream(new MemoryStream(value.EditedFileData.Value));
-					if (i1.Width > MAX_IMAGE_SIZE)
+					Image image = Image.FromStream(new MemoryStream(value.EditedFileData.Value));
+					if (image.Width > MAX_IMAGE_SIZE)
 					{
 						Image temp = Image.FromStream(new MemoryStream(ImageUtility.ZoomImageToBounds(value.EditedFileData.Value, MAX_IMAGE_SIZE, int.MaxValue)));
-						i1.Dispose();
-						i1 = temp;
+						image.Dispose();
+						image = temp;
 					}
-					i1.Save(imagePath);
-					width = i1.Width.ToString();
-					height = i1.Height.ToString();
-					i1.Dispose();
+					image.Save(imagePath);
+					width = image.Width.ToString();
+					height = image.Height.ToString();
+					image.Dispose();
 				}
 				// "guid?path?width?height", split again by UpdateFrontPageImage.
 				return string.Format("{0}?{1}?{2}?{3}", guid, imagePath, width, height);
 			};
 
-			if (iFPic == null)
+			if (frontPageImageSetup == null)
 			{
-				iFPic = new MultiImageSetup<FrontPagePicture>(UpdateFrontPageImage);
+				frontPageImageSetup = new MultiImageSetup<FrontPagePicture>(UpdateFrontPageImage);
 			}
-			return new BindableListWithElementTypeItemChanged("frontImage", DataStore.FrontPagePicture.Entities, html, iFPic,
+			return new BindableListWithElementTypeItemChanged("frontImage", DataStore.FrontPagePicture.Entities, html, frontPageImageSetup,
 				HTMLFormatType.MultiImage, "frontImage", MAX_IMAGE_SIZE.ToString(), ElementType.WebImageSrc, null);
 		}
 
@@ -326,29 +326,29 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
 				}
 
 				string name = string.Format("{0}.jpg", p.Id.ToString());
-				string dirPath = _slideshowDir + name;
-				Image i1;
+				string photoPath = _slideshowDir + name;
+				Image image;
 				// A photo already in the folder was shrunk before.
-				if (File.Exists(dirPath))
+				if (File.Exists(photoPath))
 				{
-					i1 = Image.FromFile(dirPath);
+					image = Image.FromFile(photoPath);
 				}
 				else
 				{
-					i1 = Image.FromStream(new MemoryStream(p.OriginalFileData.Value));
-					if (i1.Width > MAX_IMAGE_SIZE)
+					image = Image.FromStream(new MemoryStream(p.OriginalFileData.Value));
+					if (image.Width > MAX_IMAGE_SIZE)
 					{
-						Image resized = new Bitmap(i1, MAX_IMAGE_SIZE, (int)((double)i1.Height / i1.Width * MAX_IMAGE_SIZE));
-						i1.Dispose();
-						i1 = resized;
+						Image resized = new Bitmap(image, MAX_IMAGE_SIZE, (int)((double)image.Height / image.Width * MAX_IMAGE_SIZE));
+						image.Dispose();
+						image = resized;
 					}
-					using (FileStream file = File.Create(dirPath))
+					using (FileStream file = File.Create(photoPath))
 					{
-						i1.Save(file, ImageFormat.Jpeg);
+						image.Save(file, ImageFormat.Jpeg);
 					}
 				}
-				AddPhoto(root, name, i1.Width, i1.Height, caption);
-				i1.Dispose();
+				AddPhoto(root, name, image.Width, image.Height, caption);
+				image.Dispose();
 				_frontPageImages.Add(name);
 			}
 			if (!root.HasChildNodes)

@@ -86,11 +86,11 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
 
             _categoryBodyLinkFontSize.Dispose();
             _categoryBodyLinkFont.Dispose();
-            _categoryBodyDogLinkColor.Dispose();
+            _categoryBodyLinkColor.Dispose();
 
             _categoryBodyTitleSize.Dispose();
             _categoryBodyTitleFont.Dispose();
-            _categoryBodyDogTitleColor.Dispose();
+            _categoryBodyTitleColor.Dispose();
 
             _sidebarSize.Dispose();
             _sidebarFont.Dispose();
@@ -336,7 +336,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
                         return GetFontFamily(value);
                     }
                     );
-            _categoryBodyDogLinkColor = new BindableElement<MenuBasedCategorizationWebSiteSettings.Color>(DalmeTia.KennelKeeper.BusinessLogic.ElementType.Single, @".portfolio2 a/COLOR", websettings.CategoryLinkColor,
+            _categoryBodyLinkColor = new BindableElement<MenuBasedCategorizationWebSiteSettings.Color>(DalmeTia.KennelKeeper.BusinessLogic.ElementType.Single, @".portfolio2 a/COLOR", websettings.CategoryLinkColor,
                     delegate(MenuBasedCategorizationWebSiteSettings.Color value)
                     {
                         return GetFontColor((KnownColor)value);
@@ -403,7 +403,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
                         return GetFontFamily(value);
                     }
                     );
-            _categoryBodyDogTitleColor = new BindableElement<MenuBasedCategorizationWebSiteSettings.Color>(DalmeTia.KennelKeeper.BusinessLogic.ElementType.Single, @".portfolio2 h1/COLOR", websettings.CategoryTitleColor,
+            _categoryBodyTitleColor = new BindableElement<MenuBasedCategorizationWebSiteSettings.Color>(DalmeTia.KennelKeeper.BusinessLogic.ElementType.Single, @".portfolio2 h1/COLOR", websettings.CategoryTitleColor,
                     delegate(MenuBasedCategorizationWebSiteSettings.Color value)
                     {
                         return GetFontColor((KnownColor)value);
@@ -884,15 +884,15 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorizationTemplate
         private DalmeTia.KennelKeeper.BusinessLogic.BindableElement<MenuBasedCategorizationWebSiteSettings.Font> _categoryBodyDogListFont;
         private DalmeTia.KennelKeeper.BusinessLogic.BindableElement<MenuBasedCategorizationWebSiteSettings.Color> _categoryBodyDogListFontColor;
 
-        //Dog Link
+        //Category Link
         private DalmeTia.KennelKeeper.BusinessLogic.BindableElement<int> _categoryBodyLinkFontSize;
         private DalmeTia.KennelKeeper.BusinessLogic.BindableElement<MenuBasedCategorizationWebSiteSettings.Font> _categoryBodyLinkFont;
-        private DalmeTia.KennelKeeper.BusinessLogic.BindableElement<MenuBasedCategorizationWebSiteSettings.Color> _categoryBodyDogLinkColor;
+        private DalmeTia.KennelKeeper.BusinessLogic.BindableElement<MenuBasedCategorizationWebSiteSettings.Color> _categoryBodyLinkColor;
 
-        //Dog Title
+        //Category Title
         private DalmeTia.KennelKeeper.BusinessLogic.BindableElement<int> _categoryBodyTitleSize;
         private DalmeTia.KennelKeeper.BusinessLogic.BindableElement<MenuBasedCategorizationWebSiteSettings.Font> _categoryBodyTitleFont;
-        private DalmeTia.KennelKeeper.BusinessLogic.BindableElement<MenuBasedCategorizationWebSiteSettings.Color> _categoryBodyDogTitleColor;
+        private DalmeTia.KennelKeeper.BusinessLogic.BindableElement<MenuBasedCategorizationWebSiteSettings.Color> _categoryBodyTitleColor;
 
         //Sidebar Title
         private DalmeTia.KennelKeeper.BusinessLogic.BindableElement<int> _sidebarSize;
