@@ -17,7 +17,7 @@ namespace DalmeTia.KennelKeeper.Client
 	public class PreviewControl : UserControl
 	{
 		private string _templateDirectory;
-		HtmlDocument _doc2;
+		HtmlDocument _document;
 		HtmlDocument _saveDoc;
 		Css _currentStyleSheet;
 		Css _origStyleSheet;
@@ -32,7 +32,7 @@ namespace DalmeTia.KennelKeeper.Client
 		{
 			InitializeComponent();
 			
-			_doc2 = _saveDoc = null;
+			_document = _saveDoc = null;
 			_currentStyleSheet = null;
             _origStyleSheet = null;
             _webBrowserForFileGeneration = null;
@@ -65,19 +65,19 @@ namespace DalmeTia.KennelKeeper.Client
                 case EventType.FileGenerationStart:
                     _inFileGenerationMode = true;
                     // The preview document is kept aside, because generation loads pages into a
-                    // separate browser and overwrites _doc2.
-                    _saveDoc = _doc2;
+                    // separate browser and overwrites _document.
+                    _saveDoc = _document;
                     _saveCurrentStyleSheet = _currentStyleSheet;
                     _saveOrigStyleSheet = _origStyleSheet;
                     break;
                 case EventType.FileGenerationEnd:
-                    // Must run before _doc2 is restored, since it writes out the page loaded for
+                    // Must run before _document is restored, since it writes out the page loaded for
                     // generation.
                     GenerateFile(e.StreamType, e.DataStream);
                     _inFileGenerationMode = false;
                     if ( _webBrowserForFileGeneration != null)
                         _webBrowserForFileGeneration.Dispose();
-                    _doc2 = _saveDoc;
+                    _document = _saveDoc;
                     _currentStyleSheet = _saveCurrentStyleSheet;
                     _origStyleSheet = _saveOrigStyleSheet;
                     break;
@@ -106,7 +106,7 @@ namespace DalmeTia.KennelKeeper.Client
             }
             else if (streamType == FileStreamType.Html )
             {
-                mshtml.HTMLDocument doc = _doc2.DomDocument as mshtml.HTMLDocument;
+                mshtml.HTMLDocument doc = _document.DomDocument as mshtml.HTMLDocument;
                 if (doc == null)
                 {
                     return;
@@ -122,7 +122,7 @@ namespace DalmeTia.KennelKeeper.Client
 		void BrowseFile(string url)
 		{
             _webBrowserForFileGeneration = new WebBrowser();
-			_doc2 = null;
+			_document = null;
 			_webBrowserForFileGeneration.Url = new Uri(TemplateDirectory + url);
 			
 			// Wait while the document loads
@@ -131,7 +131,7 @@ namespace DalmeTia.KennelKeeper.Client
 				System.Windows.Forms.Application.DoEvents();
 			}
 
-            _doc2 = _webBrowserForFileGeneration.Document;
+            _document = _webBrowserForFileGeneration.Document;
 			
 			// get current style sheet
 			ProcessCSS();
@@ -258,11 +258,11 @@ namespace DalmeTia.KennelKeeper.Client
                         {
                             parameters[i] = dataArray[i+1];
                         }
-                        _doc2.InvokeScript(dataArray[0], parameters);
+                        _document.InvokeScript(dataArray[0], parameters);
                     }
                     else
                     {
-                        _doc2.InvokeScript(e.Data);
+                        _document.InvokeScript(e.Data);
                     }
                     break;
 					
@@ -286,7 +286,7 @@ namespace DalmeTia.KennelKeeper.Client
 
 		void DisplayDogImages(HtmlElement htmlElement, DogImageWebsiteInfo dogImageDetails)
 		{
-			HtmlElement divElement = _doc2.GetElementById(dogImageDetails.ParentID);
+			HtmlElement divElement = _document.GetElementById(dogImageDetails.ParentID);
 			string href = SetupLinkIdentifier();
 
 			if (divElement != null)
@@ -301,7 +301,7 @@ namespace DalmeTia.KennelKeeper.Client
 						// ^updateCode. Fewer than five parts throws.
 						string[] infoArray = line.Split('^');
 						string numOfPictures = infoArray[0];
-						string indentity = infoArray[1];
+						string identity = infoArray[1];
                         string htmlFileName = infoArray[2];
                         // The image path follows the '?'. Without a '?', IndexOf returns -1, so
                         // the whole string is used: "p?a.jpg" gives "a.jpg" and "a.jpg" stays
@@ -329,12 +329,12 @@ namespace DalmeTia.KennelKeeper.Client
 							// The ACTIVE entry swaps the main image, clearing src first so it
 							// reloads. It shows its number as a plain span with class "active";
 							// every other number becomes a link.
-							if ( indentity.Equals("ACTIVE"))
+							if ( identity.Equals("ACTIVE"))
 							{
                                 htmlElement.SetAttribute("src", "");
                                 htmlElement.SetAttribute("src", fileName);
                                 htmlElement.SetAttribute("width", width);
-                                imagesElement = _doc2.CreateElement("SPAN");
+                                imagesElement = _document.CreateElement("SPAN");
                                 mshtml.HTMLSpanElementClass span = imagesElement.DomElement as mshtml.HTMLSpanElementClass;
                                 if (span != null)
                                     span.className = "active";
@@ -361,7 +361,7 @@ namespace DalmeTia.KennelKeeper.Client
                                     // "abc" from the host and passes "?x.jpg" on as Data.
                                     htmlFileName = htmlFileName.Insert(htmlFileName.IndexOf("?"), ".html");
                                 }
-								imagesElement = _doc2.CreateElement("A");
+								imagesElement = _document.CreateElement("A");
 								imagesElement.SetAttribute("HREF", href + "GUID." + htmlFileName);
 								imagesElement.InnerText = numOfPictures;
 							}
@@ -369,9 +369,9 @@ namespace DalmeTia.KennelKeeper.Client
 						}
 						else if (dogImageDetails.ImageWebFormatStyle == HTMLFormatType.Div)
 						{
-							imagesElement = _doc2.CreateElement("DIV");
-							imagesElement.Id = indentity;
-							HtmlElement img = _doc2.CreateElement("img");
+							imagesElement = _document.CreateElement("DIV");
+							imagesElement.Id = identity;
+							HtmlElement img = _document.CreateElement("img");
                             img.SetAttribute("src", fileName);
 							if (width != string.Empty)
 								img.SetAttribute("width", width);
@@ -382,8 +382,8 @@ namespace DalmeTia.KennelKeeper.Client
 						}
 						else if (dogImageDetails.ImageWebFormatStyle == HTMLFormatType.ImageList)
 						{
-							imagesElement = _doc2.CreateElement("LI");
-							HtmlElement img = _doc2.CreateElement("img");
+							imagesElement = _document.CreateElement("LI");
+							HtmlElement img = _document.CreateElement("img");
 							img.SetAttribute("src", fileName);
 							if (width != string.Empty)
 								img.SetAttribute("width", width);
@@ -394,7 +394,7 @@ namespace DalmeTia.KennelKeeper.Client
 						}
 						else if (dogImageDetails.ImageWebFormatStyle == HTMLFormatType.AppendBeforeReg)
 						{
-							HtmlElement img = _doc2.CreateElement("img");
+							HtmlElement img = _document.CreateElement("img");
 							img.SetAttribute("src", fileName);
 							if (width != string.Empty)
 								img.SetAttribute("width", width);
@@ -408,7 +408,7 @@ namespace DalmeTia.KennelKeeper.Client
                         // while a page is being generated.
                         if (!_inFileGenerationMode && !string.IsNullOrEmpty(updateCode))
                         {
-                            _doc2.InvokeScript(updateCode);
+                            _document.InvokeScript(updateCode);
                         }
 					}
 				}
@@ -501,7 +501,7 @@ namespace DalmeTia.KennelKeeper.Client
 		
 		HtmlElement CreateNewHTMLElement(string elementTag, string id)
 		{
-			HtmlElement child = _doc2.CreateElement(elementTag);
+			HtmlElement child = _document.CreateElement(elementTag);
 			if (!string.IsNullOrEmpty(id))
 			{
 				child.Id = id;
@@ -511,14 +511,14 @@ namespace DalmeTia.KennelKeeper.Client
 
 		HtmlElement SetupHTMLElement(TemplateEventArgs e)
 		{
-			HtmlElement child = _doc2.GetElementById(e.Id);
+			HtmlElement child = _document.GetElementById(e.Id);
 			
 			// Elements are created only when absent and requested. New ones go at the start of the
 			// parent area. Title, menu and image types are never created, so a missing one yields
 			// null and the event is ignored.
 			if ((child == null) && e.CreateHTMLElement)
 			{
-                HtmlElement parent = _doc2.GetElementById(e.CreateHTMLElementParentArea);
+                HtmlElement parent = _document.GetElementById(e.CreateHTMLElementParentArea);
                 switch (e.Element)
                 {
                     case ElementType.HtmlTitle:
@@ -596,7 +596,7 @@ namespace DalmeTia.KennelKeeper.Client
 
 			// create href portion based on type and add to existing tag
 			// add to full tag and return to appear on content page
-			HtmlElement child = _doc2.CreateElement("A");
+			HtmlElement child = _document.CreateElement("A");
 			
             string[] ids = specialIdText.Split('#');
             if (ids.Length > 1)
@@ -614,14 +614,14 @@ namespace DalmeTia.KennelKeeper.Client
 			{
 				case LinkStyle.Normal:
 					{
-						HtmlElement span = _doc2.CreateElement("span");
+						HtmlElement span = _document.CreateElement("span");
 						span.AppendChild(child);
 						linkElement = span;
 					}
 					break;
 				case LinkStyle.Strong:
 					{
-						HtmlElement strong = _doc2.CreateElement("strong");
+						HtmlElement strong = _document.CreateElement("strong");
 						strong.AppendChild(child);
 						linkElement = strong;
 					}
@@ -664,8 +664,8 @@ namespace DalmeTia.KennelKeeper.Client
 			string          nodeType = string.Empty;
             string          href = SetupLinkIdentifier();
 
-			htmlTitleElement = _doc2.GetElementById(dListDetails.TitleId);
-			NodeDesc = _doc2.GetElementById(dListDetails.DogListId);
+			htmlTitleElement = _document.GetElementById(dListDetails.TitleId);
+			NodeDesc = _document.GetElementById(dListDetails.DogListId);
 			
 			// The heading text is set only when there are dogs, and is cleared otherwise.
 			if (oList.Count > 0)
@@ -705,7 +705,7 @@ namespace DalmeTia.KennelKeeper.Client
 			int k = 1;
 			foreach (BasicDogInfoContainer info in oList)
 			{
-				child = _doc2.CreateElement(nodeType);
+				child = _document.CreateElement(nodeType);
 				if (info.createLink)
 				{
 					string linkName = string.Empty;
@@ -714,12 +714,12 @@ namespace DalmeTia.KennelKeeper.Client
 					    linkName = href + "GUID." + ids[0] + ".html#" + ids[1];
 					else
 					    linkName = href + "GUID." + info.id + ".html";
-					span = _doc2.CreateElement("A");
+					span = _document.CreateElement("A");
 					span.SetAttribute("HREF", linkName);
 				}
 				else
 				{
-					span = _doc2.CreateElement("SPAN");
+					span = _document.CreateElement("SPAN");
 				}
 	
 				span.InnerText = info.regName;
@@ -731,9 +731,9 @@ namespace DalmeTia.KennelKeeper.Client
 				if ((oList.Count > 1) && (k < oList.Count) &&
 					(dListDetails.FormatType == HTMLFormatType.Sentence))
 				{
-					HtmlElement link = _doc2.CreateElement("SPAN");
-					link.InnerText = ", ";
-					list.AppendChild(link);
+					HtmlElement separator = _document.CreateElement("SPAN");
+					separator.InnerText = ", ";
+					list.AppendChild(separator);
 				}
 				k++;
 			}
@@ -750,7 +750,7 @@ namespace DalmeTia.KennelKeeper.Client
 				return;
 			}
 
-			NodeDesc = _doc2.GetElementById(dListInfo.DogListId);
+			NodeDesc = _document.GetElementById(dListInfo.DogListId);
 
 			// HACK: so that always visible if previously hidden.
 			NodeDesc.Style = string.Empty;
@@ -763,10 +763,10 @@ namespace DalmeTia.KennelKeeper.Client
 				NodeDesc.InnerText = null;
 			}
 
-			HtmlElementCollection childid = NodeDesc.Children;
-			if (childid.Count > 0)
+			HtmlElementCollection children = NodeDesc.Children;
+			if (children.Count > 0)
 			{
-				list = childid[dListInfo.DogListCollectionNum];
+				list = children[dListInfo.DogListCollectionNum];
 				list.InnerText = null;
 			}
 			else
@@ -777,7 +777,7 @@ namespace DalmeTia.KennelKeeper.Client
 			//0 would be the selected item on list
 			if (dListInfo.SelectedDogIndex >= 0 && dListInfo.TreatSelectedItemDifferent)
 			{
-				child = _doc2.CreateElement("LI");
+				child = _document.CreateElement("LI");
 				child.Id = "select";
 				child.InnerText = dList[0].regName;
 				list.AppendChild(child);
@@ -802,8 +802,8 @@ namespace DalmeTia.KennelKeeper.Client
 				}
 
 				string linkName = href + linkIdentifier + dList[i].id + ".html";
-				child = _doc2.CreateElement("LI");
-				span = _doc2.CreateElement("A");
+				child = _document.CreateElement("LI");
+				span = _document.CreateElement("A");
 				span.SetAttribute("HREF", linkName);
 				span.InnerText = dList[i].regName;
 				child.AppendChild(span);
@@ -822,12 +822,11 @@ namespace DalmeTia.KennelKeeper.Client
 				return;
 			}
 
-			NodeDesc = _doc2.GetElementById(dListInfo.DogListId);
+			NodeDesc = _document.GetElementById(dListInfo.DogListId);
 
-			HtmlElementCollection childIds = NodeDesc.Children;
 			// The node is emptied only if it has children. Items are always appended to the node
 			// itself.
-			if (childIds.Count > 0)
+			if (NodeDesc.Children.Count > 0)
 			{
 				NodeDesc.InnerText = null;
 			}
@@ -836,7 +835,7 @@ namespace DalmeTia.KennelKeeper.Client
 			//0 would be the selected item on list
 			if (dListInfo.SelectedDogIndex >= 0 && dListInfo.TreatSelectedItemDifferent)
 			{
-				child = _doc2.CreateElement("LI");
+				child = _document.CreateElement("LI");
 				child.Id = "select";
 				child.InnerText = dList[0].regName;
 				list.AppendChild(child);
@@ -861,15 +860,15 @@ namespace DalmeTia.KennelKeeper.Client
 
 				// details link
                 string linkName = href + linkIdentifier + dList[i].id + ".html";
-                heading = _doc2.CreateElement("H4");
+                heading = _document.CreateElement("H4");
                 heading.InnerText = dList[i].regName;
-				para = _doc2.CreateElement ("P");
-                span = _doc2.CreateElement("A");
+				para = _document.CreateElement ("P");
+                span = _document.CreateElement("A");
                 span.SetAttribute("HREF", linkName);
                 span.InnerText = "View Details";
 				span.SetAttribute("className","morelink");
 				para.AppendChild(span);
-                child = _doc2.CreateElement("LI");
+                child = _document.CreateElement("LI");
                 child.AppendChild(heading);
                 child.AppendChild(para);
                 list.AppendChild(child);
@@ -938,8 +937,8 @@ namespace DalmeTia.KennelKeeper.Client
 
 		void Browse(string url)
 		{
-			// _doc2 is assigned only after the wait returns.
-			_doc2 = null;
+			// _document is assigned only after the wait returns.
+			_document = null;
 			if (webBrowser1 == null)
 				return;
 			webBrowser1.Navigate(TemplateDirectory + url);
@@ -947,7 +946,7 @@ namespace DalmeTia.KennelKeeper.Client
 			// Wait while the document loads
 			HtmlUtilities.WaitForBrowserToBeReady(webBrowser1);
 
-			_doc2 = webBrowser1.Document;
+			_document = webBrowser1.Document;
 			
 			// get current style sheet
 			ProcessCSS();
@@ -964,7 +963,7 @@ namespace DalmeTia.KennelKeeper.Client
 				e.Cancel = true;
 				webBrowser1.Stop();
 				string link = e.Url.Host;
-				string anchorExists = e.Url.Fragment;
+				string fragment = e.Url.Fragment;
 				string prefix = link.Substring(0, link.IndexOf("."));
 				link = link.Substring(prefix.Length + 1);
 				link = link.Substring(0, link.IndexOf("."));
@@ -979,11 +978,11 @@ namespace DalmeTia.KennelKeeper.Client
 					p.LType = LinkType.FromGuidId;
 					p.GUID = new Guid(link);
 					p.Data = Uri.UnescapeDataString(e.Url.Query);
-                    if (!string.IsNullOrEmpty(anchorExists))
+                    if (!string.IsNullOrEmpty(fragment))
 	                {
 	                    // Fragment includes the leading '#', so it is dropped before parsing the
 	                    // anchor id as a Guid.
-	                    string anchorLink = anchorExists.Substring(1); 
+	                    string anchorLink = fragment.Substring(1); 
 		                p.AnchorGUID = new Guid(anchorLink);
 	                }
 				}
@@ -1020,7 +1019,7 @@ namespace DalmeTia.KennelKeeper.Client
 
 		void ProcessCSS()
 		{
-			mshtml.HTMLDocument hDoc = _doc2.DomDocument as mshtml.HTMLDocument;
+			mshtml.HTMLDocument hDoc = _document.DomDocument as mshtml.HTMLDocument;
 			if (hDoc == null)
 			{
 				return;
@@ -1066,7 +1065,7 @@ namespace DalmeTia.KennelKeeper.Client
 			_currentStyleSheet.AssembleCssText();
 		}
 		
-		private void WebBrowser_KeyPressDown(object sender, PreviewKeyDownEventArgs e)
+		private void WebBrowser_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
 		{
 			if ( ((WebBrowser)sender).CanGoBack)
             {
@@ -1108,7 +1107,7 @@ namespace DalmeTia.KennelKeeper.Client
 			this.webBrowser1.TabIndex = 2;
 			this.webBrowser1.WebBrowserShortcutsEnabled = false;
 			this.webBrowser1.Navigating += new System.Windows.Forms.WebBrowserNavigatingEventHandler(this.WebBrowser_Navigating);
-			this.webBrowser1.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.WebBrowser_KeyPressDown);
+			this.webBrowser1.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.WebBrowser_PreviewKeyDown);
 			// 
 			// PreviewControl
 			// 
