@@ -9,7 +9,7 @@ namespace DalmeTia.KennelKeeper.DataModel
     public static class DataStore
     {
         /// <summary>
-        /// Not used by the code shown.
+        /// Unused; RecentDogsUI keeps its own RecentDogMaxCount.
         /// </summary>
         private const int RecentDogMaxCount = 5;
 

@@ -126,7 +126,7 @@ namespace DalmeTia.KennelKeeper.DataModel {
         /// An empty set raises no events. Changing and Changed wrap the whole pass once, though
         /// callbacks from the children may raise per-item events too.
         /// </summary>
-        protected override void UnrelatedAll() {
+        protected override void UnrelateAll() {
             // If there are children, then generate the event notifications.
             if (_children.Count > 0) {
                 // Notify listeners that we are about to change.

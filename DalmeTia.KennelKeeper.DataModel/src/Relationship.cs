@@ -50,7 +50,7 @@ namespace DalmeTia.KennelKeeper.DataModel
         /// </summary>
         public abstract void Relate(IRelationship<TChild, TParent> childRelationship);
         public abstract void Unrelate(IRelationship<TChild, TParent> childRelationship);
-        protected abstract void UnrelatedAll();
+        protected abstract void UnrelateAll();
         TParent IRelationship<TParent, TChild>.Parent
         {
             get { return _parent; }
@@ -75,7 +75,7 @@ namespace DalmeTia.KennelKeeper.DataModel
 
         void IRelationship.UnrelateAll()
         {
-            UnrelatedAll();
+            UnrelateAll();
         }
 
         protected abstract void InitializeValue(IRelationship other);

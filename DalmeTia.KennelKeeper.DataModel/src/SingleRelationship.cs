@@ -31,7 +31,7 @@ namespace DalmeTia.KennelKeeper.DataModel
                 return;
 
             if (_child != null)
-                UnrelatedAll();
+                UnrelateAll();
 
             OnChanging(EventArgs.Empty);
             // Assigned before notifying the other side, so its callback hits the equality check
@@ -57,7 +57,7 @@ namespace DalmeTia.KennelKeeper.DataModel
             OnChanged(EventArgs.Empty);
         }
 
-        protected override void UnrelatedAll()
+        protected override void UnrelateAll()
         {
             if (_child != null)
             {

@@ -17,7 +17,7 @@ namespace DalmeTia.KennelKeeper.Binding.Controls
         [ComVisible(true)]
         private class ChangeMonitor : IHTMLChangeSink
         {
-            #region IHTMLChanceSync Members
+            #region IHTMLChangeSink Members
 
             /// <summary>
             /// The empty default handler means raising the event never meets a null delegate, even

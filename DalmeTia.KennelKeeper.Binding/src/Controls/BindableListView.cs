@@ -370,7 +370,7 @@ namespace DalmeTia.KennelKeeper.Binding.Controls
                         {
                             GetLargeImageList()
                                 .Images.Add(bindableListViewItem.ImageKey,
-                                    ZoomImageToBounds(Image.FromStream(new MemoryStream(bindableListViewItem.LargeImage.Value)), 
+                                    CenterImageOnCanvas(Image.FromStream(new MemoryStream(bindableListViewItem.LargeImage.Value)), 
                                     LargeImageWidth, LargeImageHeight));
                             listViewItem.ImageKey = bindableListViewItem.ImageKey;
                         }
@@ -507,7 +507,7 @@ namespace DalmeTia.KennelKeeper.Binding.Controls
         /// the canvas is cropped equally on each side. Example: a 100 by 60 image on a 200 by 200
         /// canvas is drawn at (50, 70).
         /// </summary>
-        private static Image ZoomImageToBounds(Image image, int width, int height)
+        private static Image CenterImageOnCanvas(Image image, int width, int height)
         {
             var bitmap = new Bitmap(width, height);
 
