@@ -973,12 +973,12 @@ namespace DalmeTia.KennelKeeper.WebObjects.HTML
             // old wrappers and are not updated. The body wrapper is rebuilt too; if the document's
             // body is not an IHTMLBodyElement, the wrapper holds null and its properties return
             // null.
-            this.body = new HTMLBodyObject(((DispHTMLDocument)this.document).body as IHTMLBodyElement);
+            this.body = new HTMLBodyObject(this.document.body as IHTMLBodyElement);
             // Forms and Objects are filled straight from the MSHTML collections by the list
             // constructor. The other typed lists start empty here and are filled by
             // RefreshObjectLists.
-            this.objectList = new HTMLObjectList<HTMLObject>(((DispHTMLDocument)this.document).all);
-            this.formObjectList = new HTMLObjectList<HTMLFormObject>(((DispHTMLDocument)this.document).forms);
+            this.objectList = new HTMLObjectList<HTMLObject>(this.document.all);
+            this.formObjectList = new HTMLObjectList<HTMLFormObject>(this.document.forms);
             this.inputObjectList = new HTMLObjectList<HTMLInputObject>();
             this.selectObjectList = new HTMLObjectList<HTMLSelectObject>();
             this.buttonObjectList = new HTMLObjectList<HTMLButtonObject>();
@@ -998,7 +998,7 @@ namespace DalmeTia.KennelKeeper.WebObjects.HTML
         {
             // This walks the same "all" collection used for objectList, so every element also
             // stays in Objects no matter which typed list it joins.
-            foreach (IHTMLElement element in ((DispHTMLDocument)this.document).all)
+            foreach (IHTMLElement element in this.document.all)
             {
                 bool process = true;
 
@@ -1333,11 +1333,10 @@ namespace DalmeTia.KennelKeeper.WebObjects.CssParser
         /// </summary>
         public void AssembleStyleText()
         {
-            // The first attribute is written before the loop, so the list must hold at least one
-            // attribute; an empty list makes the [0] access throw. Pairs are joined by ";\r" with
-            // no ';' after the last one. For color = red and margin = 0 the text is "color:
-            // red;\rmargin: 0;" only when there is a single attribute is the trailing ';' always
-            // added, since the loop skips it for the final entry.
+            // The first attribute is written before the loop with a trailing ";\r", so the list must
+            // hold at least one attribute; an empty list makes the [0] access throw. Later pairs
+            // are joined by ";\r", with none after the last. For color = red and margin = 0 the
+            // text is "color: red;\rmargin: 0"; a single attribute gives "color: red;\r".
             string style = styleAttributes[0].attributeName + ": " + styleAttributes[0].attributeValue + ";\r";
 
             for (int n = 1; n < styleAttributes.Count; n++)
