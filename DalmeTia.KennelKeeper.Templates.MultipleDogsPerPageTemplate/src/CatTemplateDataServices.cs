@@ -459,7 +459,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
 
 				photo photos = new photo();
 
-				// building XSS model
+				// build the XmlSerializer overrides
 				XmlAttributes xAttr = new XmlAttributes();
 				// Maps each "file" element onto FileDataFormat inside photo.Items, so the
 				// serializer accepts the slide-show XML layout.

@@ -40,8 +40,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
             }
 
             // No entity is set on this handler here.
-            IPageHandler wizardPageHandler = wizardFactory.CreateDogWizardHandler();
-            return wizardPageHandler;
+            return wizardFactory.CreateDogWizardHandler();
         }
     }
 }

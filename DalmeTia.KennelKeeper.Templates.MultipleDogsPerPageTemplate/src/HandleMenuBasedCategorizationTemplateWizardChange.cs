@@ -431,12 +431,12 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
                     if (picImg.Width > 550)
                     {
                         //Use below to get approx. front page picture height
-                        float dblHght = (float)picImg.Height / (float)picImg.Width * 550f;
+                        float scaledHeight = (float)picImg.Height / (float)picImg.Width * 550f;
 
                         System.IO.MemoryStream zoommedMS = new System.IO.MemoryStream(
                             ImageUtility.ZoomImageToBounds(fpPicture.EditedFileData.Value,
                                 550,
-                                (int)dblHght));
+                                (int)scaledHeight));
 
                         fileInfo.fileStream = zoommedMS;
                     }

@@ -23,7 +23,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
         WebSiteSettings.FrontPageStyle _frontPgStyle;
         BindableElement<string> _frontPageHtml;
         BindableListWithElementTypeItemChanged _frontPicture;
-        static MultiImageSetup<FrontPagePicture> iFPic;
+        static MultiImageSetup<FrontPagePicture> frontPageImageSetup;
 
         public StartPageWizardHandler(IWizard wiz)
         {
@@ -360,11 +360,11 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
 
             // The setup object is static and is created once, then shared by every handler
             // instance.
-            if (iFPic == null)
-                iFPic = new MultiImageSetup<FrontPagePicture>(UpdateFrontPageImage);
+            if (frontPageImageSetup == null)
+                frontPageImageSetup = new MultiImageSetup<FrontPagePicture>(UpdateFrontPageImage);
 
             return new BindableListWithElementTypeItemChanged(strKeyForList,
-                    frontImage, html, iFPic, HTMLFormatType.ImageGUIDHref,
+                    frontImage, html, frontPageImageSetup, HTMLFormatType.ImageGUIDHref,
                     @"FrontImage", MAX_IMAGE_SIZE.ToString(), ElementType.Image, null);
         }
 
@@ -441,9 +441,8 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
                                 // Scales to a width of 550 and keeps the aspect ratio, e.g.
                                 // 1100x700 becomes 550x350.
                                 double r1 = (double)i1.Height / (double)i1.Width;
-                                int newHeight = (int)((double)r1 * MAX_IMAGE_SIZE);                                    
-                                Bitmap resized = new Bitmap(i1, MAX_IMAGE_SIZE, newHeight);                                    
-                                i1 = resized;
+                                int newHeight = (int)(r1 * MAX_IMAGE_SIZE);                                    
+                                i1 = new Bitmap(i1, MAX_IMAGE_SIZE, newHeight);                                    
                             }                                                               
                             
                             i1.Save(dirPath, ImageFormat.Jpeg);

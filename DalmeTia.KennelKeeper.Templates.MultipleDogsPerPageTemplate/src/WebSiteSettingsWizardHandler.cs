@@ -63,7 +63,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
 
             _titleFontColor.Dispose();
             _menuFontSize.Dispose();
-            _bodyTextFontSize2.Dispose();
+            _bodyTextFontSize.Dispose();
             _bodyTextFontColor.Dispose();
             _menuListFontSize.Dispose();
             _frontPageBodyTextFont.Dispose();
@@ -233,7 +233,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
                     return string.Format(CultureInfo.InvariantCulture, "{0}em", fontSize);
                 });
 
-            _bodyTextFontSize2 = new BindableElement<int>(ElementType.Css, ".work/FONT-SIZE", websettings.BodyTextFontSize,
+            _bodyTextFontSize = new BindableElement<int>(ElementType.Css, ".work/FONT-SIZE", websettings.BodyTextFontSize,
                 value =>
                 {
                     // Pixel sizes are truncated toward zero by the int cast. Example: 125 gives
@@ -314,12 +314,12 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
             _displayOffspring = new BindableElement<bool>(ElementType.Css, ".work p#offDisp/DISPLAY", websettings.ShowOffspring,
                 value =>
                 {
-                    string dodDisplay = "none";
+                    string offspringDisplay = "none";
                     if (value)
                     {
-                        dodDisplay = "block";
+                        offspringDisplay = "block";
                     }
-                    return dodDisplay;
+                    return offspringDisplay;
                 });
 
             _displayParents = new BindableElement<bool>(ElementType.Css, ".work p#parDisp/DISPLAY", websettings.ShowParents,
@@ -623,7 +623,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
 
         static string GetFontColor(KnownColor kc)
         {
-            Color c = Color.FromKnownColor((KnownColor)kc);
+            Color c = Color.FromKnownColor(kc);
             return GetColorInHex(c.A, c.R, c.G, c.B);
         }
 
@@ -690,7 +690,7 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
         private BindableElement<bool> _displayParents;
         private BindableElement<bool> _displayBreeders;
         private BindableElement<bool> _displayOwners;
-        private BindableElement<int> _bodyTextFontSize2;
+        private BindableElement<int> _bodyTextFontSize;
         private BindableElement<MultipleDogsPerPageTemplateWebSiteSettings.Font> _frontPageBodyTextFont;
         private BindableElement<int> _frontPageBodyTextFontSize;
         private BindableElement<MultipleDogsPerPageTemplateWebSiteSettings.Color> _frontPageBodyTextFontColor;
