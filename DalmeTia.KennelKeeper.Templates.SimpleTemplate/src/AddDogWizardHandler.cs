@@ -122,8 +122,7 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
             #region Dog Object is Displayed on Website
             updateWeb.GoToUrl("dog.htm");
 
-            // Copies the configuration into the display flags before the formatters below read
-            // ShowDob, ShowOwners and the other flags.
+            // Refreshes the shared kennel information and website settings bindings on this page.
             SimpleTemplateUserSpecificWebSiteSettings.Update();
             UpdateDogList();
 
@@ -255,7 +254,7 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
                 delegate(Dog value, ParentType pType)
                 {
                     BasicDogInfoContainer outputType = null;
-                    if (pType == ParentType.Child)
+                    if (pType == ParentType.Sire)
                     {
                         if (value != null)
                         {
@@ -473,8 +472,7 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
                 return;
             }
 
-            // Resets the shared display flags to false. Those flags are static and shared by all
-            // handlers.
+            // Unregisters the shared kennel information and website settings handlers.
             SimpleTemplateUserSpecificWebSiteSettings.Dispose();
             _queryDetails = null;
             _forceUpdate = false;

@@ -56,8 +56,7 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
         }
 
         /// <summary>
-        /// Verdana default with the base font's size and style; the front page text itself defaults
-        /// to Times New Roman.
+        /// Verdana default with the base font's size and style, as the front page text has.
         /// </summary>
         protected override Font CreateDefaultFont(Font baseFont)
         {

@@ -43,10 +43,10 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
         #endregion
         internal static string FixLinkWithAnchor(System.Text.RegularExpressions.Match m)
         {
-            string continueProcessing = m.Value.Substring(0, m.Value.Length - 5); // -5 => .html
-            Guid removedOnService = new Guid(continueProcessing);
+            string strippedGuid = m.Value.Substring(0, m.Value.Length - 5); // -5 => .html
+            Guid dogGuid = new Guid(strippedGuid);
             Dog value;
-            if (DataStore.Dogs.Entities.TryGetValue(removedOnService, out value))
+            if (DataStore.Dogs.Entities.TryGetValue(dogGuid, out value))
             {
                 // Found to be a Dog
                 if (value.ShowOnWebsite.Value)

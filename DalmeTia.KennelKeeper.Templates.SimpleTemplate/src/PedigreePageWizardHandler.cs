@@ -86,11 +86,8 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
                 return;
             }
 
-            string currentHtmlTag;
-            currentHtmlTag = htmlTag;
-
-            UpdatePedigree(Node.Sire, currentHtmlTag + "Sire");
-            UpdatePedigree(Node.Dam, currentHtmlTag + "Dam");
+            UpdatePedigree(Node.Sire, htmlTag + "Sire");
+            UpdatePedigree(Node.Dam, htmlTag + "Dam");
 
             UpdatePedigreePage(Node, htmlTag);
         }

@@ -35,7 +35,7 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
         /// Static, so the image-setup delegate is built once and shared by every instance of this
         /// handler.
         /// </summary>
-        private static MultiImageSetup<FrontPagePicture> _update;
+        private static MultiImageSetup<FrontPagePicture> _frontPageImageSetup;
         
         public StartPageWizardHandler(IWizard wiz)
         {
@@ -370,8 +370,7 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
                             {
                                 double scaleFactor = ((double)image.Height / (double)image.Width);
                                 int calcHeight = (int)(scaleFactor * (double)MAX_IMAGE_SIZE);
-                                Bitmap newImage = new Bitmap(image, MAX_IMAGE_SIZE, calcHeight);
-                                image = newImage;
+                                image = new Bitmap(image, MAX_IMAGE_SIZE, calcHeight);
                             }
                             image.Save(tempImgFile, ImageFormat.Jpeg);
                         }
@@ -433,8 +432,8 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
                     if (im.Width > MAX_IMAGE_SIZE)
                     {
                         // The target height keeps the aspect ratio for a width of 692.
-                        float scaleFactor = ((float)im.Height / (float)im.Width) * (float)MAX_IMAGE_SIZE;
-                        Image imReturn = Image.FromStream(new MemoryStream(ImageUtility.ZoomImageToBounds(onMemory.ToArray(), MAX_IMAGE_SIZE, (int)scaleFactor)));
+                        float scaledHeight = ((float)im.Height / (float)im.Width) * (float)MAX_IMAGE_SIZE;
+                        Image imReturn = Image.FromStream(new MemoryStream(ImageUtility.ZoomImageToBounds(onMemory.ToArray(), MAX_IMAGE_SIZE, (int)scaledHeight)));
                         im.Dispose();
                         im = imReturn;
                     }
@@ -444,14 +443,14 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
                     im.Dispose();
 
                 }
-                // Format "guid?path?width?height", which the _update delegate splits on '?'; the
+                // Format "guid?path?width?height", which the _frontPageImageSetup delegate splits on '?'; the
                 // width and height are empty when there is no image data.
                 return String.Format("{0}?{1}?{2}?{3}", guid, tempImage, width, height);
             };
 
-            if (_update == null)
+            if (_frontPageImageSetup == null)
             {
-                _update = (ref List<String> imageList, ref List<String> imageSetupList, int imageCount, string imageStr, bool displayNewItem, IBindableDictionary<Guid, FrontPagePicture> bindableList, String linkQuery) =>
+                _frontPageImageSetup = (ref List<String> imageList, ref List<String> imageSetupList, int imageCount, string imageStr, bool displayNewItem, IBindableDictionary<Guid, FrontPagePicture> bindableList, String linkQuery) =>
                 {
                     String imageName = null;
                     String htmlImageQuery = DEFAULT_IMAGE;
@@ -473,7 +472,7 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
                 };
             }
             
-            return new BindableListWithElementTypeItemChanged(IMAGES, bindableDictionary, format, _update, HTMLFormatType.Images, "Images", StartPageWizardHandler.MAX_IMAGE_SIZE.ToString(), ElementType.FrontPage, null);
+            return new BindableListWithElementTypeItemChanged(IMAGES, bindableDictionary, format, _frontPageImageSetup, HTMLFormatType.Images, "Images", StartPageWizardHandler.MAX_IMAGE_SIZE.ToString(), ElementType.FrontPage, null);
         }
 
         public override void UnRegisterEvents()

@@ -321,12 +321,12 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
                 new FormatHtml<int>(
                 delegate(int value)
                 {
-                    String left = "45px";
+                    String top = "45px";
                     
                     if (value > 140)
-                        left = "40px";
+                        top = "40px";
                                
-                    return left;
+                    return top;
                 }));
 
             // DogList Font (Javascript)
