@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
 using DalmeTia.KennelKeeper.BusinessLogic;
@@ -58,23 +56,13 @@ namespace DalmeTia.KennelKeeper.Tests
             if (withPicture)
             {
                 Picture picture = DataStore.Pictures.CreateEntity();
-                picture.OriginalFileData.Value = Jpeg();
+                picture.OriginalFileData.Value = SimpleTemplateTests.Jpeg(60, 40);
                 DogPicture dogPicture = DataStore.DogPictures.CreateEntity();
-                dogPicture.EditedFileData.Value = Jpeg();
+                dogPicture.EditedFileData.Value = SimpleTemplateTests.Jpeg(60, 40);
                 dogPicture.Dog.Relate(dog.DogPictures);
                 dogPicture.Picture.Relate(picture.PictureDogPictures);
             }
             return dog;
-        }
-
-        private static byte[] Jpeg()
-        {
-            using (Bitmap bitmap = new Bitmap(60, 40))
-            using (MemoryStream stream = new MemoryStream())
-            {
-                bitmap.Save(stream, ImageFormat.Jpeg);
-                return stream.ToArray();
-            }
         }
 
         private static WebBrowser Browser
@@ -207,7 +195,7 @@ namespace DalmeTia.KennelKeeper.Tests
             _cy.ShowOnWebsite.Value = false;
             DataStore.WebSiteSettings.FrontPageStyleSetting.Value = WebSiteSettings.FrontPageStyle.SinglePicture;
             FrontPagePicture front = DataStore.FrontPagePicture.CreateEntity();
-            front.EditedFileData.Value = Jpeg();
+            front.EditedFileData.Value = SimpleTemplateTests.Jpeg(60, 40);
             DataController.EntityController.CommitCurrentVersion();
 
             Dictionary<string, string> files = Generate();

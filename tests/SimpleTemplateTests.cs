@@ -136,9 +136,9 @@ namespace DalmeTia.KennelKeeper.Tests
             DataController.EntityController.CommitCurrentVersion();
         }
 
-        internal static byte[] Jpeg()
+        internal static byte[] Jpeg(int width = 40, int height = 30)
         {
-            using (Bitmap bitmap = new Bitmap(40, 30))
+            using (Bitmap bitmap = new Bitmap(width, height))
             using (MemoryStream stream = new MemoryStream())
             {
                 bitmap.Save(stream, ImageFormat.Jpeg);
@@ -259,12 +259,7 @@ namespace DalmeTia.KennelKeeper.Tests
             DataController.EntityController.BeginNewVersion();
             JournalPicture picture = DataStore.JournalPictures.CreateEntity();
             picture.Parent.Relate(_news.JournalPictures);
-            using (Bitmap bitmap = new Bitmap(400, 300))
-            using (MemoryStream stream = new MemoryStream())
-            {
-                bitmap.Save(stream, ImageFormat.Jpeg);
-                picture.EditedFileData.Value = stream.ToArray();
-            }
+            picture.EditedFileData.Value = Jpeg(400, 300);
             DataController.EntityController.CommitCurrentVersion();
             ChooseSimpleTemplate();
             List<UploadFileInfo> site = Template.GenerateWebsiteForUpload(progress => true);
