@@ -32,7 +32,6 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
 		DisposableCollection<SetupBindableDogElements> bindableDogElements;
 		UpdateBindableHtmlElementFormat _pictureLinks;
 		string _categoryLink;
-		bool isSubscribedToShowOnWebsite;
 		Dog _subscribedDog;
 
 		public AddDogWizardHandler(IWizard wiz)
@@ -79,9 +78,8 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
 				return DisplayWebPageResult.NeitherSyncNorUpdateClientSideHash;
 			}
 			// Subscribes to the dog's events only once, however often the page is redrawn. The
-			// flag is cleared again in UnRegisterEvents.
-			if (!isSubscribedToShowOnWebsite) {
-				isSubscribedToShowOnWebsite = true;
+			// subscribed dog is cleared again in UnRegisterEvents.
+			if (_subscribedDog == null) {
 				_subscribedDog = dog;
 				dog.ShowOnWebsite.ValueChanged += new EventHandler<EventArgs>(ShowOnWebsite_ValueChanged);
 				dog.Category.Changed += new EventHandler<EventArgs>(CurrentDogCategoryChanged);
@@ -446,10 +444,10 @@ namespace DalmeTia.KennelKeeper.Templates.MenuBasedCategorization
 				return;
 			}
 			DisposeLocalEvents();
-			if (isSubscribedToShowOnWebsite) {
-				isSubscribedToShowOnWebsite = false;
+			if (_subscribedDog != null) {
 				_subscribedDog.ShowOnWebsite.ValueChanged -= new EventHandler<EventArgs>(ShowOnWebsite_ValueChanged);
 				_subscribedDog.Category.Changed -= new EventHandler<EventArgs>(CurrentDogCategoryChanged);
+				_subscribedDog = null;
 			}
 		}
 

@@ -443,8 +443,8 @@ namespace DalmeTia.KennelKeeper.Templates.SimpleTemplate
                     im.Dispose();
 
                 }
-                // Format "guid?path?width?height", which the _frontPageImageSetup delegate splits on '?'; the
-                // width and height are empty when there is no image data.
+                // Format "guid?path?width?height", which the _frontPageImageSetup delegate splits on
+                // '?'; the width and height are empty when there is no image data.
                 return String.Format("{0}?{1}?{2}?{3}", guid, tempImage, width, height);
             };
 
