@@ -284,6 +284,21 @@ namespace DalmeTia.KennelKeeper.Tests
         }
 
         [Fact]
+        public void CrashReportDetailsListAFractionalPropertyValueOfTheException()
+        {
+            try
+            {
+                throw new ArgumentOutOfRangeException("weight", 2.5, "Too light");
+            }
+            catch (ArgumentOutOfRangeException e)
+            {
+                string details = (string)typeof(UnhandledExceptionHandler).GetMethod("GetExceptionDetails", BindingFlags.NonPublic | BindingFlags.Static)
+                    .Invoke(null, new object[] { e });
+                Assert.Contains("ActualValue=" + 2.5 + Environment.NewLine, details);
+            }
+        }
+
+        [Fact]
         public void CrashReportReachesTheReceiverAndItsErrorAnswerFails()
         {
             string reportFile = Path.Combine(_fixture.Folder, "reports.txt");

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using DalmeTia.KennelKeeper.DataModel;
@@ -192,6 +193,10 @@ namespace DalmeTia.KennelKeeper.Tests
         {
             string file = Path.Combine(_folder, "kennel.kkd");
             Assert.Equal(DataFileError.None, Open(file));
+            List<string> membership = new List<string>();
+            IEntityDataStore dogs = DataStore.Dogs;
+            dogs.ItemAdded += (sender, e) => membership.Add("added " + e.Item.Key);
+            dogs.ItemRemoved += (sender, e) => membership.Add("removed " + e.Item.Key);
             EntityController entityController = DataController.EntityController;
             entityController.BeginNewVersion();
             Dog rex = DataStore.Dogs.CreateEntity();
@@ -212,6 +217,7 @@ namespace DalmeTia.KennelKeeper.Tests
             Assert.Equal("Rex", rex.RegisteredName.Value);
             Assert.Empty(rex.Offspring.Values);
             Assert.Same(rex, Assert.Single(DataStore.Dogs.Entities.Values));
+            Assert.Equal(new string[] { "added " + rex.Id, "added " + pup.Id, "removed " + pup.Id }, membership);
 
             Assert.Equal(DataFileError.None, Open(file));
             Assert.Equal("Rex", Assert.Single(DataStore.Dogs.Entities.Values).RegisteredName.Value);

@@ -172,6 +172,36 @@ namespace DalmeTia.KennelKeeper.Tests
         }
 
         [Fact]
+        public void AdjustPicture_TheCustomSizeIsSavedAsTheNewLinksEditedPicture()
+        {
+            AddKennel();
+            ChooseSimpleTemplate();
+            Picture photo = _rex.DogPictures.Values.Single().Picture.Child;
+            DogPicture link = null;
+            // As a picture list wizard does: the link is made, then its size is adjusted.
+            WizardTestSupport.Show(() =>
+            {
+                link = DataStore.DogPictures.CreateEntity();
+                link.EditedFileData.Value = photo.OriginalFileData.Value;
+                link.Dog.Relate(_rex.DogPictures);
+                link.Picture.Relate(photo.PictureDogPictures);
+                return new AdjustPictureDimensionsWizard<DogPicture, Dog>(link);
+            });
+            ChoosePictureDimensionsWizardStep<DogPicture, Dog> choose = WizardTestSupport.Step<ChoosePictureDimensionsWizardStep<DogPicture, Dog>>();
+            choose.SelectedOption = choose.ChangeDimensionsOptions;
+            Controller.NextClicked();
+            // The 40x30 picture keeps its aspect ratio: a width of 20 makes it 20x15.
+            Find<NumericUpDown>(Find<Control>(ShowBody(), "WidthLabeledBindableIntegerPicker"), null).Value = 20;
+            Controller.FinishClicked();
+
+            WizardTestSupport.Reopen(_file);
+            using (Image edited = Image.FromStream(new MemoryStream(DataStore.DogPictures.Entities[link.Id].EditedFileData.Value)))
+            {
+                Assert.Equal(new Size(20, 15), edited.Size);
+            }
+        }
+
+        [Fact]
         public void LinksLeadToTheDogPedigreeNewsAndFrontPages()
         {
             AddKennel();

@@ -29,9 +29,10 @@ namespace DalmeTia.KennelKeeper.Tests
         }
 
         /// <summary>
-        /// Uploads name/content pairs to /root/, recording progress and stopping at cancelAt.
+        /// Uploads name/content pairs to /root/, recording progress and stopping at cancelAt once
+        /// its progress reaches cancelFrom.
         /// </summary>
-        private void Upload(string root, string password, UploadTask? cancelAt, params string[] namesAndContents)
+        private void Upload(string root, string password, UploadTask? cancelAt, double cancelFrom, params string[] namesAndContents)
         {
             List<FileInfo> files = new List<FileInfo>();
             for (int i = 0; i < namesAndContents.Length; i += 2)
@@ -43,7 +44,7 @@ namespace DalmeTia.KennelKeeper.Tests
                 delegate(UploadTask task, double progress)
                 {
                     _progress.Add(new KeyValuePair<UploadTask, double>(task, progress));
-                    return task != cancelAt;
+                    return task != cancelAt || progress < cancelFrom;
                 });
         }
 
@@ -94,7 +95,7 @@ namespace DalmeTia.KennelKeeper.Tests
         {
             string site = Site("first");
             File.WriteAllText(Path.Combine(site, "keep.txt"), "not ours");
-            Upload("first", FtpServerFixture.Password, null, "index.html", "<html><body>Kennel</body></html>", "dogs.html", "Rex, Bella", "logo.png", "PNG");
+            Upload("first", FtpServerFixture.Password, null, 0, "index.html", "<html><body>Kennel</body></html>", "dogs.html", "Rex, Bella", "logo.png", "PNG");
 
             Assert.Equal(new string[] { "dogs.html", "dogs.html.hash", "index.html", "index.html.hash", "keep.txt", "logo.png", "logo.png.hash" }, Listing(site));
             Assert.Equal("Rex, Bella", File.ReadAllText(Path.Combine(site, "dogs.html")));
@@ -114,28 +115,35 @@ namespace DalmeTia.KennelKeeper.Tests
         public void NextUploadCleansUpAnInterruptedOneAndSendsOnlyWhatChanged()
         {
             string site = Site("second");
-            Upload("second", FtpServerFixture.Password, null, "a.html", "same", "b.html", "old", "c.html", "dropped");
+            Upload("second", FtpServerFixture.Password, null, 0, "a.html", "same", "b.html", "old", "c.html", "dropped");
             // A server copy whose stored hash still matches is not sent again.
             File.WriteAllText(Path.Combine(site, "a.html"), "edited on server");
 
-            Upload("second", FtpServerFixture.Password, UploadTask.CommitChanges, "a.html", "same", "b.html", "new", "d.html", "added");
+            Upload("second", FtpServerFixture.Password, UploadTask.CommitChanges, 0, "a.html", "same", "b.html", "new", "d.html", "added");
             Assert.Equal(new string[] { "a.html", "a.html.hash", "b.html", "b.html.hash", "c.html", "c.html.hash",
                 "~~~b.html", "~~~b.html.hash", "~~~d.html", "~~~d.html.hash" }, Listing(site));
             Assert.Equal("old", File.ReadAllText(Path.Combine(site, "b.html")));
 
-            Upload("second", FtpServerFixture.Password, null, "a.html", "same", "b.html", "new", "d.html", "added");
+            Upload("second", FtpServerFixture.Password, null, 0, "a.html", "same", "b.html", "new", "d.html", "added");
             Assert.Equal(new string[] { "a.html", "a.html.hash", "b.html", "b.html.hash", "d.html", "d.html.hash" }, Listing(site));
             Assert.Equal("edited on server", File.ReadAllText(Path.Combine(site, "a.html")));
             Assert.Equal("new", File.ReadAllText(Path.Combine(site, "b.html")));
             Assert.Equal(Md5("new"), File.ReadAllBytes(Path.Combine(site, "b.html.hash")));
             Assert.Equal(new double[] { 0, 0.25, 0.5, 0.75, 1 }, ProgressOf(UploadTask.CleanUpPreviouslyInterruptedUpdate));
+
+            // A run stopped between a file's two renames leaves no current hash, so the file goes
+            // up again.
+            Upload("second", FtpServerFixture.Password, UploadTask.CommitChanges, 0.5, "b.html", "newer");
+            Upload("second", FtpServerFixture.Password, null, 0, "b.html", "newer");
+            Assert.Equal(new string[] { "b.html", "b.html.hash" }, Listing(site));
+            Assert.Equal("newer", File.ReadAllText(Path.Combine(site, "b.html")));
         }
 
         [Fact]
         public void WrongPasswordFailsAsNotLoggedInAndSendsNothing()
         {
             string site = Site("refused");
-            FtpException refused = Assert.Throws<FtpException>(() => Upload("refused", "wrong", null, "a.html", "x"));
+            FtpException refused = Assert.Throws<FtpException>(() => Upload("refused", "wrong", null, 0, "a.html", "x"));
             Assert.Equal(FtpExceptionType.NotLoggedIn, refused.Type);
             Assert.Empty(Listing(site));
         }

@@ -150,6 +150,37 @@ namespace DalmeTia.KennelKeeper.Tests
         }
 
         /// <summary>
+        /// Shows the select wizard, answers "Yes" and returns the names its list of dogs offers.
+        /// </summary>
+        private string[] OfferedDogs(Func<IWizard> create)
+        {
+            WizardTestSupport.Show(create);
+            AddChildDogWizardStep question = WizardTestSupport.Step<AddChildDogWizardStep>();
+            question.SelectedOption = question.ChooseDogAlreadyInKennelKeeperOption;
+            Controller.NextClicked();
+            string[] names = Find<ListView>(ShowBody(), "BindableListView").Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text).OrderBy(name => name).ToArray();
+            Controller.CancelClicked(false);
+            return names;
+        }
+
+        [Fact]
+        public void SelectSireDamAndPicturedDog_LeaveOutTheDogsTheyAreGivenToExclude()
+        {
+            Dog pup = CreateDog("Pup", Dog.DogGender.Female, null);
+            Dog rex = CreateDog("Rex", Dog.DogGender.Male, null);
+            CreateDog("Max", Dog.DogGender.Male, null);
+            Dog bella = CreateDog("Bella", Dog.DogGender.Female, null);
+            CreateDog("Daisy", Dog.DogGender.Female, null);
+            DataController.EntityController.BeginNewVersion();
+            Picture picture = DataStore.Pictures.CreateEntity();
+            DataController.EntityController.CommitCurrentVersion();
+
+            Assert.Equal(new string[] { "Max" }, OfferedDogs(() => new SelectSireWizard(pup, rex)));
+            Assert.Equal(new string[] { "Daisy" }, OfferedDogs(() => new SelectDamWizard(pup, bella)));
+            Assert.Equal(new string[] { "Bella", "Daisy", "Max", "Pup" }, OfferedDogs(() => new SelectPicturedDogWizard(picture, rex)));
+        }
+
+        /// <summary>
         /// Selects the first row of the active child list step's body and clicks its remove link.
         /// </summary>
         private void RemoveTheFirstRow()

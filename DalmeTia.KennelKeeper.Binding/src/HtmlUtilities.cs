@@ -24,11 +24,11 @@ namespace DalmeTia.KennelKeeper.Binding
         {
             WebBrowser browser = new WebBrowser();
             browser.Navigate("about:blank");
-            IHTMLDocument2 doc = (IHTMLDocument2)browser.Document.DomDocument;
-            // Editing mode is switched on before the wait, so the document is editable once it has
-            // loaded.
-            doc.designMode = "On";
             WaitForBrowserToBeReady(browser);
+            // The document is taken once the blank page has loaded, so editing mode is switched on
+            // in the page that is then edited.
+            IHTMLDocument2 doc = (IHTMLDocument2)browser.Document.DomDocument;
+            doc.designMode = "On";
             doc.body.innerHTML = originalHtml;
             // The range comes from the current selection and is only useful once moveToBookmark
             // repositions it.

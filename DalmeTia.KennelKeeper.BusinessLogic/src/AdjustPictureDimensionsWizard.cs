@@ -67,8 +67,8 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
             }
             else
             {
-                // Only the adjust step reaches this branch. Its edits are not written back to
-                // EditedFileData here.
+                // Only the adjust step reaches this branch. It has already written each new size
+                // into EditedFileData.
                 return NextClickedResult.WizardCompleted;
             }
         }

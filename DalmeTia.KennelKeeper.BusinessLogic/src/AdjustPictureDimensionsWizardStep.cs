@@ -95,8 +95,9 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
             }
 
             // Resizing always starts from the original image, so shrinking and then enlarging does
-            // not lose quality.
+            // not lose quality. The picture's edited data takes each new size.
             _editedImage = ImageUtility.ZoomImageToBounds(_originalImage, width, height);
+            this.Entity.EditedFileData.Value = ImageUtility.ZoomImageToBounds(this.Entity.Picture.Child.OriginalFileData.Value, width, height);
         }
 
         /// <summary>

@@ -1,3 +1,4 @@
+using System;
 using DalmeTia.KennelKeeper.Binding;
 using DalmeTia.KennelKeeper.Binding.Controls;
 using DalmeTia.KennelKeeper.DataModel;
@@ -5,16 +6,18 @@ using DalmeTia.KennelKeeper.DataModel;
 namespace DalmeTia.KennelKeeper.BusinessLogic
 {
 	/// <summary>
-	/// Dog filter that hides dogs already attached to a given picture.
+	/// Dog filter that hides dogs already attached to a given picture, and the other exclusions.
 	/// </summary>
 	public class PicturedDogFilterSettings : DogFilterSettings
 	{
-		public PicturedDogFilterSettings(Picture parent)
+		public PicturedDogFilterSettings(Picture parent, params Dog[] otherExclusions)
 		{
 			_parent = parent;
+			_otherExclusions = otherExclusions;
 		}
 
         private readonly Picture _parent;
+        private readonly Dog[] _otherExclusions;
 
         /// <summary>
         /// A dog already on the picture is rejected before the ordinary field filters run, so it
@@ -28,6 +31,10 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
                 {
                     return false;
                 }
+            }
+            if (Array.IndexOf(_otherExclusions, value) >= 0)
+            {
+                return false;
             }
             return base.ValueMatchesFilter(value);
         }

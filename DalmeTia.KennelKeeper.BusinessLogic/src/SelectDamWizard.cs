@@ -25,7 +25,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
         /// a dam for a specified existing dog.
         /// </summary>
         /// <param name="parent">The specified dog.</param>
-        /// <param name="otherExclusions">Other dogs to be kept with the wizard.</param>
+        /// <param name="otherExclusions">Other dogs to leave out of the dam choice.</param>
         public SelectDamWizard(Dog parent, params Dog[] otherExclusions)
             : base(parent, "Is the dam already in Kennel Keeper?")
         { 
@@ -66,7 +66,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
             // refers to a dam.
             return new ChooseChildDogWizardStep<DataModel.Dog>(
                 ChooseStepTitle(),
-                new ParentRelationshipDogFilterSettings(Entity, ParentType.Dam),
+                new ParentRelationshipDogFilterSettings(Entity, ParentType.Dam, _otherExclusions),
                 new Tip[] { ChooseFromListWizardStep.CreateChooseItemFromListTip("dam", false, true) }
             );
         }

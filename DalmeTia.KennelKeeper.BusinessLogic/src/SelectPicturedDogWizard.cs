@@ -9,7 +9,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
         private Dog[] _otherExclusions;
 
         /// <summary>
-        /// _otherExclusions is stored, but the filter built below receives only the picture.
+        /// _otherExclusions is handed to the filter built below, beside the picture.
         /// </summary>
         public SelectPicturedDogWizard(Picture parent, params Dog[] otherExclusions)
             : base(parent, "Is the pictured dog already in Kennel Keeper?")
@@ -42,7 +42,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
         {
             return new ChooseChildDogWizardStep<Picture>(
                 SelectPicturedDogWizard.ChooseStepTitle(),
-                new PicturedDogFilterSettings(this.Entity), 
+                new PicturedDogFilterSettings(this.Entity, _otherExclusions), 
                 new Tip[] { ChooseFromListWizardStep.CreateChooseItemFromListTip("owned dog", true, true)});
         }
 

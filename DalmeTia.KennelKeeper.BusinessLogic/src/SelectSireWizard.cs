@@ -32,7 +32,7 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
     {
       return new ChooseChildDogWizardStep<Dog>(
         ChooseStepTitle(),
-        new ParentRelationshipDogFilterSettings(Entity, ParentType.Sire),
+        new ParentRelationshipDogFilterSettings(Entity, ParentType.Sire, _otherExclusions),
         new Tip[]
           {
             ChooseFromListWizardStep.CreateChooseItemFromListTip("sire", false, true),

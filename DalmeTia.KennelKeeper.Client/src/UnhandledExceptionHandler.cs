@@ -130,8 +130,16 @@ namespace DalmeTia.KennelKeeper.Client
 				MessageBoxButtons.YesNo,
 				MessageBoxIcon.Question) == DialogResult.Yes)
 			{
-				Restart();
-				return;
+				try
+				{
+					Restart();
+					return;
+				}
+				catch (NotSupportedException)
+				{
+					// A program that cannot restart itself, such as a click-once install, exits
+					// below instead.
+				}
 			}
 			// Exit code 1 marks an abnormal end even though the user chose to stop.
 			Environment.Exit(1);
@@ -449,9 +457,10 @@ namespace DalmeTia.KennelKeeper.Client
 			try
 			{
 				// Any value that Convert.ToInt32 accepts counts as an integer, including numeric
-				// strings and in-range doubles. Those are then passed to the {1:X} format.
+				// strings, but not a floating-point or decimal value, which the {1:X} format
+				// refuses.
 				Convert.ToInt32(x);
-				return true;
+				return !(x is float || x is double || x is decimal);
 			}
 			catch
 			{

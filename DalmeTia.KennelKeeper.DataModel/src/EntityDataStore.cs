@@ -23,15 +23,20 @@ namespace DalmeTia.KennelKeeper.DataModel
         public EntityDataStore()
         {
             // The constructor subscribes before anything is added, so every entity that enters the
-            // dictionary raises Entity_Changed and loses that handler when it leaves.
+            // dictionary raises Entity_Changed and loses that handler when it leaves. Both moves
+            // are passed on as the IEntityDataStore events.
             _entities.ItemAdded += (sender, e) =>
             {
                 e.Item.Value.Changed += Entity_Changed;
+                if (_itemAdded != null)
+                    _itemAdded(this, new AddItemEventArgs<Guid, IEntity>(e.Item.Key, e.Item.Value));
             };
 
             _entities.ItemRemoved += (sender, e) =>
             {
                 e.Item.Value.Changed -= Entity_Changed;
+                if (_itemRemoved != null)
+                    _itemRemoved(this, new RemoveItemEventArgs<Guid, IEntity>(e.Item.Key, e.Item.Value));
             };
         }
 
@@ -177,11 +182,15 @@ namespace DalmeTia.KennelKeeper.DataModel
             _entities.ItemAdded += (sender, e) =>
                 {
                     e.Item.Value.Changed += Entity_Changed;
+                    if (_itemAdded != null)
+                        _itemAdded(this, new AddItemEventArgs<Guid, IEntity>(e.Item.Key, e.Item.Value));
                 };
 
             _entities.ItemRemoved += (sender, e) =>
                 {
                     e.Item.Value.Changed -= Entity_Changed;
+                    if (_itemRemoved != null)
+                        _itemRemoved(this, new RemoveItemEventArgs<Guid, IEntity>(e.Item.Key, e.Item.Value));
                 };
         }
 

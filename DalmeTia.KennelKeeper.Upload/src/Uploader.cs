@@ -130,9 +130,8 @@ namespace DalmeTia.KennelKeeper.Upload
             // because an FTP rename onto an existing name can fail on many servers. Between these
             // two calls, those files are briefly missing from the site.
             DeleteObsoleteFiles(ftpClient, filesToUpload, existingHashFiles, existingRegularFiles, rootDirectory);
-            // Each file's hash is renamed before its content. If the run is interrupted, the next
-            // run sees the hash without the "~~~" prefix, but the content is still temporary and
-            // gets cleaned up.
+            // Each file's content is renamed before its hash. If the run is interrupted between
+            // them, the next run finds no current hash for that file and uploads it again.
             CommitChanges(ftpClient, filesToUpload, rootDirectory, uploadCallBack);
 
             #endregion
@@ -388,11 +387,11 @@ namespace DalmeTia.KennelKeeper.Upload
             {
                 UploadInfo uploadInfo = hashFilesToUpload[i];
 
-                ftpClient.Rename(rootDirectory + TempFilePrefix + uploadInfo.FileInfo.FileName + HashFileSuffix, rootDirectory + uploadInfo.FileInfo.FileName + HashFileSuffix);
+                ftpClient.Rename(rootDirectory + TempFilePrefix + uploadInfo.FileInfo.FileName, rootDirectory + uploadInfo.FileInfo.FileName);
                 if (!uploadCallBack(UploadTask.CommitChanges, (i * 2 + 1) / (2.0 * hashFilesToUpload.Count)))
                     return false;
 
-                ftpClient.Rename(rootDirectory + TempFilePrefix + uploadInfo.FileInfo.FileName, rootDirectory + uploadInfo.FileInfo.FileName);
+                ftpClient.Rename(rootDirectory + TempFilePrefix + uploadInfo.FileInfo.FileName + HashFileSuffix, rootDirectory + uploadInfo.FileInfo.FileName + HashFileSuffix);
                 if (!uploadCallBack(UploadTask.CommitChanges, (i * 2 + 2) / (2.0 * hashFilesToUpload.Count)))
                     return false;
             }
