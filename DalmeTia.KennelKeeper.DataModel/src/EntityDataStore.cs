@@ -25,19 +25,8 @@ namespace DalmeTia.KennelKeeper.DataModel
             // The constructor subscribes before anything is added, so every entity that enters the
             // dictionary raises Entity_Changed and loses that handler when it leaves. Both moves
             // are passed on as the IEntityDataStore events.
-            _entities.ItemAdded += (sender, e) =>
-            {
-                e.Item.Value.Changed += Entity_Changed;
-                if (_itemAdded != null)
-                    _itemAdded(this, new AddItemEventArgs<Guid, IEntity>(e.Item.Key, e.Item.Value));
-            };
-
-            _entities.ItemRemoved += (sender, e) =>
-            {
-                e.Item.Value.Changed -= Entity_Changed;
-                if (_itemRemoved != null)
-                    _itemRemoved(this, new RemoveItemEventArgs<Guid, IEntity>(e.Item.Key, e.Item.Value));
-            };
+            _entities.ItemAdded += Entities_ItemAdded;
+            _entities.ItemRemoved += Entities_ItemRemoved;
         }
 
         public event EventHandler<EntityEventArgs<T>> EntityChanged;
@@ -50,6 +39,20 @@ namespace DalmeTia.KennelKeeper.DataModel
             {
                 return _entities;
             }
+        }
+
+        private void Entities_ItemAdded(object sender, AddItemEventArgs<Guid, T> e)
+        {
+            e.Item.Value.Changed += Entity_Changed;
+            if (_itemAdded != null)
+                _itemAdded(this, new AddItemEventArgs<Guid, IEntity>(e.Item.Key, e.Item.Value));
+        }
+
+        private void Entities_ItemRemoved(object sender, RemoveItemEventArgs<Guid, T> e)
+        {
+            e.Item.Value.Changed -= Entity_Changed;
+            if (_itemRemoved != null)
+                _itemRemoved(this, new RemoveItemEventArgs<Guid, IEntity>(e.Item.Key, e.Item.Value));
         }
 
         private void Entity_Changed(object sender, EntityEventArgs<T> e)
@@ -169,8 +172,8 @@ namespace DalmeTia.KennelKeeper.DataModel
 
         /// <summary>
         /// Replaces the dictionary built by the constructor with one ordered by the given
-        /// comparison, so the event wiring must be repeated here. Call before loading or creating
-        /// entities, since earlier entries would be dropped.
+        /// comparison, so the dictionary's two handlers are subscribed again here. Call before
+        /// loading or creating entities, since earlier entries would be dropped.
         /// </summary>
         internal void Initialize(VersionedObjectController versionedObjectController, string setName, string tableName, GetDisplayName<T> getDisplayName, Comparison<T> comparison)
         {
@@ -179,19 +182,8 @@ namespace DalmeTia.KennelKeeper.DataModel
             _tableName = tableName;
             _getDisplayName = getDisplayName;
             _entities = new BindableDictionary<Guid, T>(comparison);
-            _entities.ItemAdded += (sender, e) =>
-                {
-                    e.Item.Value.Changed += Entity_Changed;
-                    if (_itemAdded != null)
-                        _itemAdded(this, new AddItemEventArgs<Guid, IEntity>(e.Item.Key, e.Item.Value));
-                };
-
-            _entities.ItemRemoved += (sender, e) =>
-                {
-                    e.Item.Value.Changed -= Entity_Changed;
-                    if (_itemRemoved != null)
-                        _itemRemoved(this, new RemoveItemEventArgs<Guid, IEntity>(e.Item.Key, e.Item.Value));
-                };
+            _entities.ItemAdded += Entities_ItemAdded;
+            _entities.ItemRemoved += Entities_ItemRemoved;
         }
 
         private DalmeTia.KennelKeeper.ObjectVersioning.VersionedObjectController _versionedObjectController;
