@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
 
@@ -97,7 +98,11 @@ namespace DalmeTia.KennelKeeper.BusinessLogic
             // Resizing always starts from the original image, so shrinking and then enlarging does
             // not lose quality. The picture's edited data takes each new size.
             _editedImage = ImageUtility.ZoomImageToBounds(_originalImage, width, height);
-            this.Entity.EditedFileData.Value = ImageUtility.ZoomImageToBounds(this.Entity.Picture.Child.OriginalFileData.Value, width, height);
+            using (MemoryStream stream = new MemoryStream())
+            {
+                _editedImage.Save(stream, ImageFormat.Jpeg);
+                this.Entity.EditedFileData.Value = stream.ToArray();
+            }
         }
 
         /// <summary>
