@@ -155,9 +155,7 @@ namespace DalmeTia.KennelKeeper.Tests
         private string[] OfferedDogs(Func<IWizard> create)
         {
             WizardTestSupport.Show(create);
-            AddChildDogWizardStep question = WizardTestSupport.Step<AddChildDogWizardStep>();
-            question.SelectedOption = question.ChooseDogAlreadyInKennelKeeperOption;
-            Controller.NextClicked();
+            AnswerTheDogIsAlreadyInKennelKeeper();
             string[] names = Find<ListView>(ShowBody(), "BindableListView").Items.Cast<ListViewItem>().Select(item => item.SubItems[1].Text).OrderBy(name => name).ToArray();
             Controller.CancelClicked(false);
             return names;

@@ -169,14 +169,23 @@ namespace DalmeTia.KennelKeeper.Tests
         }
 
         /// <summary>
+        /// Answers "Yes" on the "Is the dog already in Kennel Keeper?" step and presses Next, to the
+        /// list of dogs.
+        /// </summary>
+        protected static void AnswerTheDogIsAlreadyInKennelKeeper()
+        {
+            AddChildDogWizardStep question = WizardTestSupport.Step<AddChildDogWizardStep>();
+            question.SelectedOption = question.ChooseDogAlreadyInKennelKeeperOption;
+            Controller.NextClicked();
+        }
+
+        /// <summary>
         /// Answers "Yes" on the "Is the dog already in Kennel Keeper?" step, presses Next and
         /// chooses the dog in the list. The caller finishes the nested wizard.
         /// </summary>
         protected static void ChooseExistingDog<TParent>(Dog dog) where TParent : Entity<TParent>, new()
         {
-            AddChildDogWizardStep question = WizardTestSupport.Step<AddChildDogWizardStep>();
-            question.SelectedOption = question.ChooseDogAlreadyInKennelKeeperOption;
-            Controller.NextClicked();
+            AnswerTheDogIsAlreadyInKennelKeeper();
             WizardTestSupport.Step<ChooseChildDogWizardStep<TParent>>().SelectedDog.Value = dog;
         }
 
